@@ -344,7 +344,7 @@ namespace SolviRex
 		public ToolGraph( int Num )
 		{
 
-			Type = (int)Types.Graph;
+			Type = (int)TypeEnum.Graph;
 
 			Number = Num;
 			Auto = 1;
@@ -563,7 +563,7 @@ namespace SolviRex
 
 						if( VarRef[j].VarEnableScale == 1 )
 						{
-							Data[j*Storage +Storage -1]  = MattMath.RawToScaled( Data[j*Storage + Storage-1 ], VarRef[j].VarRawMin, VarRef[j].VarRawMax, VarRef[j].VarScaledMin, VarRef[j].VarScaledMax );
+							Data[j*Storage +Storage -1]  = ZenrodorMath.RawToScaled( Data[j*Storage + Storage-1 ], VarRef[j].VarRawMin, VarRef[j].VarRawMax, VarRef[j].VarScaledMin, VarRef[j].VarScaledMax );
 						}
 					}
 

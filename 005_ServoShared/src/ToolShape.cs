@@ -482,7 +482,7 @@ namespace SolviRex
 		// ---------------------------------
 		public ToolShape( int Num )
 		{
-			Type = (int)Types.Shape;
+			Type = (int)TypeEnum.Shape;
 
 			Number = Num;
 

@@ -201,7 +201,7 @@ namespace SolviRex
 				j=i+1;
 				while( j<P.SE.ToolCount )
 				{
-					if (P.SE.Tool[j].Type<=(int)ToolBase.ToolType.Window)break;
+					if (P.SE.Tool[j].Type<=(int)TypeEnum.Window)break;
 					j++;
 				}
 			

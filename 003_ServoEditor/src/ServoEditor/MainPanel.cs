@@ -68,21 +68,21 @@ namespace SolviRex
 			ii=0;
 			for(i=0; i<ParentEngine.ToolCount;i++)
 			{
-				if (ParentEngine.Tool[i].Type==(int)ToolBase.ToolType.Window)
+				if (ParentEngine.Tool[i].Type==(int)TypeEnum.Window)
 				{
 					ii++;
 				}
 				else if (ii==ParentEngine.Page || ParentEngine.Tool[i].Persistent==1)
 				{	
 					x.ResetTransform();		
-					if (ParentEngine.Tool[i].Type==(int)ToolBase.ToolType.Bar ||
-						ParentEngine.Tool[i].Type==(int)ToolBase.ToolType.Polygon)
+					if (ParentEngine.Tool[i].Type==(int)TypeEnum.VariableDisplay ||
+						ParentEngine.Tool[i].Type==(int)TypeEnum.VariableEdit)
 					{
 						ParentEngine.Tool[i].Draw(x,  ParentEngine.V );
 					}
-					else if (ParentEngine.Tool[i].Type!=(int)ToolBase.ToolType.Motion)
+					else if (ParentEngine.Tool[i].Type!=(int)TypeEnum.Shape)
 					{
-						Angle=QuavoVan.CalculateToolValue(ParentEngine,i);
+						Angle=ZenrodorMath.CalculateToolValue(ParentEngine,i);
 
 						ParentEngine.Tool[i].Draw(x, Angle);
 					}
@@ -90,7 +90,7 @@ namespace SolviRex
 					{
 						double Value;
 						int x1, x2, y1, y2; 
-						Value=QuavoVan.CalculateToolValue(ParentEngine,i);
+						Value=ZenrodorMath.CalculateToolValue(ParentEngine,i);
 						x1=ParentEngine.Tool[i].X1; x2=ParentEngine.Tool[i].X2; y1=ParentEngine.Tool[i].Y1; y2=ParentEngine.Tool[i].Y2;
 						Angle= ParentEngine.Tool[i].Angle;
 						ParentEngine.Tool[i].DrawMotion(x, Value, x1, y1, x2, y2, Angle);
@@ -104,7 +104,7 @@ namespace SolviRex
 			Pen myPen = new Pen(Color.Red, 3);
 			for(i=0; i<ParentEngine.ToolCount;i++)
 			{
-				if (ParentEngine.Tool[i].Type==(int)ToolBase.ToolType.Window)
+				if (ParentEngine.Tool[i].Type==(int)TypeEnum.Window)
 				{
 					ii++;
 				}
@@ -112,7 +112,7 @@ namespace SolviRex
 				{
 					if ( ServoEditor.Selected[i]==1 )
 					{
-						if (ParentEngine.Tool[i].Type==(int)ToolBase.ToolType.Window)
+						if (ParentEngine.Tool[i].Type==(int)TypeEnum.Window)
 						{
 							x.DrawRectangle(myPen, 2, 2, ParentEngine.Tool[i].X1-9, ParentEngine.Tool[i].Y1-9);
 						}
@@ -136,13 +136,13 @@ namespace SolviRex
 			ii=0;
 			for(i=0; i<ParentEngine.ToolCount;i++)
 			{
-				if (ParentEngine.Tool[i].Type==(int)ToolBase.ToolType.Window)
+				if (ParentEngine.Tool[i].Type==(int)TypeEnum.Window)
 				{
 					ii++;
 				}
 				if (ii==ParentEngine.Page || ParentEngine.Tool[i].Persistent==1)
 				{
-					if( ParentEngine.Tool[i].Type==(int)ToolBase.ToolType.Motion )
+					if( ParentEngine.Tool[i].Type==(int)TypeEnum.Shape )
 					{
 						ToolShape xx=(ToolShape)ParentEngine.Tool[i];
 						if (xx.BaseObject>0 && xx.BaseObject<ParentEngine.ToolCount)

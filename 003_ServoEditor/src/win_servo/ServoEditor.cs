@@ -1194,8 +1194,8 @@ namespace SolviRex
 						tmp = BR.ReadInt32();  // Highlighting
 						if (t >= 1) SE.Tool[SE.ToolCount].VarRef[0].VarBit1 = tmp;
 						tmp = BR.ReadInt32(); 
-						if (SE.Tool[SE.ToolCount].Type == (int)TypeEnum.Slider) tmp=0;
-						if (SE.Tool[SE.ToolCount].Type == (int)TypeEnum.VarEdit) tmp=0;
+						if (SE.Tool[SE.ToolCount].Type == (int)TypeEnum.SliderBar) tmp=0;
+						if (SE.Tool[SE.ToolCount].Type == (int)TypeEnum.VariableEdit) tmp=0;
 						if (t >= 1) SE.Tool[SE.ToolCount].VarRef[0].VarBitLength = tmp;
 						tmp = BR.ReadInt32();
 						if (t >= 2) SE.Tool[SE.ToolCount].VarRef[1].VarBit1 = tmp;
@@ -1269,7 +1269,7 @@ namespace SolviRex
 									if (ai==3) TB.ButtonAction.NewFile = s;
 									break;
 
-								case (int)TypeEnum.VarDisplay:
+								case (int)TypeEnum.VariableDisplay:
 									SE.Tool[SE.ToolCount].Pen1 = System.Drawing.Color.Transparent;
 									SE.Tool[SE.ToolCount].Pen2 = System.Drawing.Color.Transparent;
 									break;
@@ -2103,11 +2103,11 @@ namespace SolviRex
 				case TypeEnum.Shape:         NT = new ToolShape(0);         break;
 				case TypeEnum.Button:        NT = new ToolButton(0);        break;
 				case TypeEnum.Meter:         NT = new ToolMeter(0);         break;
-				case TypeEnum.VarDisplay:    NT = new ToolVarDisplay(0);    break;
+				case TypeEnum.VariableDisplay:    NT = new ToolVarDisplay(0);    break;
 				case TypeEnum.Line:          NT = new ToolLine(0);          break;
-				case TypeEnum.Slider:        NT = new ToolSlider(0);        break;
+				case TypeEnum.SliderBar:        NT = new ToolSlider(0);        break;
 				case TypeEnum.BitArray:      NT = new ToolBitArray(0);      break;
-				case TypeEnum.VarEdit:       NT = new ToolVarEdit(0);       break;
+				case TypeEnum.VariableEdit:       NT = new ToolVarEdit(0);       break;
 				case TypeEnum.Graph:         NT = new ToolGraph(0);         break;
 				case TypeEnum.Terminal:      NT = new ToolTerminal(0);      break;
 				case TypeEnum.ShapeStatic:   NT = new ToolShapeStatic(0);   break;
@@ -2119,11 +2119,11 @@ namespace SolviRex
 				case TypeEnum.Bitmap:        NT = new ToolBitmap(0);        break;
 				case TypeEnum.Code:          NT = new ToolCode(0);          break;
 				case TypeEnum.Log:           NT = new ToolLog(0);           break;
-				case TypeEnum.JALTELIOBlockData:  NT = new ToolJJBlockData(0);    break;
+				case TypeEnum.JJBlockData:  NT = new ToolJJBlockData(0);    break;
 				case TypeEnum.CharBox:       NT = new ToolCharBox(0);        break;
-				case TypeEnum.TeachPoint:    NT = new ToolTeachPoint(0);     break;
-				case TypeEnum.Editor:        NT = new ToolRobotEditor(0);     break;
-				case TypeEnum.Excel:         NT = new ToolExcel(0);     break;
+				case TypeEnum.ToolTeachPoint:    NT = new ToolTeachPoint(0);     break;
+				case TypeEnum.ToolRobotEditor:        NT = new ToolRobotEditor(0);     break;
+				case TypeEnum.ToolExcel:         NT = new ToolExcel(0);     break;
 				default:                     NT = new ToolShape(0);         break;
 			}
 			NT.LinkToParent(SE, SF);
@@ -2516,7 +2516,7 @@ namespace SolviRex
 
 			T.X2    = T.X1 + 50;
 			T.Angle = 0;
-			T.Shape = (int)MeterShapeEnum.Bar;
+			T.Shape = (int)MeterEnum.Bar;
 			ToolAddAndRedraw(T);
 		}
 
@@ -2525,7 +2525,7 @@ namespace SolviRex
 			ToolBase T = new ToolMeter(0);
 			T.Y2    = T.Y1 + 50;
 			T.Angle = 90;
-			T.Shape = (int)MeterShapeEnum.Bar;
+			T.Shape = (int)MeterEnum.Bar;
 			ToolAddAndRedraw(T);
 		}
 
@@ -2534,14 +2534,14 @@ namespace SolviRex
 			ToolBase T = new ToolMeter(0);
 
 			T.Y2    = T.Y1 + 50;
-			T.Shape = (int)MeterShapeEnum.Speedometer;
+			T.Shape = (int)MeterEnum.Speedometer;
 			ToolAddAndRedraw(T);
 		}
 
 		private void menuMeterClock_Click(object sender, System.EventArgs e)
 		{
 			ToolBase T = new ToolMeter(0);
-			T.Shape = (int)MeterShapeEnum.Clock;
+			T.Shape = (int)MeterEnum.Clock;
 			ToolAddAndRedraw(T);
 		}
 
@@ -2561,7 +2561,7 @@ namespace SolviRex
 		{
 			ToolBase T = new ToolSlider(0);
 			T.X2 = T.X1 + 50;
-			T.Shape = (int)SliderShape.BarVertical;
+			T.Shape = (int)SliderEnum.Vertical;
 			ToolAddAndRedraw(T);
 		}
 
@@ -2569,7 +2569,7 @@ namespace SolviRex
 		{
 			ToolBase T = new ToolSlider(0);
 			T.Y2 = T.Y1 + 50;
-			T.Shape = (int)SliderShape.BarHorizontal;
+			T.Shape = (int)SliderEnum.Horizontal;
 			ToolAddAndRedraw(T);
 		}
 
@@ -2738,7 +2738,7 @@ namespace SolviRex
 					if ((j == SE.Page) || (SE.Tool[i].Persistent == 1))
 					{
 						g.ResetTransform();
-						if ((SE.Tool[i].Type == (int)TypeEnum.VarDisplay) || (SE.Tool[i].Type == (int)TypeEnum.VarEdit))
+						if ((SE.Tool[i].Type == (int)TypeEnum.VariableDisplay) || (SE.Tool[i].Type == (int)TypeEnum.VariableEdit))
 							SE.Tool[i].Draw(g,SE.V);
 						else
 							if (SE.Tool[i].Type != (int)TypeEnum.Shape)

@@ -190,7 +190,7 @@ namespace SolviRex
 
                 for (i = 0; i < ParentEngine.ToolCount; i++)
                 {
-                    if (ParentEngine.Tool[i].Type == ToolDirEnum.Back)
+                    if (ParentEngine.Tool[i].Type == (int)TypeEnum.Window)
                     {
                         ToolCount++;
                         continue;
@@ -207,11 +207,11 @@ namespace SolviRex
 
                     switch (ParentEngine.Tool[i].Type)
                     {
-                        case ToolDirEnum.ListSelect:
-                        case ToolDirEnum.LabelList:
+                        case (int)TypeEnum.VariableDisplay:
+                        case (int)TypeEnum.VariableEdit:
                             ParentEngine.Tool[i].Draw(dc, ParentEngine.V);
                             break;
-                        case ToolDirEnum.LogDisplay:
+                        case (int)TypeEnum.Log:
                             if (ParentEngine.Log.Updated == 1)
                             {
                                 StringBuilder SB = new StringBuilder();
@@ -229,15 +229,15 @@ namespace SolviRex
                             }
                             break;
                         default:
-                            if (ParentEngine.Tool[i].Type != ToolDirEnum.Motion)
+                            if (ParentEngine.Tool[i].Type != (int)TypeEnum.Shape)
                             {
-                                Val = QuavoVan.CalculateToolValue(ParentEngine, i);
+                                Val = ZenrodorMath.CalculateToolValue(ParentEngine, i);
                                 ParentEngine.Tool[i].Draw(dc, Val);
                             }
                             else
                             {
-                                Val = QuavoVan.CalculateToolValue(ParentEngine, i);
-                                QuavoVan.ToolMotionLocation(ParentEngine, i, out x, out y, out w, out h, out a);
+                                Val = ZenrodorMath.CalculateToolValue(ParentEngine, i);
+                                ZenrodorMath.ToolMotionLocation(ParentEngine, i, out x, out y, out w, out h, out a);
                                 ParentEngine.Tool[i].DrawMotion(dc, Val, x, y, w, h, a);
 
                             }

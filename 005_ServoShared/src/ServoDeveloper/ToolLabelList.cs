@@ -150,7 +150,7 @@ namespace SolviRex
 
         public ToolLabelList(int Num)
         {
-            Type = ToolDirEnum.Notice;
+            Type = (int)TypeEnum.LabelList;
             Number = Num;
             Brush1 = Color.White;
             Text = "Header: ";

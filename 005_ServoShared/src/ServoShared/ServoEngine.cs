@@ -315,7 +315,7 @@ namespace SolviRex
 						case "Query":
 							V[i].Query=xnode.InnerXml;
 							break;
-						case "AlwayrsQuery":
+						case "AlwaysQuery":
 							V[i].AlwaysQuery=Convert.ToInt32(xnode.InnerXml);
 							break;
 						}

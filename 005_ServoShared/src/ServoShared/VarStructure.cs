@@ -85,5 +85,8 @@ namespace SolviRex
         /// </summary>
         public string StringValue;
 
+        /// <summary>ValueType of a string variable.</summary>
+        public const int VariableStringValue = 1;
+
 	}
 }

@@ -79,7 +79,7 @@ namespace SolviRex
 			if (VarRef != null && VarRef.Length == 1 && VarRef[0].VarNumber >= 0 && VarRef[0].VarNumber < 1000)
 			{
 				int pos;
-				double ev = MattMath.RawToScaled(ParentEngine.V[VarRef[0].VarNumber].Value, VarRef[0].VarRawMin, VarRef[0].VarRawMax,VarRef[0].VarScaledMin,VarRef[0].VarScaledMax);
+				double ev = ZenrodorMath.RawToScaled(ParentEngine.V[VarRef[0].VarNumber].Value, VarRef[0].VarRawMin, VarRef[0].VarRawMax,VarRef[0].VarScaledMin,VarRef[0].VarScaledMax);
 				ev = (ev - MinValue) / (MaxValue - MinValue);
 				pos = (int)(ev * 10000);
 				if (pos < MySliderBar.Minimum) pos = MySliderBar.Minimum;
@@ -99,7 +99,7 @@ namespace SolviRex
 				if (num >= 0 && num < 1000)
 				{
 					double Value = MinValue + (MaxValue - MinValue) * (MySliderBar.Value) / 10000d;
-					Value = MattMath.ScaledToRaw(Value, VarRef[0].VarRawMin, VarRef[0].VarRawMax, VarRef[0].VarScaledMin, VarRef[0].VarScaledMax);
+					Value = ZenrodorMath.ScaledToRaw(Value, VarRef[0].VarRawMin, VarRef[0].VarRawMax, VarRef[0].VarScaledMin, VarRef[0].VarScaledMax);
 					if (OnToolSetVar != null)
 						OnToolSetVar(this, new ToolSetVarArgs(num, Value,Precision));
 				}
@@ -133,7 +133,7 @@ namespace SolviRex
 				if (VarRef != null && VarRef.Length == 1 && VarRef[0].VarNumber >= 0 && VarRef[0].VarNumber < 1000)
 				{
 					int pos;
-					double ev = MattMath.RawToScaled(ParentEngine.V[VarRef[0].VarNumber].Value, VarRef[0].VarRawMin, VarRef[0].VarRawMax,VarRef[0].VarScaledMin,VarRef[0].VarScaledMax);
+					double ev = ZenrodorMath.RawToScaled(ParentEngine.V[VarRef[0].VarNumber].Value, VarRef[0].VarRawMin, VarRef[0].VarRawMax,VarRef[0].VarScaledMin,VarRef[0].VarScaledMax);
 					ev = (ev - MinValue) / (MaxValue - MinValue);
 					pos = (int)(ev * 10000);
 					if (pos < MySliderBar.Minimum) pos = MySliderBar.Minimum;

@@ -1,5 +1,6 @@
 namespace SolviRex
 {
+    [System.Serializable]
     public class Frame
     {
         public string Name;

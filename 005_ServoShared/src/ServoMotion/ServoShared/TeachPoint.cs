@@ -2,6 +2,7 @@ using System;
 
 namespace SolviRex
 {
+    [Serializable]
     public class TeachPoint
     {
         public string Name;

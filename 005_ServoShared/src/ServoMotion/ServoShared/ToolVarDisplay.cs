@@ -363,7 +363,7 @@ namespace SolviRex
             Pen P;
             Brush B;
             Brush C;
-            double CalcValue = MattMath.CalculateToolValue(ParentEngine, Number);
+            double CalcValue = ZenrodorMath.CalculateToolValue(ParentEngine, Number);
 
             if (this.EnableHighlight == 0 || (this.EnableHighlight == 2 && (this.VarRef == null || CalcValue < MinValue || CalcValue > MaxValue)))
             {

@@ -80,7 +80,7 @@ namespace SolviRex
 
         public ToolCode(int Num)
         {
-            Type = (int)ToolEnum.Code;
+            Type = (int)TypeEnum.Code;
             Number = Num;
             Brush1 = Color.White;
             Pen1 = Color.LightSkyBlue;

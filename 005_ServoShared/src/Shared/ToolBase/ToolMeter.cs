@@ -191,7 +191,7 @@ namespace SolviRex
         }
         public ToolMeter(int Num)
         {
-            Type = (int)ToolEnum.Meter;
+            Type = (int)TypeEnum.Meter;
             Number = Num;
             Shape = 0;
             Brush1 = Color.LightGray;

@@ -1,6 +1,5 @@
 using System.Runtime.InteropServices; 
 
-using BusinessDLL;
 
 
 namespace SolviRex

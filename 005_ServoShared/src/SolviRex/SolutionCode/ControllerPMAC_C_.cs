@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.InteropServices; 
 
-using BusinessDLL;
 
 namespace SolviRex
 {
@@ -131,7 +130,7 @@ namespace SolviRex
             {
                 if(DriverType==0)
                 {
-                    P.GetResponse(DeviceAddress, Command, ref DriverResp);
+                    P.GetResponse(DeviceAddress, Command, out DriverResp);
                     RespBuff=new System.Text.StringBuilder(DriverResp);
                 }
                 else
@@ -179,7 +178,7 @@ namespace SolviRex
             {
                 if(DriverType==0)
                 {
-                    P.GetResponse(DeviceAddress, Command, ref DriverResp);
+                    P.GetResponse(DeviceAddress, Command, out DriverResp);
                     RespBuff=new System.Text.StringBuilder(DriverResp);
                 }
                 else
@@ -365,7 +364,7 @@ namespace SolviRex
 
             if(DriverType==0)
             {
-                P.Download(DeviceAddress, FileName, false, false, true, true, ref Success);
+                P.Download(DeviceAddress, FileName, false, false, true, true, out Success);
                 if(!Success) Result = 0;
                 else         Result = 1;
             }

@@ -9,7 +9,6 @@ using System.ComponentModel.Design;
 using Microsoft.DirectX;
 using Microsoft.DirectX.Direct3D;
 
-using BusinessDLL;
 
 namespace SolviRex
 {
@@ -29,7 +28,7 @@ namespace SolviRex
         /// The Bitmap Filename
         /// </summary>
         [Category("Appearance")]
-        [Description("Text"),Editor(typeof(StringFunctions.LongStringEditor), typeof(UITypeEditor))]
+        [Description("Text"),Editor(typeof(LongStringEditor), typeof(UITypeEditor))]
         public string BitmapFilename
         {
             get {return Text;}
@@ -52,7 +51,7 @@ namespace SolviRex
         /// </summary>
         public ToolBitmap(int Num)
         {
-            Type=ToolType.Bitmap;
+            Type=(int)TypeEnum.Bitmap;
         }
 
         public override void Activate(ServoForm Parent)
@@ -209,7 +208,7 @@ namespace SolviRex
         /// </summary>
         public ToolTextBox(int Num)
         {
-            Type=ToolType.TextBox;
+            Type=(int)TypeEnum.TextBox;
             Number=Num;
             Justification=5;
             Precision=2;

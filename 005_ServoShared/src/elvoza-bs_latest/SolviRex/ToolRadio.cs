@@ -268,7 +268,7 @@ namespace SolviRex
 
         public ToolRadio(int Num)
         {
-            Type = (int)DrawTool.Radio;
+            Type = (int)TypeEnum.Radio;
             Number = Num;
             Pen1 = Color.Silver;
             Pen2 = Color.Silver;

@@ -255,7 +255,7 @@ namespace SolviRex
 
         public ToolVarEdit(int Num)
         {
-            Type = (int)DrawTool.VarEdit;
+            Type = (int)TypeEnum.VariableEdit;
             Number = Num;
             Justification = (int)5;
             Precision = (int)2;
@@ -282,7 +282,7 @@ namespace SolviRex
 
                 if (V[VarRef[0].VarNumber].ValueType == 0)
                 {
-                    double Value = MattMath.CalculateToolValue(ParentEngine, Number);
+                    double Value = ZenrodorMath.CalculateToolValue(ParentEngine, Number);
                     MyEdit.Text = txt.ValToText(Value, Precision);
                     return;
                 }

@@ -1,5 +1,4 @@
 using System;
-using Zenrodor;
 using System.IO;
 using System.Text;
 using System.Drawing;
@@ -247,8 +246,8 @@ namespace SolviRex
 
 			for (i = 0; i < SE.ToolCount; i++)
 			{
-				if (SE.Tool[i].Type == (int) ToolType.SCREEN) Cnt++;
-                if (SE.Tool[i].Type == (int)ToolType.SCREEN && Cnt == SE.Page)
+				if (SE.Tool[i].Type == (int)TypeEnum.Window) Cnt++;
+                if (SE.Tool[i].Type == (int)TypeEnum.Window && Cnt == SE.Page)
 				{
                     SF.Width = SE.Tool[i].X1;
                     SF.Height = SE.Tool[i].Y1;
@@ -302,7 +301,7 @@ namespace SolviRex
                 Cnt = 0;
                 for (i = 0; i < SE.ToolCount; i++)
                 {
-                    if (SE.Tool[i].Type == (int)ToolType.SCREEN) Cnt++;
+                    if (SE.Tool[i].Type == (int)TypeEnum.Window) Cnt++;
                     if (SE.PopPage == Cnt || SE.Page == Cnt || SE.Tool[i].Persistent == 1)
                     {
                         if (SE.Tool[i].VarRef != null)
@@ -782,7 +781,7 @@ namespace SolviRex
 
 			for (i = 0; i < SE.ToolCount; ++i)
 			{
-				if (SE.Tool[i].Type == (int)ToolType.BUTTON)
+				if (SE.Tool[i].Type == (int)TypeEnum.Button)
 				{
 					ToolButton But = (ToolButton)SE.Tool[i];
 					if (But.ButtonAction.CodeType == 1)
@@ -795,7 +794,7 @@ namespace SolviRex
 						else SE.ToolAssembly[i] = Results.CompiledAssembly;
 					}
 				}
-				if (SE.Tool[i].Type == (int)ToolType.TOOLCODE3D)
+				if (SE.Tool[i].Type == (int)TypeEnum.Tool3D)
 				{
 					Results = Compiler.CompileAssemblyFromSource(Params, DynamicCodeFromString(SE.Tool[i].Text));
 					if (Results.Errors.HasErrors)
@@ -894,7 +893,7 @@ namespace SolviRex
             i = 0;
             while (i < SE.ToolCount)
 			{
-				if (SE.Tool[i].Type == (int) ToolType.SCREEN) Cnt++;
+				if (SE.Tool[i].Type == (int)TypeEnum.Window) Cnt++;
 				if (Cnt == SE.Page) break;
 				i++;
 			}
@@ -966,23 +965,23 @@ namespace SolviRex
                 timer1.Enabled = false;
                 if (Online == 1)
 				{
-					SE.Controller.Open((int)ControllerDevices.FC4K, 0);
+					SE.Controller.Open((int)ControllerEnum.FC4K, 0);
 
                     Online = 2;
                     j = 0;
                     for (i = 0; i < SE.VarCount; ++i)
                     {
-                        if (SE.V[i].DeviceType == (int)ControllerDevices.FC2)
+                        if (SE.V[i].DeviceType == (int)ControllerEnum.FC2)
                         {
                             j = SE.V[i].DeviceAddress;
                             if (j < 0 || j > 7) j = 0;
-                            if (SE.Controller.Connected((int)ControllerDevices.FC2, j) == 0) SE.Controller.Open((int)ControllerDevices.FC2, j);
+                            if (SE.Controller.Connected((int)ControllerEnum.FC2, j) == 0) SE.Controller.Open((int)ControllerEnum.FC2, j);
                         }
-                        if (SE.V[i].DeviceType == (int)ControllerDevices.PLC)
+                        if (SE.V[i].DeviceType == (int)ControllerEnum.PLC)
                         {
                             j = SE.V[i].DeviceAddress;
                             if (j < 0 || j > 7) j = 0;
-                            if (SE.Controller.Connected((int)ControllerDevices.PLC, j) == 0) SE.Controller.Open((int)ControllerDevices.PLC, j);
+                            if (SE.Controller.Connected((int)ControllerEnum.PLC, j) == 0) SE.Controller.Open((int)ControllerEnum.PLC, j);
                         }
                     }
                 }
@@ -1019,8 +1018,8 @@ namespace SolviRex
             Cnt = 0;
             for (i = 0; i < SE.ToolCount; i++)
             {
-                if (SE.Tool[i].Type == (int)ToolType.SCREEN) Cnt++;
-                if (SE.Tool[i].Type == (int)ToolType.SCREEN && Cnt == Page)
+                if (SE.Tool[i].Type == (int)TypeEnum.Window) Cnt++;
+                if (SE.Tool[i].Type == (int)TypeEnum.Window && Cnt == Page)
                 {
                     PW.Text = SE.Tool[i].Text;
                     PW.Width = SE.Tool[i].X1 + 30;
