@@ -288,6 +288,24 @@ namespace SolviRex.Tests
 			Assert.Equal(3, Set.Value);
 			Assert.Equal(2, Switch.Page);
 
+			ToolSlider Slider = new ToolSlider(0);
+			Slider.VarRef = new VarRefStruct[1];
+			Slider.VarRef[0].VarNumber = 4;
+			Slider.VarRef[0].VarRawMax = Slider.VarRef[0].VarScaledMax = 100;
+			ToolRadio Radio = new ToolRadio(0);
+			ServoEngine SE2 = Page(Slider, Radio);
+			ServoForm SF2 = new ServoForm();
+			SF2.ParentEngine = SE2;
+			SF2.OnToolSetVar += (s, e) => Set = e;
+			SF2.OnToolRadioButtonMouseDown += (s, e) => Got = s;
+			Slider.Activate(SF2);
+			Radio.Activate(SF2);
+			((TrackBar)SF2.Controls[0]).Value = 2500;
+			Assert.Equal(4, Set.V);
+			Assert.Equal(25, Set.Value, 6);
+			typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(SF2.Controls[1], new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 30, 0) });
+			Assert.Same(SF2.Controls[1], Got);
+
 			Btn.EnableHighlight = (int)HighlightEnum.Always;   // disabled: logs instead of acting
 			string Logged = null;
 			SF.OnToolLogMessage += (s, e) => Logged = e.Message;
@@ -295,6 +313,30 @@ namespace SolviRex.Tests
 			Btn.MyButton.PerformClick();
 			Assert.Null(Set);
 			Assert.Equal("This button is currently disabled.", Logged);
+		}
+
+		[Fact]
+		public void CharBoxUpperCasesItsLetterAndMovesFocusOn()
+		{
+			ToolCharBox A = new ToolCharBox(0), B = new ToolCharBox(0);
+			B.X1 = 60; B.X2 = 90;
+			ServoEngine SE = Page(A, B);
+			Form F = new Form();
+			ServoForm SF = new ServoForm();
+			SF.ParentEngine = SE;
+			SF.Dock = DockStyle.Fill;
+			F.Controls.Add(SF);
+			A.Activate(SF);
+			B.Activate(SF);
+			F.Show();
+			A.MyEdit.Focus();
+			Key(A.MyEdit, 'q');
+			Assert.Equal("Q", A.MyEdit.Text);
+			Assert.True(B.MyEdit.Focused);
+			Key(B.MyEdit, '\b');             // backspace clears and goes back
+			Assert.Equal(" ", B.MyEdit.Text);
+			Assert.True(A.MyEdit.Focused);
+			F.Close();
 		}
 
 		[Fact]
