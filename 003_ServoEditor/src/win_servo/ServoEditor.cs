@@ -1527,7 +1527,7 @@ namespace SolviRex
 				if (!SE.Tool[i].Active) SE.Tool[i].Activate(SF);
 			}
 			SF.ResumeLayout(false);
-			SF.Invalidate(null,false);
+			SF.Invalidate(false);
 			label1.Invalidate();
 		}
 

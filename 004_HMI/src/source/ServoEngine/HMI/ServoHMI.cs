@@ -277,7 +277,7 @@ namespace SolviRex
 				}
 			}
             SF.ResumeLayout(false);
-            SF.Invalidate(null, false);	// redraw all controls
+            SF.Invalidate(false);	// redraw all controls
 		}	// end of method HMI::PageSwitch(NewPage)
 
 		public void UpdateThread()
@@ -1049,7 +1049,7 @@ namespace SolviRex
                 }
             }
             PW.SF.ResumeLayout(false);
-            PW.SF.Invalidate(null, false);	// redraw all controls
+            PW.SF.Invalidate(false);	// redraw all controls
             SE.PopPage = Page;
 
             PW.ShowDialog();
