@@ -1881,7 +1881,7 @@ namespace SolviRex
 
 		private void menuTestOffline_Click(object sender, System.EventArgs e)
 		{
-			this.FileSave("TestProgram.ss",0);
+			this.FileSaveXML("TestProgram.ss",0);
 			Process ExecProcess;
 
 			ExecProcess = new Process();

@@ -231,7 +231,7 @@ namespace SolviRex
 			{
 				DlgVarExpression M = new DlgVarExpression((VarRefStruct[])value, 1, 1, 1, 0);
 				System.Reflection.PropertyInfo pi = context.GetType().GetProperty("OwnerGrid");
-				System.Windows.Forms.PropertyGrid pg = (System.Windows.Forms.PropertyGrid)pi.GetValue(context, null);
+				System.Windows.Forms.PropertyGrid pg = EditorGrid.Of(context);
 				Object Parent = pg.ParentForm;
 				System.Reflection.FieldInfo fi = Parent.GetType().GetField("SE");
 				ServoEngine EntireMachine = (ServoEngine)fi.GetValue(Parent);
@@ -260,7 +260,7 @@ namespace SolviRex
 			{
 				DlgVarExpression M = new DlgVarExpression((VarRefStruct[])value, 0, 1, 1, 1);
 				System.Reflection.PropertyInfo pi = context.GetType().GetProperty("OwnerGrid");
-				System.Windows.Forms.PropertyGrid pg = (System.Windows.Forms.PropertyGrid)pi.GetValue(context, null);
+				System.Windows.Forms.PropertyGrid pg = EditorGrid.Of(context);
 				Object Parent = pg.ParentForm;
 				System.Reflection.FieldInfo fi = Parent.GetType().GetField("SE");
 				ServoEngine EntireMachine = (ServoEngine)fi.GetValue(Parent);
@@ -299,7 +299,7 @@ namespace SolviRex
                 }
 				DlgVarSingle M = new DlgVarSingle(V[0], 0, 1, 0, 0);
 				System.Reflection.PropertyInfo pi = context.GetType().GetProperty("OwnerGrid");
-				System.Windows.Forms.PropertyGrid pg = (System.Windows.Forms.PropertyGrid)pi.GetValue(context, null);
+				System.Windows.Forms.PropertyGrid pg = EditorGrid.Of(context);
 				Object Parent = pg.ParentForm;
 				System.Reflection.FieldInfo fi = Parent.GetType().GetField("SE");
 				ServoEngine EntireMachine = (ServoEngine)fi.GetValue(Parent);
@@ -344,7 +344,7 @@ namespace SolviRex
                 }
 				DlgVarSingle M = new DlgVarSingle(V[0], 0, 0, 1, 0);
 				System.Reflection.PropertyInfo pi = context.GetType().GetProperty("OwnerGrid");
-				System.Windows.Forms.PropertyGrid pg = (System.Windows.Forms.PropertyGrid)pi.GetValue(context, null);
+				System.Windows.Forms.PropertyGrid pg = EditorGrid.Of(context);
 				Object Parent = pg.ParentForm;
 				System.Reflection.FieldInfo fi = Parent.GetType().GetField("SE");
 				ServoEngine EntireMachine = (ServoEngine)fi.GetValue(Parent);
@@ -376,7 +376,7 @@ namespace SolviRex
 			{
 				VarRefStruct V = (VarRefStruct)value;
 				System.Reflection.PropertyInfo pi = context.GetType().GetProperty("OwnerGrid");
-				System.Windows.Forms.PropertyGrid pg = (System.Windows.Forms.PropertyGrid)pi.GetValue(context, null);
+				System.Windows.Forms.PropertyGrid pg = EditorGrid.Of(context);
 				Object Parent = pg.ParentForm;
 				System.Reflection.FieldInfo fi = Parent.GetType().GetField("SE");
 				ServoEngine EntireMachine = (ServoEngine)fi.GetValue(Parent);

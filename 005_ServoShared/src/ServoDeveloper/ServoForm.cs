@@ -26,6 +26,7 @@ namespace SolviRex
         [NonSerialized] public KeyPressEventHandler OnToolTerminalKey;
         [NonSerialized] public EventHandler OnToolPasswordLogin;
         [NonSerialized] public EventHandler OnToolPasswordLogout;
+        [NonSerialized] public EventHandler OnToolJJBlockData;
         private System.ComponentModel.IContainer components = null;
 
         public ServoForm()
@@ -157,6 +158,10 @@ namespace SolviRex
 
         public virtual void ToolJJBlockDataClicked(Object sender, EventArgs e)
         {
+            if (OnToolJJBlockData != null)
+            {
+                OnToolJJBlockData(sender, e);
+            }
         }
 
 

@@ -480,3 +480,25 @@ namespace SolviRex
 		}
 	}
 }
+
+namespace SolviRex
+{
+	/// <summary>
+	/// The property grid an editor was opened from: .NET's grid entry names it OwnerGrid, Mono's keeps it in
+	/// its private field property_grid.  Editors reach the ServoEditor form (and its SE) through it.
+	/// </summary>
+	public static class EditorGrid
+	{
+		public static PropertyGrid Of(ITypeDescriptorContext context)
+		{
+			System.Reflection.PropertyInfo pi = context.GetType().GetProperty("OwnerGrid");
+			if (pi != null) return (PropertyGrid)pi.GetValue(context, null);
+			for (Type T = context.GetType(); T != null; T = T.BaseType)
+			{
+				System.Reflection.FieldInfo fi = T.GetField("property_grid", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+				if (fi != null) return (PropertyGrid)fi.GetValue(context);
+			}
+			return null;
+		}
+	}
+}

@@ -352,7 +352,7 @@ namespace SolviRex
                 n2 = ParentEngine.MainAssemblies.IndexOf("\r\n", n1);
             }
 
-            MyCodeCompilerParameters.ReferencedAssemblies.Add(Application.StartupPath + "\\ServoShared.dll");
+            MyCodeCompilerParameters.ReferencedAssemblies.Add(System.IO.Path.Combine(Application.StartupPath, "ServoShared.dll"));
             MyCodeCompilerParameters.GenerateInMemory = true;
 
             System.Text.StringBuilder CodeText = new System.Text.StringBuilder(1024);

@@ -477,9 +477,9 @@ namespace SolviRex
 
         public override void Draw(Graphics dc, double Value)
         {
-            LatestValue = Value;
-            if (Active)
+            if (Active && Value != LatestValue)
                 MyButton.Invalidate();
+            LatestValue = Value;
         }
 
         private void PaintButton(object sender, PaintEventArgs e)
@@ -676,7 +676,7 @@ namespace SolviRex
             {
                 var BB = new UIButtonAction();
                 var pinfoOwnerGrid = context.GetType().GetProperty("OwnerGrid");
-                var ownerGrid = (PropertyGrid) pinfoOwnerGrid.GetValue(context, null);
+                var ownerGrid = EditorGrid.Of(context);
                 object OF = ownerGrid.ParentForm;
                 var F = OF.GetType().GetField("SE");
                 var SE = (ServoEngine) F.GetValue(OF);

@@ -45,6 +45,7 @@ namespace SolviRex
 			SF.OnToolTerminalKey += new KeyPressEventHandler(ToolTerminalKey);
             SF.OnToolPasswordLogin += new EventHandler(ToolPasswordLoginClicked);
             SF.OnToolPasswordLogout += new EventHandler(ToolPasswordLogoutClicked);
+            SF.OnToolJJBlockData += new EventHandler(ToolJJBlockDataClicked);
 
 			PanelLink = panel1;
 
@@ -189,6 +190,9 @@ namespace SolviRex
             // 
             this.contextMenu1.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
             this.menuPopVariables});
+            this.contextMenu1.MenuItems.Add("Connections", new System.EventHandler(this.menuConnections_Click));
+            this.contextMenu1.MenuItems.Add("Number Pad", new System.EventHandler(this.menuPadNum_Click));
+            this.contextMenu1.MenuItems.Add("Keyboard", new System.EventHandler(this.menuPadKeyboard_Click));
             // 
             // menuPopVariables
             // 
@@ -746,7 +750,7 @@ namespace SolviRex
                 j = k + 2;
                 k = SE.MainAssemblies.IndexOf("\r\n", j);
             }
-			Params.ReferencedAssemblies.Add(Application.StartupPath + "\\ServoShared.dll");
+			Params.ReferencedAssemblies.Add(Path.Combine(Application.StartupPath, "ServoShared.dll"));
 			Params.GenerateInMemory = true;
 
             if (SE.MainCode.Length > 1 && SE.MainCodeType == 1)
@@ -1013,6 +1017,8 @@ namespace SolviRex
             PW.SF.OnToolEditVarLeave += new EventHandler(ToolEditVarLeave);
             PW.SF.OnToolPasswordLogin += new EventHandler(ToolPasswordLoginClicked);
             PW.SF.OnToolPasswordLogout += new EventHandler(ToolPasswordLogoutClicked);
+            PW.SF.OnToolTerminalKey += new KeyPressEventHandler(ToolTerminalKey);
+            PW.SF.OnToolJJBlockData += new EventHandler(ToolJJBlockDataClicked);
 
             PW.SF.SuspendLayout();
             Cnt = 0;
