@@ -95,6 +95,67 @@ namespace SolviRex.Tests
 			Assert.Equal(7, R.V[0].Number);
 		}
 
+		const string OpenTitle = "SolviRex HMI - Select Project File to Open", SaveTitle = "SolviRex HMI - Select Project File to Save";
+
+		[Fact]
+		public void FileMenuSavesAsAndOpensTheProject()
+		{
+			Insert("menuButton_Click");
+			string F = Temp(".ss");
+			Ui.ChooseFile(SaveTitle, F);
+			string[] Saved = Ui.Answer(DialogResult.OK);
+			Ui.Get<MenuItem>(Ed, "menuFileSaveAs").PerformClick();
+			Assert.Equal("File saved successfully.", Saved[0]);
+			Assert.Equal("SolviRex HMI Development - [" + F + "]", Ed.Text);
+
+			Insert("menuGraph_Click");
+			Ui.ChooseFile(OpenTitle, F);
+			Ui.Get<MenuItem>(Ed, "menuFileOpen").PerformClick();
+			Assert.Equal(2, SE.ToolCount);
+			Assert.IsType<ToolButton>(SE.Tool[1]);
+			Assert.Same(SE, SE.Tool[1].ParentEngine);
+
+			Ui.Call(Ed, "FileSave", F + ".bin", 0);
+			Insert("menuGraph_Click");
+			Ui.ChooseFile(OpenTitle, F + ".bin");
+			Ui.Get<MenuItem>(Ed, "menuOpenBinary").PerformClick();
+			Assert.Equal(2, SE.ToolCount);
+			Assert.Equal("SolviRex HMI Development - [" + F + ".bin]", Ed.Text);
+		}
+
+		[Fact]
+		public void ImportsAnOldPmacProgrammerFile()
+		{
+			string F = Temp("-old.ss");
+			BinaryWriter W = new BinaryWriter(File.Create(F));
+			W.Write(new byte[256]);
+			W.Write(2 - 1);
+			foreach (int td in new[] { 1, 2 })
+			{
+				W.Write(td);
+				foreach (int v in new[] { 1, 10, 20, td == 1 ? 400 : 60, td == 1 ? 300 : 50, 0, td == 1 ? 0 : 1, 0, 0, 5, 13, 9, 4, 1, 0, 0 }) W.Write(v);
+				foreach (int v in new[] { 200, 0, 0, -1, 0, 0 }) W.Write(v);            // val1, val2, vr, vc, highlight bits
+				W.Write(0); W.Write(0); W.Write(new byte[4]); W.Write(1.0); W.Write(1.0); W.Write(0); W.Write(new byte[4]);
+				W.Write(1.5); W.Write(0.5);
+				foreach (string S in new[] { "Off", "On", "", "" }) { byte[] B = new byte[256]; System.Text.Encoding.ASCII.GetBytes(S).CopyTo(B, 0); W.Write(B); }
+			}
+			W.Write(1);
+			W.Write(1); W.Write(100); W.Write(-1); W.Write(0); W.Write(2.0); W.Write(0);
+			byte[] N = new byte[33]; System.Text.Encoding.ASCII.GetBytes("P100").CopyTo(N, 0); W.Write(N); W.Write(new byte[3]);
+			W.Close();
+
+			Ui.ChooseFile(OpenTitle, F);
+			Click("menuImport_Click");
+			Assert.Equal(2, SE.ToolCount);
+			ToolShape S2 = Assert.IsType<ToolShape>(SE.Tool[1]);
+			Assert.Equal(1, S2.MotionType);
+			Assert.Equal(200, S2.MotionMax);
+			Assert.Equal("P100", SE.V[0].Name);
+			Assert.Equal(1, SE.V[0].DeviceType);
+			Assert.Same(SE, S2.ParentEngine);
+			Ed.SF.Refresh();
+		}
+
 		[Fact]
 		public void SelectsMovesResizesAndRotatesByMouseAndKeys()
 		{
@@ -127,6 +188,48 @@ namespace SolviRex.Tests
 			Ui.Call(Ed, "MouseMoved", 300, 300);
 			Ui.Call(Ed, "LeftButtonUp");
 			Assert.Equal(new[] { 2 }, SelectedTools);
+		}
+
+		static IEnumerable<System.Windows.Forms.Design.IWindowsFormsEditorService> Views(Control C)
+		{
+			if (C is System.Windows.Forms.Design.IWindowsFormsEditorService) yield return (System.Windows.Forms.Design.IWindowsFormsEditorService)C;
+			foreach (Control Child in C.Controls) foreach (var V in Views(Child)) yield return V;
+		}
+
+		static GridItem Find(GridItem Root, string Label)
+		{
+			if (Root.Label == Label) return Root;
+			foreach (GridItem I in Root.GridItems) { GridItem F = Find(I, Label); if (F != null) return F; }
+			return null;
+		}
+
+		[Fact]
+		public void PropertyGridEditorsReachTheProject()
+		{
+			ToolButton B = (ToolButton)Insert("menuButton_Click");
+			SE.VarCount = 1;
+			SE.V[0].Name = "Speed";
+			B.VarRef = new VarRefStruct[1];
+			PropertyGrid G = Ui.Get<PropertyGrid>(Ed, "propGrid");
+			G.Refresh();
+			GridItem Root = G.SelectedGridItem;
+			while (Root.Parent != null) Root = Root.Parent;
+
+			var View = Views(G).First();   // the grid's own editor service, as it runs an editor
+			GridItem Action = Find(Root, "ButtonActions");
+			ButtonActionStruct A = B.ButtonAction;
+			A.NewPage = 3;
+			Ui.WhenShown<UIButtonAction>(D => { Assert.Same(SE, D.ParentEngine); D.Action = A; Ui.Ok(D); });
+			Ui.Call(Action, "EditValue", View);
+			Assert.Equal(3, B.ButtonAction.NewPage);
+
+			GridItem Var = Find(Root, "Variable");
+			Ui.WhenShown<DlgVarExpression>(D => { Assert.Same(SE, D.SE); Ui.Ok(D); });
+			Ui.Call(Var, "EditValue", View);
+			Assert.Equal(0, B.VarRef[0].VarNumber);
+
+			var Converter = (System.ComponentModel.TypeConverter)Activator.CreateInstance(typeof(ToolBase).Assembly.GetType("SolviRex.VarRefConverter"));
+			Assert.Equal("Speed", Converter.ConvertTo((System.ComponentModel.ITypeDescriptorContext)Var, null, B.VarRef[0], typeof(string)));
 		}
 
 		[Fact]

@@ -49,5 +49,17 @@ namespace SolviRex.Tests
 		}
 
 		public static void Ok(Form F) { F.DialogResult = DialogResult.OK; }
+
+		/// <summary>Types Path into the next file dialog titled Title and presses its Open/Save button.</summary>
+		public static void ChooseFile(string Title, string Path)
+		{
+			WhenShown(F => F.Text == Title, F =>
+			{
+				foreach (Control C in F.Controls)
+					if (C is ComboBox && ((ComboBox)C).DropDownStyle == ComboBoxStyle.DropDown) C.Text = Path;
+				foreach (Control C in F.Controls)
+					if (C is Button && (C.Text == "Open" || C.Text == "Save")) ((Button)C).PerformClick();
+			});
+		}
 	}
 }

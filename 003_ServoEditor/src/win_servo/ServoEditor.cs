@@ -1963,7 +1963,10 @@ namespace SolviRex
 			for (i=0;i<oldToolCount;i++) SE.Tool[i].DeActivate();
 			for (i=0;i<oldToolCount;i++) SE.Tool[i] = null;
 			for (i=0;i<1000;i++) Selected[i] = 0;
+			SF.Hide();		// no page to paint while the file is chosen
 			this.FileOldOpen();
+			for (i=0;i<SE.ToolCount;i++) SE.Tool[i].LinkToParent(SE, SF);
+			SF.Show();
 			PageSwitch(1);
 		}
 
