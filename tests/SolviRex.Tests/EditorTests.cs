@@ -228,8 +228,20 @@ namespace SolviRex.Tests
 			Ui.Call(Var, "EditValue", View);
 			Assert.Equal(0, B.VarRef[0].VarNumber);
 
+			Ui.WhenShown<UILongString>(D => { D.LongString = "Start\r\nCycle"; Ui.Ok(D); });
+			Ui.Call(Find(Root, "TextString"), "EditValue", View);
+			Assert.Equal("Start\r\nCycle", B.Text);
+
 			var Converter = (System.ComponentModel.TypeConverter)Activator.CreateInstance(typeof(ToolBase).Assembly.GetType("SolviRex.VarRefConverter"));
 			Assert.Equal("Speed", Converter.ConvertTo((System.ComponentModel.ITypeDescriptorContext)Var, null, B.VarRef[0], typeof(string)));
+
+			ToolBase S = Insert("menuShapeStatic_Click");
+			G.Refresh();
+			Root = G.SelectedGridItem;
+			while (Root.Parent != null) Root = Root.Parent;
+			Ui.WhenShown(F => F.Text == "Shape", F => { F.Controls.OfType<ComboBox>().First().SelectedItem = ShapeEnum.Circle; Ui.Ok(F); });
+			Ui.Call(Find(Root, "Shapee"), "EditValue", View);
+			Assert.Equal((int)ShapeEnum.Circle, S.Shape);
 		}
 
 		[Fact]
