@@ -59,29 +59,7 @@ namespace SolviRex.Tests
 			SE.V[0].Name = "Speed"; SE.V[0].DeviceType = 1; SE.V[0].Type = 1; SE.V[0].Number = 12; SE.V[0].Value = 2.5; SE.V[0].AlwaysQuery = 1;
 			SE.V[1].Name = "Msg"; SE.V[1].ValueType = 1; SE.V[1].StringValue = "hello";
 
-			string F = Temp(".ss");
-			XmlTextWriter TW = new XmlTextWriter(F, Encoding.UTF8);
-			TW.WriteStartElement("", "SolviRexProject", "");
-			TW.WriteStartElement("", "Variables", "");
-			for (int i = 0; i < SE.VarCount; i++)
-			{
-				TW.WriteStartElement("", "Variable", "");
-				TW.WriteElementString("Name", SE.V[i].Name);
-				TW.WriteElementString("DeviceType", SE.V[i].DeviceType.ToString());
-				TW.WriteElementString("Type", SE.V[i].Type.ToString());
-				TW.WriteElementString("Number", SE.V[i].Number.ToString());
-				TW.WriteElementString("Value", SE.V[i].Value.ToString("F6"));
-				TW.WriteElementString("StringValue", SE.V[i].StringValue ?? "");
-				TW.WriteElementString("ValueType", SE.V[i].ValueType.ToString());
-				TW.WriteElementString("AlwaysQuery", SE.V[i].AlwaysQuery.ToString());
-				TW.WriteEndElement();
-			}
-			TW.WriteEndElement();
-			TW.WriteStartElement("", "Tools", "");
-			for (int i = 0; i < SE.ToolCount; i++) SE.Tool[i].SaveXml(TW);
-			TW.WriteEndElement();
-			TW.WriteEndElement();
-			TW.Close();
+			string F = Ui.Save(SE);
 
 			ServoEngine R = new ServoEngine();
 			Assert.Equal(0, R.FileOpenXML(F));

@@ -50,6 +50,20 @@ namespace SolviRex.Tests
 
 		public static void Ok(Form F) { F.DialogResult = DialogResult.OK; }
 
+		public static string Temp(string Name) { return System.IO.Path.Combine(System.IO.Path.GetTempPath(), "solvirex-" + Guid.NewGuid().ToString("N") + Name); }
+
+		/// <summary>Saves the project as ServoEditor writes it (File > Save), giving the file's name.</summary>
+		public static string Save(ServoEngine SE)
+		{
+			string F = Temp(".ss");
+			using (ServoEditor Ed = new ServoEditor())
+			{
+				Ed.SE = SE;
+				Call(Ed, "FileSaveXML", F, 0);
+			}
+			return F;
+		}
+
 		/// <summary>Types Path into the next file dialog titled Title and presses its Open/Save button.</summary>
 		public static void ChooseFile(string Title, string Path)
 		{

@@ -42,9 +42,10 @@ namespace SolviRex
 			return Result;
 		}
 
+		/// <summary>Raw to engineering units; with no range set (an empty raw or scaled range) the value is unchanged.</summary>
 		public static double RawToScaled(double Raw, double RawMin, double RawMax, double ScaledMin, double ScaledMax)
 		{
-			if (RawMax == RawMin) return ScaledMin;
+			if (RawMax == RawMin || ScaledMax == ScaledMin) return Raw;
 			return ScaledMin + (Raw - RawMin) * (ScaledMax - ScaledMin) / (RawMax - RawMin);
 		}
 

@@ -352,7 +352,7 @@ namespace SolviRex
                 n2 = ParentEngine.MainAssemblies.IndexOf("\r\n", n1);
             }
 
-            MyCodeCompilerParameters.ReferencedAssemblies.Add(System.IO.Path.Combine(Application.StartupPath, "ServoShared.dll"));
+            MyCodeCompilerParameters.ReferencedAssemblies.Add(typeof(ServoEngine).Assembly.Location);	// ServoShared.dll, beside the exe
             MyCodeCompilerParameters.GenerateInMemory = true;
 
             System.Text.StringBuilder CodeText = new System.Text.StringBuilder(1024);

@@ -750,7 +750,7 @@ namespace SolviRex
                 j = k + 2;
                 k = SE.MainAssemblies.IndexOf("\r\n", j);
             }
-			Params.ReferencedAssemblies.Add(Path.Combine(Application.StartupPath, "ServoShared.dll"));
+			Params.ReferencedAssemblies.Add(typeof(ServoEngine).Assembly.Location);	// ServoShared.dll, beside the exe
 			Params.GenerateInMemory = true;
 
             if (SE.MainCode.Length > 1 && SE.MainCodeType == 1)

@@ -1,0 +1,263 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace SolviRex.Tests
+{
+	/// <summary>ServoHMI as Main builds it, offline behind its licence check, on projects ServoEditor saved.</summary>
+	public class HmiTests : IDisposable
+	{
+		ServoHMI H;
+
+		static ServoEngine Project(params ToolBase[] Tools)
+		{
+			ServoEngine SE = new ServoEngine();
+			SE.Tool[SE.ToolCount++] = new ToolWindow(0);
+			foreach (ToolBase T in Tools) { T.Number = SE.ToolCount; SE.Tool[SE.ToolCount++] = T; }
+			return SE;
+		}
+
+		static ToolWindow Page(string Title) { ToolWindow W = new ToolWindow(0); W.Text = Title; return W; }
+
+		ServoHMI Run(ServoEngine SE, string[] Args = null)
+		{
+			string F = Ui.Save(SE);
+			typeof(ServoHMI).GetField("ThreadControl", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, 0);
+			H = new ServoHMI(Args ?? new[] { F });   // a project argument: the splash closes itself, offline
+			H.WindowState = FormWindowState.Normal;
+			H.Show();
+			Wait(300);
+			return H;
+		}
+
+		static void Wait(int ms)
+		{
+			DateTime End = DateTime.Now.AddMilliseconds(ms);
+			while (DateTime.Now < End) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
+		}
+
+		public void Dispose() { if (H != null) { H.Close(); H.Dispose(); } }
+
+		T Tool<T>(int i) where T : ToolBase { return (T)H.SE.Tool[i]; }
+
+		[Fact]
+		public void StartsOnPageOneAndKeepsItLive()
+		{
+			ToolVarDisplay Clock = new ToolVarDisplay(0);
+			Clock.VarRef = new VarRefStruct[1];
+			Clock.VarRef[0].VarNumber = 901;
+			ServoEngine SE = Project(Clock, Page("Second"));
+			Run(SE);
+			Assert.Equal("SolviRex HMI Version 2.01", H.Text);
+			Assert.Equal(0, H.Online);
+			Assert.Equal(1, H.SE.Page);
+			Assert.Equal(500, H.SF.Width);
+			double Time = H.SE.V[901].Value;
+			int Tick = ServoHMI.Ticker;
+			Wait(700);
+			Assert.NotEqual(Time, H.SE.V[901].Value);
+			Assert.NotEqual(Tick, ServoHMI.Ticker);
+			Assert.Equal(DateTime.Now.DayOfYear, H.SE.V[902].Value);
+			Assert.Equal(1, H.SE.V[904].Value);
+		}
+
+		[Fact]
+		public void WithoutAProjectTheSplashAsksAndAWrongPasscodeRunsOffline()
+		{
+			string F = Ui.Save(Project(new ToolButton(0)));
+			string Id = null;
+			Ui.WhenShown<Splash>(S => { S.FileName = F; ((Button)S.Controls.Cast<Control>().First(C => C.Text == "Online")).PerformClick(); });
+			Ui.WhenShown<DlgPasscode>(D => { Id = D.textBox1.Text; D.textBox2.Text = "123456"; Ui.WhenShown(M => M.GetType().Name == "MessageBoxForm", M => { Id += "|" + M.Text; M.DialogResult = DialogResult.OK; }); Ui.Ok(D); });
+			typeof(ServoHMI).GetField("ThreadControl", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, 0);
+			H = new ServoHMI(new string[0]);
+			Assert.Equal("-1|Invalid Password", Id);   // no computer id here: the licence check cannot pass
+			Assert.Equal(0, H.Online);
+			Assert.Equal(2, H.SE.ToolCount);
+		}
+
+		[Fact]
+		public void ButtonsSetVariablesSwitchPagesSendCommandsAndRunCode()
+		{
+			ToolButton Set = new ToolButton(0), Go = new ToolButton(0), Cmd = new ToolButton(0), Code = new ToolButton(0), Off = new ToolButton(0);
+			Set.ButtonAction.VarToSet = 0; Set.ButtonAction.ValToSet = 7;
+			Go.ButtonAction.NewPage = 2;
+			Cmd.ButtonAction.DeviceType = 1; Cmd.ButtonAction.Command = "#1J+";
+			Code.ButtonAction.CodeType = 1; Code.ButtonAction.Code = "V[Speed].Value = V[Speed].Value * 3; return 0;";
+			Off.EnableHighlight = (int)HighlightEnum.Always;
+			ServoEngine SE = Project(Set, Go, Cmd, Code, Off, Page("Second"));
+			SE.VarCount = 1; SE.V[0].Name = "Speed"; SE.V[0].DeviceAddress = -1; SE.V[0].IndexVar = -1;
+			Run(SE);
+			Tool<ToolButton>(1).MyButton.PerformClick();
+			Assert.Equal(7, H.SE.V[0].Value);
+			Tool<ToolButton>(4).MyButton.PerformClick();
+			Assert.Equal(21, H.SE.V[0].Value);
+			Tool<ToolButton>(3).MyButton.PerformClick();
+			Assert.Contains("Response: Not connected to device.", H.SE.Log.Msg[24]);
+			Assert.Contains("PMAC0 Command:  #1J+", H.SE.Log.Msg[23]);
+			Tool<ToolButton>(5).MyButton.PerformClick();
+			Assert.EndsWith("This button is currently disabled.", H.SE.Log.Msg[24]);
+			Tool<ToolButton>(2).MyButton.PerformClick();
+			Assert.Equal(2, H.SE.Page);
+		}
+
+		[Fact]
+		public void TerminalShowsTheCommandAndTheControllersAnswer()
+		{
+			Run(Project(new ToolTerminal(0)));
+			ToolTerminal T = Tool<ToolTerminal>(1);
+			T.MyTerminal.textBox1.Text = "I10";
+			typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(T.MyTerminal.textBox1, new object[] { new KeyPressEventArgs('\r') });
+			Assert.Contains("Command: I10", T.MyTerminal.textBox2.Text);
+			Assert.Contains("Response: Not connected to device.", T.MyTerminal.textBox2.Text);
+			Assert.Equal("", T.MyTerminal.textBox1.Text);
+		}
+
+		[Fact]
+		public void PasswordToolLogsUsersInAndOut()
+		{
+			ToolPassword P = new ToolPassword(0);
+			P.Passwords = new[] { new PasswordStruct { Username = "op", Password = "42", Level = 3 } };
+			Run(Project(P));
+			P = Tool<ToolPassword>(1);
+			P.MyPassword.textBox1.Text = "op"; P.MyPassword.textBox2.Text = "42";
+			P.MyPassword.buttonLogin.PerformClick();
+			Assert.Equal(3, H.SE.V[903].Value);
+			P.MyPassword.textBox1.Text = "op"; P.MyPassword.textBox2.Text = "41";
+			P.MyPassword.buttonLogin.PerformClick();
+			Assert.Equal("Invalid!", P.MyPassword.textBox1.Text);
+			Assert.Equal(0, H.SE.V[903].Value);
+			H.SE.V[903].Value = 3;
+			P.MyPassword.buttonLogout.PerformClick();
+			Assert.Equal(0, H.SE.V[903].Value);
+			Assert.Equal("Logged Out!", P.MyPassword.textBox1.Text);
+		}
+
+		[Fact]
+		public void PageFourteenPopsUpAndAPageSwitchClosesIt()
+		{
+			ToolButton Open = new ToolButton(0), Back = new ToolButton(0);
+			Open.ButtonAction.NewPage = 14;
+			Back.ButtonAction.NewPage = 1;
+			ToolBase[] Tools = new ToolBase[] { Open }.Concat(Enumerable.Range(2, 12).Select(i => (ToolBase)Page("Page " + i))).Concat(new ToolBase[] { Page("Popup"), Back }).ToArray();
+			Run(Project(Tools));
+			string Shown = null;
+			Ui.WhenShown<PopupWindow>(W => { Shown = W.Text; Assert.Equal(2, H.SE.PopPage == 14 ? 2 : 0); ((Button)W.SF.Controls[0]).PerformClick(); });
+			Tool<ToolButton>(1).MyButton.PerformClick();
+			Assert.Equal("Popup", Shown);
+			Assert.Equal(-1, H.SE.PopPage);
+			Assert.Equal(1, H.SE.Page);
+		}
+
+		[Fact]
+		public void TitleMenuOpensVariablesConnectionsAndPads()
+		{
+			ToolVarEdit E = new ToolVarEdit(0);
+			E.Text = "";
+			ServoEngine SE = Project(E);
+			SE.VarCount = 1; SE.V[0].Name = "Speed"; SE.V[0].DeviceAddress = -1; SE.V[0].IndexVar = -1;
+			Run(SE);
+			ContextMenu M = Ui.Get<ContextMenu>(H, "contextMenu1");
+			Assert.Equal(new[] { "Variables", "Connections", "Number Pad", "Keyboard" }, M.MenuItems.Cast<MenuItem>().Select(I => I.Text).ToArray());
+
+			M.MenuItems[0].PerformClick();
+			VariableMonitor Mon = Application.OpenForms.OfType<VariableMonitor>().Single();
+			Assert.Equal(1, Mon.VarCount);
+			Mon.Close();
+
+			string[] Listed = null;
+			Ui.WhenShown<Connections>(C => { Listed = C.Controls.OfType<ListBox>().Single().Items.Cast<object>().Select(o => o.ToString()).ToArray(); C.Close(); });
+			M.MenuItems[1].PerformClick();
+			Assert.Equal(new[] { "No controller is connected." }, Listed);
+
+			TextBox Box = H.SF.Controls.OfType<TextBox>().Single();
+			Box.Focus();
+			M.MenuItems[2].PerformClick();
+			PadNumber Pad = Application.OpenForms.OfType<PadNumber>().Single();
+			Box.Text = "";
+			foreach (string K in new[] { "1", "2", ".", "5", "Back" }) Pad.Controls.Cast<Control>().First(C => C.Text == K).PerformClick_();
+			Assert.Equal("12.", Box.Text);
+			Pad.Close();
+			M.MenuItems[3].PerformClick();
+			PadKeyboard Keys = Application.OpenForms.OfType<PadKeyboard>().Single();
+			Keys.Type("Q");
+			Assert.Equal("12.Q", Box.Text);
+			Keys.Close();
+		}
+
+		[Fact]
+		public void MainAndStartCodeRunAndACompileErrorIsShown()
+		{
+			ToolMeter Meter = new ToolMeter(0);
+			Meter.VarRef = new VarRefStruct[1];
+			ServoEngine SE = Project(Meter);
+			SE.VarCount = 2; SE.V[0].Name = "Count"; SE.V[1].Name = "Started";
+			SE.MainCodeType = 1;
+			SE.MainCode = "V[Count].Value = V[Count].Value + 1; return 0;";
+			SE.StartCode = "V[Started].Value = V[Started].Value + 5; return 0;";
+			Run(SE);
+			Wait(4000);
+			Assert.True(H.SE.V[0].Value >= 2, H.SE.V[0].Value.ToString());
+			Assert.Equal(5, H.SE.V[1].Value);
+			H.Close();
+
+			SE.MainCode = "V[Count].Value = ; return 0;";
+			string[] Error = Ui.Answer(DialogResult.OK);
+			Run(SE);
+			Assert.Equal("Error compiling Main Program Code", Error[0]);
+			Assert.Null(H.SE.MainAssembly);
+		}
+
+		[Fact]
+		public void VariableEditsAreTakenWithinLimitsAndStringsThroughTheirDialog()
+		{
+			ToolVarEdit Inline = new ToolVarEdit(0), Dialog = new ToolVarEdit(0), Str = new ToolVarEdit(0);
+			foreach (ToolVarEdit E in new[] { Inline, Dialog, Str }) { E.VarRef = new VarRefStruct[1]; E.MinValue = 0; E.MaxValue = 100; }
+			Inline.Text = "";
+			Dialog.Text = "Speed"; Dialog.VarRef[0].VarNumber = 1;
+			Str.Text = "Name"; Str.VarRef[0].VarNumber = 2;
+			ServoEngine SE = Project(Inline, Dialog, Str);
+			SE.VarCount = 3; SE.V[2].ValueType = 1;
+			for (int i = 0; i < 3; i++) { SE.V[i].DeviceAddress = -1; SE.V[i].IndexVar = -1; }
+			Run(SE);
+			TextBox[] Boxes = Enumerable.Range(1, 3).Select(n => H.SF.Controls.OfType<TextBox>().Single(B => B.Name == n.ToString())).ToArray();
+			MethodInfo Leave = typeof(Control).GetMethod("OnLeave", BindingFlags.NonPublic | BindingFlags.Instance);
+			MethodInfo Down = typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance);
+			Boxes[0].Text = "42"; Leave.Invoke(Boxes[0], new object[] { EventArgs.Empty });
+			Assert.Equal(42, H.SE.V[0].Value);
+			Boxes[0].Text = "420"; Leave.Invoke(Boxes[0], new object[] { EventArgs.Empty });
+			Assert.Equal(42, H.SE.V[0].Value);      // out of range: refused
+
+			Ui.WhenShown<DlgToolEdit>(D => { D.textBox1.Text = "$1F"; Ui.Ok(D); });
+			Down.Invoke(Boxes[1], new object[] { new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0) });
+			Assert.Equal(31, H.SE.V[1].Value);
+			Ui.WhenShown<DlgToolEdit>(D => { D.textBox1.Text = "-5"; Ui.Ok(D); });
+			Down.Invoke(Boxes[1], new object[] { new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0) });
+			Assert.Equal(31, H.SE.V[1].Value);
+
+			Ui.WhenShown<ToolVarEditDlgString>(D => { Assert.Equal("Name", D.lbTitle.Text); D.textBox1.Text = "Weld A"; Ui.Ok(D); });
+			Down.Invoke(Boxes[2], new object[] { new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0) });
+			Assert.Equal("Weld A", H.SE.V[2].StringValue);
+		}
+
+		[Fact]
+		public void JJBlockDataAnalyzeStoresOffsetsAndAppendsItsLine()
+		{
+			Run(Project(new ToolJJBlockData(0)));
+			string File_ = "D:\\Blocking\\BlockingData.txt";
+			long Before = File.Exists(File_) ? File.ReadAllLines(File_).Length : 0;
+			Tool<ToolJJBlockData>(1).MyBlockData.buttonAnalyze.PerformClick();
+			double X, Y, R, Ht, Ta, Tm;
+			Tool<ToolJJBlockData>(1).AnalyzeOffsets(out X, out Y, out R, out Ht, out Ta, out Tm);
+			Assert.Equal(new[] { X, Y, R, Ht, Ta, Tm * 2 }, Enumerable.Range(11, 6).Select(i => H.SE.V[i].Value).ToArray());
+			Assert.Equal(Before + 1, File.ReadAllLines(File_).Length);
+		}
+	}
+
+	static class ControlClick
+	{
+		public static void PerformClick_(this Control C) { ((Button)C).PerformClick(); }
+	}
+}
