@@ -243,6 +243,24 @@ namespace SolviRex.Tests
 		}
 
 		[Fact]
+		public void SliderAndRadioRowSetTheirVariables()
+		{
+			ToolSlider Slider = new ToolSlider(0);
+			ToolRadio Radio = new ToolRadio(0);
+			Slider.VarRef = new VarRefStruct[1];
+			Radio.VarRef = new VarRefStruct[1];
+			Radio.VarRef[0].VarNumber = 1;
+			ServoEngine SE = Project(Slider, Radio);
+			SE.VarCount = 2;
+			for (int i = 0; i < 2; i++) { SE.V[i].DeviceAddress = -1; SE.V[i].IndexVar = -1; }
+			Run(SE);
+			H.SF.Controls.OfType<TrackBar>().Single().Value = 7500;
+			Assert.Equal(75, H.SE.V[0].Value, 6);
+			typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Tool<ToolRadio>(2).MyButton, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, Tool<ToolRadio>(2).MyButton.Height * 7 / 8, 0) });
+			Assert.Equal(2, H.SE.V[1].Value);   // the last of the three choices below the header
+		}
+
+		[Fact]
 		public void JJBlockDataAnalyzeStoresOffsetsAndAppendsItsLine()
 		{
 			Run(Project(new ToolJJBlockData(0)));
