@@ -89,6 +89,7 @@ namespace SolviRex
 			V[905].ValueType=1;
 
 			Log=new LogClass();
+			Controller.PMAC.ParentEngine=Controller.SimPMAC.ParentEngine=Controller.SSi.ParentEngine=this;	// indexed variables read the engine's
 		}
 
 		public int FileOpenXML(string fname)
