@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -64,16 +65,25 @@ namespace SolviRex.Tests
 			return F;
 		}
 
-		/// <summary>Types Path into the next file dialog titled Title and presses its Open/Save button.</summary>
+		/// <summary>Types Path into the next file dialog titled Title and presses its Open/Save button, again on each
+		/// tick until the dialog has gone (it may not take the first press while it is still filling its view).</summary>
 		public static void ChooseFile(string Title, string Path)
 		{
-			WhenShown(F => F.Text == Title, F =>
+			System.IO.Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Desktop));   // Mono's save dialog starts there
+			Form Target = null;   // the one dialog this call answers
+			Timer T = new Timer();
+			T.Interval = 100;
+			T.Tick += (s, e) =>
 			{
-				foreach (Control C in F.Controls)
+				if (Target == null) Target = Application.OpenForms.Cast<Form>().FirstOrDefault(X => X.Visible && X.Text == Title);
+				if (Target == null) return;
+				if (Target.IsDisposed || !Target.Visible) { T.Stop(); T.Dispose(); return; }
+				foreach (Control C in Target.Controls)
 					if (C is ComboBox && ((ComboBox)C).DropDownStyle == ComboBoxStyle.DropDown) C.Text = Path;
-				foreach (Control C in F.Controls)
+				foreach (Control C in Target.Controls)
 					if (C is Button && (C.Text == "Open" || C.Text == "Save")) ((Button)C).PerformClick();
-			});
+			};
+			T.Start();
 		}
 	}
 }
