@@ -73,7 +73,7 @@ namespace SolviRex
 
         public int LineNumber(int Num)
         {
-            if (Tool[39].Name == "CodeCtrl")
+            if (Tool[39] != null && Tool[39].Name == "CodeCtrl")
             { 
 			    ToolCode Tc = (ToolCode)Tool[39];
 			    Tc.CurrentLine = Num; 
@@ -1084,7 +1084,7 @@ namespace SolviRex
                 ExcelTool = null;
                 for (int i = 0; i < 100; i++)
                 {
-                    if (Tool[i].Name == "ExcelTool")
+                    if (Tool[i] != null && Tool[i].Name == "ExcelTool")
                         ExcelTool = (ToolExcel)Tool[i];
                 }
 
@@ -1347,7 +1347,7 @@ namespace SolviRex
             Controller.GetResponse(0, Cmd, out string _);
 
             NextLine(Line);
-            ExcelTool.XL = null;
+            if (ExcelTool != null) ExcelTool.XL = null;
 		    return 0;
 	    }
 
