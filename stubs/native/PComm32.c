@@ -2,7 +2,10 @@
  * ControllerPMAC calls.  Each of eight devices keeps a table of P, Q, M and I variables and X/Y memory words and
  * answers PMAC commands from it: "P12=3.5" stores, "P12" answers "3.5", several commands share a line,
  * "WX:$addr,val" / "WY:" / "WL:" write memory and "RHX:$addr" / "RHY:" / "RHL:" read it in hex
- * (24-bit X and Y words, 48-bit L = X:Y).  Any other command is taken without an answer. */
+ * (24-bit X and Y words, 48-bit L = X:Y).  Any other command is taken without an answer.
+ * The robot's motion program is stood in for too: a command written to a mailbox slot (P3100, P3125, P3150, P3175)
+ * is taken at once, its arguments (P3101..) staying, and the slot is cleared again; command 7 (wait for moves)
+ * finds the moves done and clears its flag (P3103..). */
 #include <ctype.h>
 #include <stdio.h>
 #include <stdlib.h>
@@ -37,7 +40,9 @@ static void command(unsigned int dev, char *c, char *out, unsigned int max)
 		char *end;
 		long n = strtol(c + 1, &end, 10);
 		if (n < 0 || n >= VARS) return;
-		if (*end == '=') vars[dev][k][n] = value_of(end + 1);
+		int mailbox = k == 0 && n >= 3100 && n < 3200 && (n - 3100) % 25 == 0;
+		if (*end == '=' && mailbox && value_of(end + 1) == 7) vars[dev][0][n + 3] = 0;
+		if (*end == '=') vars[dev][k][n] = mailbox ? 0 : value_of(end + 1);
 		else if (*end == 0) { snprintf(buf, sizeof buf, "%.10g", vars[dev][k][n]); append(out, max, buf); }
 		return;
 	}
