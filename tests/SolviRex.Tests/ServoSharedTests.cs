@@ -130,6 +130,14 @@ namespace SolviRex.Tests
 			Assert.Equal(1, SE.ToolCount);
 			Assert.Equal(1, SE.V[0].DeviceType);
 			Assert.Equal(-1, SE.V[0].DeviceAddress);
+
+			BW = new BinaryWriter(File.Create(F));
+			BW.Write("SolviRex HMI Version 2.00");
+			BW.Close();
+			string[] Refused = Ui.Answer(DialogResult.OK);
+			Assert.Equal(-1, SE.FileOpen(F));
+			Assert.Equal("Incompatible file format ", Refused[0]);
+			Assert.Equal(1, SE.ToolCount);   // the project in memory stays
 		}
 
 		[Fact]
