@@ -15,6 +15,14 @@ namespace SolviRex.Tests
 				Environment.SetEnvironmentVariable("PATH", Stubs + ":" + Environment.GetEnvironmentVariable("PATH"));
 		}
 
+		/// <summary>The mailbox slot the next command takes (the stand-in's memory lasts the whole process).</summary>
+		static int Slot(ServoEngine SE, int Ahead)
+		{
+			string R;
+			SE.Controller.PMAC.GetResponse(0, "P3002", out R);
+			return 3100 + ((int)double.Parse(R) + Ahead) % 4 * 25;
+		}
+
 		static ToolCode Program(ServoEngine SE, string Code)
 		{
 			SE.Tool[0] = new ToolWindow(0);
@@ -34,12 +42,32 @@ namespace SolviRex.Tests
 			ServoEngine SE = new ServoEngine();
 			Assert.Equal(0, SE.Controller.PMAC.Open(0));
 			ToolCode T = Program(SE, "RS.SetLinearSpeed(50)\r\nRS.Delay(100)\r\nRS.SetDigitalOutput(1, 1)\r\nRS.WaitForMoves()");
+			int Speed = Slot(SE, 0), Delay = Slot(SE, 1);
 			T.bnRun_Click(null, EventArgs.Empty);
 			for (int i = 0; i < 200 && T.IsRunning() == 1; i++) Thread.Sleep(50);
 			Assert.Equal(0, T.IsRunning());
 			string R;
-			SE.Controller.PMAC.GetResponse(0, "P3101 P3103 P3128 M7124 P3100", out R);
-			Assert.Equal("1\r\n50\r\n100\r\n1\r\n0\r\n", R);   // speed in slot 0, delay in slot 1, output 1 on; slots taken
+			SE.Controller.PMAC.GetResponse(0, string.Format("P{0} P{1} P{2} M7124 P{3}", Speed + 1, Speed + 3, Delay + 3, Speed), out R);
+			Assert.Equal("1\r\n50\r\n100\r\n1\r\n0\r\n", R);   // speed, then delay in the next slot, output 1 on; slots taken
+		}
+
+		[Fact]
+		public void MovesGoToTheTeachPointsOfTheTeachControl()
+		{
+			ServoEngine SE = new ServoEngine();
+			SE.Controller.PMAC.Open(0);
+			ToolCode T = Program(SE, "RS.MoveLinearTo(\"Home\")\r\nRS.MoveLinearTo(\"Nowhere\")");
+			ToolTeachPoint Teach = new ToolTeachPoint(2);
+			Teach.TP.Add(new TeachPoint("Home", 0, 10, 20, 30, 0, 90, 0));
+			SE.Tool[2] = Teach;
+			SE.ToolCount = 3;
+			int Move = Slot(SE, 0);
+			T.bnRun_Click(null, EventArgs.Empty);
+			for (int i = 0; i < 200 && T.IsRunning() == 1; i++) Thread.Sleep(50);
+			string R;
+			SE.Controller.PMAC.GetResponse(0, string.Format("P{0} P{1} P{2} P{3}", Move + 3, Move + 4, Move + 5, Move + 7), out R);
+			Assert.Equal("10\r\n20\r\n30\r\n90\r\n", R);
+			Assert.Contains("Unable to locate point: Nowhere", string.Join("|", SE.Log.Msg));
 		}
 
 		[Fact]

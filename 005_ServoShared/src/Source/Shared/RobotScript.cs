@@ -22,9 +22,20 @@ namespace SolviRex
         string[] DigInputName;
         string[] DigOutputName;
 
-	    ArrayList TP;
-	    ArrayList UF;
-	    ArrayList TF;
+	    ArrayList TP { get { return TeachList(0) ?? tp; } set { tp = value; } }
+	    ArrayList UF { get { return TeachList(1) ?? uf; } set { uf = value; } }
+	    ArrayList TF { get { return TeachList(2) ?? tf; } set { tf = value; } }
+	    ArrayList tp, uf, tf;
+
+        /// <summary>The teach points (0), user frames (1) or tool frames (2) of the tool named "TeachCtrl", if there is one.</summary>
+        ArrayList TeachList(int Which)
+        {
+            if (Tool != null)
+                foreach (ToolBase T in Tool)
+                    if (T is ToolTeachPoint && T.Name == "TeachCtrl")
+                        return Which == 0 ? ((ToolTeachPoint)T).TP : Which == 1 ? ((ToolTeachPoint)T).UF : ((ToolTeachPoint)T).TF;
+            return null;
+        }
 
 
         /********************************************
