@@ -52,6 +52,20 @@ namespace SolviRex.Tests
 		}
 
 		[Fact]
+		public void CodeToolPausesAndAborts()
+		{
+			ServoEngine SE = new ServoEngine();
+			SE.Controller.PMAC.Open(0);
+			ToolCode T = Program(SE, "RS.Delay(10)\r\nSystem.Threading.Thread.Sleep(20000)");
+			T.bnRun_Click(null, EventArgs.Empty);
+			Thread.Sleep(1000);
+			T.bnPause_Click(null, EventArgs.Empty);
+			Assert.Equal(1, T.IsRunning());
+			T.bnAbort_Click(null, EventArgs.Empty);
+			Assert.Equal(0, T.IsRunning());
+		}
+
+		[Fact]
 		public void MovesGoToTheTeachPointsOfTheTeachControl()
 		{
 			ServoEngine SE = new ServoEngine();
