@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Threading;
+using System.Windows.Forms;
 using Xunit;
 
 namespace SolviRex.Tests
@@ -94,6 +95,52 @@ namespace SolviRex.Tests
 			Assert.Equal("Error compiling code.", Error[0]);
 			Assert.Equal(0, T.IsRunning());
 			Assert.Null(SE.ToolAssembly[1]);
+		}
+	}
+}
+
+namespace SolviRex.Tests
+{
+	public class RobotEditorTests
+	{
+		[Fact]
+		public void InsertsCommandsAboveInPlaceOfAndBelowTheCurrentLine()
+		{
+			ServoEngine SE = new ServoEngine();
+			SE.Tool[0] = new ToolWindow(0);
+			ToolRobotEditor R = new ToolRobotEditor(1);
+			SE.Tool[1] = R;
+			SE.ToolCount = 2;
+			R.LinkToParent(SE, null);
+			ServoForm SF = new ServoForm();
+			SF.ParentEngine = SE;
+			R.Activate(SF);
+			OwnerDrawTB Box = R.MyEditor.textBox1;
+			Box.Text = "A\nB\n";
+			Func<string> Lines = () => Box.Text.Replace("\r\n", "\n");
+
+			R.MyEditor.rbBelow.Checked = true;
+			Ui.WhenShown<DlgRobotCommands>(D => Ui.Get<Button>(D, "bnSetLinearSpeed").PerformClick());
+			Ui.WhenShown<DlgRsSetLinearSpeed>(D => { Assert.Equal("mm/s", D.lbUnits.Text); D.textBox1.Text = "75"; Ui.Ok(D); });
+			R.MyEditor.bnInsert.PerformClick();
+			Assert.Equal("A\nSetLinearSpeed(75.00)\nB\n", Lines());
+
+			R.MyEditor.rbReplace.Checked = true;
+			Ui.WhenShown<DlgRobotCommands>(D => Ui.Get<Button>(D, "bnWaitForMoves").PerformClick());
+			R.MyEditor.bnInsert.PerformClick();
+			Assert.Equal("A\nWaitForMoves()\nB\n", Lines());
+
+			R.MyEditor.rbAbove.Checked = true;
+			Ui.WhenShown<DlgRobotVBCommands>(D => Ui.Get<Button>(D, "bnRem").PerformClick());
+			Ui.WhenShown<DlgRsInsertText>(D => { D.Command += "check"; Ui.Ok(D); });
+			R.MyEditor.bnInsertVB.PerformClick();
+			Assert.Contains("check\nWaitForMoves()", Lines());
+
+			R.MyEditor.bnDelete.PerformClick();
+			Assert.DoesNotContain("check", Box.Text);
+			Ui.Answer(DialogResult.OK);
+			R.MyEditor.bnClear.PerformClick();
+			Assert.Equal("", Box.Text);
 		}
 	}
 }
