@@ -261,6 +261,25 @@ namespace SolviRex.Tests
 		}
 
 		[Fact]
+		public void Tool3DRunsItsCodeOnEachPaintAndItsScrollbarsTurnTheView()
+		{
+			Tool3D View = new Tool3D(0);
+			View.Text = "V[Frames].Value = V[Frames].Value + 1; return 0;";
+			ServoEngine SE = Project(View);
+			SE.VarCount = 1; SE.V[0].Name = "Frames"; SE.V[0].DeviceAddress = -1; SE.V[0].IndexVar = -1;
+			Run(SE);
+			UC_3D U = Tool<Tool3D>(1).My3D;
+			Assert.NotNull(H.SE.ToolAssembly[1]);
+			U.Refresh();
+			double Frames = H.SE.V[0].Value;
+			Assert.True(Frames > 0);
+			int Presented = U.device.Frames;
+			U.Controls.OfType<HScrollBar>().Single().Value = 1000;   // turning the view paints it again
+			Assert.True(U.device.Frames > Presented);
+			Assert.True(H.SE.V[0].Value > Frames);
+		}
+
+		[Fact]
 		public void JJBlockDataAnalyzeStoresOffsetsAndAppendsItsLine()
 		{
 			Run(Project(new ToolJJBlockData(0)));
