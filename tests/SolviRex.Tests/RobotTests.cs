@@ -1,3 +1,4 @@
+using System.Linq;
 using System;
 using System.IO;
 using System.Threading;
@@ -141,6 +142,40 @@ namespace SolviRex.Tests
 			Ui.Answer(DialogResult.OK);
 			R.MyEditor.bnClear.PerformClick();
 			Assert.Equal("", Box.Text);
+		}
+	}
+}
+
+namespace SolviRex.Tests
+{
+	public class WeldTests
+	{
+		[Fact]
+		public void WeldFileOpensTheScheduleAndWeldStartSendsItsValues()
+		{
+			ServoEngine SE = new ServoEngine();
+			SE.Tool[0] = new ToolWindow(0);
+			ToolExcel X = new ToolExcel(1);
+			X.Name = "ExcelTool";
+			SE.Tool[1] = X;
+			SE.ToolCount = 2;
+			SE.Controller.PMAC.Open(0);
+			RobotScript RS = new RobotScript();
+			RS.V = SE.V; RS.Tool = SE.Tool; RS.Log = SE.Log; RS.Controller = SE.Controller.PMAC;
+			string F = Ui.Temp("-weld.xls");
+			System.IO.File.WriteAllText(F, "Start_ActiveScheduleRS\t0\nStart_TravelSpeedRS\t12.5\nStart_PreflowTimeRS\t0.3\nStart_Stage1CraterFillTimeRS\t1\n" +
+				"Start_Stage1VoltageRS\t21\nStart_Stage1WireFeedSpeedRS\t300\nStart_Stage2CraterFillTimeRS\t2\nStart_Stage2VoltageRS\t19\n" +
+				"Start_Stage2WireFeedSpeedRS\t250\nUpdate_ActiveScheduleRS\t0\nUpdate_TravelSpeedRS\t11\nUpdate_VoltageRS\t20\nUpdate_WireFeedSpeedRS\t280\n[Setup]\nSetup_ArcStartTimeoutRS\t4\nSetup_RestartOffsetDistanceRS\t5\nSetup_NumberOfRestartAttemptsRS\t3\n");
+
+			Assert.Equal(0, RS.WeldFile(F));
+			Assert.Equal(System.IO.Path.GetFileName(F), X.XL.ActiveWorkbook.Name);   // the Excel tool shows it
+			string R;
+			SE.Controller.PMAC.GetResponse(0, "P3002", out R);
+			int Slot = 3100 + (int)double.Parse(R) % 4 * 25;
+			Assert.Equal(0, RS.WeldStart(2, 3));
+			SE.Controller.PMAC.GetResponse(0, string.Format("P{0} P{1} P{2} P{3}", Slot + 3, Slot + 4, Slot + 6, Slot + 13), out R);
+			Assert.Equal("0.3\r\n12.5\r\n21\r\n3\r\n", R);
+			Assert.Equal(2.0, ((Excel.Worksheet)X.XL.Worksheets[1]).get_Range("Start_ActiveScheduleRS", Type.Missing).Value2);
 		}
 	}
 }
