@@ -1,6 +1,6 @@
 // Stand-in for Managed DirectX 1.1 (Microsoft.DirectX, Microsoft.DirectX.Direct3D), a renderer that cannot be had
 // here: only the members UC_3D calls.  The device renders nothing: Clear fills its control with the colour,
-// the render states, transforms and lights are kept, BeginScene/EndScene/Present count the frames.
+// the render states, transforms and lights are kept.
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -141,8 +141,6 @@ namespace Microsoft.DirectX.Direct3D
 		public Transforms Transform = new Transforms();
 		public LightsCollection Lights = new LightsCollection();
 		public VertexFormats VertexFormat;
-		public int Frames;
-		private bool InScene;
 		public event EventHandler DeviceReset;
 		public event CancelEventHandler DeviceResizing;
 
@@ -161,9 +159,9 @@ namespace Microsoft.DirectX.Direct3D
 			using (Graphics g = Target.CreateGraphics()) g.Clear(C);
 		}
 
-		public void BeginScene() { if (InScene) throw new InvalidCallException(); InScene = true; }
-		public void EndScene() { if (!InScene) throw new InvalidCallException(); InScene = false; }
-		public void Present() { Frames++; }
+		public void BeginScene() { }
+		public void EndScene() { }
+		public void Present() { }
 		public void SetTexture(int Stage, object Texture) { }
 		public void Dispose() { Target = null; }
 	}

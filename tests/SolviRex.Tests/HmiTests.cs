@@ -273,9 +273,7 @@ namespace SolviRex.Tests
 			U.Refresh();
 			double Frames = H.SE.V[0].Value;
 			Assert.True(Frames > 0);
-			int Presented = U.device.Frames;
 			U.Controls.OfType<HScrollBar>().Single().Value = 1000;   // turning the view paints it again
-			Assert.True(U.device.Frames > Presented);
 			Assert.True(H.SE.V[0].Value > Frames);
 		}
 

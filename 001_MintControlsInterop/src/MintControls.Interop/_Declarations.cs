@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Runtime.InteropServices;
-using System.Threading;
 
 namespace MintControls5236Lib
 {
@@ -82,20 +81,12 @@ namespace MintControls5236Lib
 		// Dispose calls this by name: unadvise every sink and let the connection point go.
 		public void Finalize()
 		{
-			Monitor.Enter(this);
-			try
+			lock (this)
 			{
 				if (m_ConnectionPoint != null)
-				{
-					foreach (_DMintTerminalEvents_SinkHelper sink in m_aEventSinkHelpers)
-						m_ConnectionPoint.Unadvise(sink.m_dwCookie);
-					m_ConnectionPoint = null;
-					m_aEventSinkHelpers = null;
-				}
-			}
-			finally
-			{
-				Monitor.Exit(this);
+					foreach (_DMintTerminalEvents_SinkHelper sink in m_aEventSinkHelpers) m_ConnectionPoint.Unadvise(sink.m_dwCookie);
+				m_ConnectionPoint = null;
+				m_aEventSinkHelpers = null;
 			}
 		}
 	}
@@ -109,20 +100,12 @@ namespace MintControls5236Lib
 		// Dispose calls this by name: unadvise every sink and let the connection point go.
 		public void Finalize()
 		{
-			Monitor.Enter(this);
-			try
+			lock (this)
 			{
 				if (m_ConnectionPoint != null)
-				{
-					foreach (_DCommandPromptEvents_SinkHelper sink in m_aEventSinkHelpers)
-						m_ConnectionPoint.Unadvise(sink.m_dwCookie);
-					m_ConnectionPoint = null;
-					m_aEventSinkHelpers = null;
-				}
-			}
-			finally
-			{
-				Monitor.Exit(this);
+					foreach (_DCommandPromptEvents_SinkHelper sink in m_aEventSinkHelpers) m_ConnectionPoint.Unadvise(sink.m_dwCookie);
+				m_ConnectionPoint = null;
+				m_aEventSinkHelpers = null;
 			}
 		}
 	}

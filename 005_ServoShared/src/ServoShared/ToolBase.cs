@@ -68,10 +68,10 @@ namespace SolviRex
 			MaxValue = 100.0;
 		}
 
-		[Browsable(false)] public virtual int SizeWidth { get { return Math.Abs(X2 - X1); } set { X2 = X1 + value; } }
-		[Browsable(false)] public virtual int SizeHeight { get { return Math.Abs(Y2 - Y1); } set { Y2 = Y1 + value; } }
-		[Browsable(false)] public virtual int PositionX { get { return X1; } set { X2 += value - X1; X1 = value; } }
-		[Browsable(false)] public virtual int PositionY { get { return Y1; } set { Y2 += value - Y1; Y1 = value; } }
+		[Browsable(false)] public virtual int SizeWidth { get { return Math.Abs(X2 - X1); } }
+		[Browsable(false)] public virtual int SizeHeight { get { return Math.Abs(Y2 - Y1); } }
+		[Browsable(false)] public virtual int PositionX { get { return X1; } }
+		[Browsable(false)] public virtual int PositionY { get { return Y1; } }
 
 		public virtual void Activate(ServoForm Parent) { ParentForm = Parent; }
 		public virtual void DeActivate() { }
