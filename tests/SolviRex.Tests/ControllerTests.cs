@@ -16,13 +16,20 @@ namespace SolviRex.Tests
 			return V;
 		}
 
+		/// <summary>Starts the PMACSim stand-in and waits until it serves.</summary>
+		internal static Process Simulator()
+		{
+			Process Sim = Process.Start(new ProcessStartInfo("mono", "PMACSim.exe") { UseShellExecute = false, WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory });
+			for (int i = 0; i < 100; i++) { try { new TcpClient("localhost", 8086).Close(); break; } catch (SocketException) { System.Threading.Thread.Sleep(100); } }
+			return Sim;
+		}
+
 		[Fact]
 		public void SimPmacReadsBackWhatItWroteThroughTheRunningSimulator()
 		{
-			Process Sim = Process.Start(new ProcessStartInfo("mono", "PMACSim.exe") { UseShellExecute = false, WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory });
+			Process Sim = Simulator();
 			try
 			{
-				for (int i = 0; i < 100; i++) { try { new TcpClient("localhost", 8086).Close(); break; } catch (SocketException) { System.Threading.Thread.Sleep(100); } }
 				ServoEngine SE = new ServoEngine();
 				ControllerClass C = SE.Controller;
 				VarStructure P = Var(4, 1, 100);
@@ -39,7 +46,11 @@ namespace SolviRex.Tests
 				P.ValueType = VarStructure.VariableStringValue;
 				C.ReadVariable(P, out D, out S);
 				Assert.Equal("This is a PMAC Simulator.", S);
-				Assert.Equal(0, C.GetResponse(4, 0, "P100", out S));
+				Assert.Equal(0, C.GetResponse(4, 0, "P101=3 P100", out S));   // PMAC commands on its variables
+				Assert.Equal("12.5\r\n", S);
+				C.ReadVariable(Var(4, 1, 101), out D, out S);
+				Assert.Equal(3, D);
+				C.GetResponse(4, 0, "#1J+", out S);
 				Assert.Equal("This is a PMAC simulator.", S);
 				C.Close(4, 0);
 				Assert.Equal(-1, C.GetResponse(4, 0, "P100", out S));

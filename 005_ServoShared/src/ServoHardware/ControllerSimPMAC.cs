@@ -87,7 +87,26 @@ namespace SolviRex
 				return -1;
 			}
 
-			Response = "This is a PMAC simulator.";
+			//P, Q, M and I variables are read ("P100") and set ("P100=1") in the simulator, as a PMAC answers them
+			Response = "";
+			foreach (string Part in Command.Split(new char[] {' '}, StringSplitOptions.RemoveEmptyEntries))
+			{
+				string[] NameValue = Part.Split('=');
+				int Type = "?PQMI".IndexOf(char.ToUpper(Part[0])), Number;
+				double Value = 0.0;
+				if (Type < 1 || obj == null || !int.TryParse(NameValue[0].Substring(1), out Number))
+				{
+					Response = "This is a PMAC simulator.";
+					return 0;
+				}
+				if (NameValue.Length > 1)
+					obj.WriteVariable(Type, Number, Convert.ToDouble(NameValue[1]));
+				else
+				{
+					obj.ReadVariable(Type, Number, ref Value);
+					Response += Value.ToString() + "\r\n";
+				}
+			}
 			return 0;
 		}
 

@@ -105,13 +105,15 @@ namespace SolviRex
 					for(j = wsCount; j > 0; j--)
 					{
 						WS = (Excel.Worksheet) (WB.Worksheets[j]);
-						System.Runtime.InteropServices.Marshal.ReleaseComObject(WS);
+						if (Marshal.IsComObject(WS))	//Excel's own objects; a stand-in's are managed
+							System.Runtime.InteropServices.Marshal.ReleaseComObject(WS);
 						WS = null;
 					}
 
 					//now close workbook
 					WB.Close(false, System.Type.Missing, System.Type.Missing);
-					System.Runtime.InteropServices.Marshal.ReleaseComObject(WB);
+					if (Marshal.IsComObject(WB))
+						System.Runtime.InteropServices.Marshal.ReleaseComObject(WB);
 					WB = null;
 				}
 				//close workbooks
