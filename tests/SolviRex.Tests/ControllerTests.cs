@@ -52,6 +52,42 @@ namespace SolviRex.Tests
 				Assert.Equal(3, D);
 				C.GetResponse(4, 0, "#1J+", out S);
 				Assert.Equal("This is a PMAC simulator.", S);
+
+				// ServoHMI online (behind its licence check: Online set after the constructor) opens SimPMAC for its tools
+				ToolVarDisplay Show = new ToolVarDisplay(0);
+				Show.VarRef = new VarRefStruct[1];
+				ToolButton Set = new ToolButton(0);
+				Set.ButtonAction.VarToSet = 1; Set.ButtonAction.ValToSet = 77;
+				ToolTerminal Term = new ToolTerminal(0);
+				Term.DeviceType = 4; Term.DeviceAddress = 1;
+				ToolCode Code = new ToolCode(0);
+				Code.ControllerType = ControllerEnum.SimPMAC; Code.Text2 = "RS.SetLinearSpeed(50)";
+				ServoEngine Project = HmiTests.Project(Show, Set, Term, Code);
+				Project.VarCount = 3; Project.V[0] = Var(4, 1, 100); Project.V[1] = Var(4, 1, 120); Project.V[2] = Var(0, 0, 0);
+				Project.V[2].Name = "AutoRepeat";   // every robot program reads it
+				Project.V[0].DeviceAddress = Project.V[1].DeviceAddress = 1;   // address 0 is opened for the Code tool alone
+				using (HmiTests Hmi = new HmiTests())
+				{
+					ServoHMI H = Hmi.Run(Project);
+					H.Online = 1;
+					HmiTests.Wait(3500);
+					C.WriteVariable(P, 33, 0);
+					HmiTests.Wait(500);
+					Assert.Equal(33, H.SE.V[0].Value);
+					((ToolButton)H.SE.Tool[2]).MyButton.PerformClick();
+					C.ReadVariable(Var(4, 1, 120), out D, out S);
+					Assert.Equal(77, D);
+					Term = (ToolTerminal)H.SE.Tool[3];
+					Term.MyTerminal.textBox1.Text = "P100";
+					typeof(System.Windows.Forms.Control).GetMethod("OnKeyPress", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(Term.MyTerminal.textBox1, new object[] { new System.Windows.Forms.KeyPressEventArgs('\r') });
+					Assert.Contains("Response: 33", Term.MyTerminal.textBox2.Text);
+					RobotTests.StubsOnPath();
+					Code = (ToolCode)H.SE.Tool[4];
+					Code.bnRun_Click(null, EventArgs.Empty);
+					for (int i = 0; i < 400 && Code.IsRunning() == 1; i++) HmiTests.Wait(50);
+					Assert.Equal(0, Code.IsRunning());
+					Assert.DoesNotContain("Unable to communicate with the Robot!", string.Join("|", H.SE.Log.Msg));
+				}
 				C.Close(4, 0);
 				Assert.Equal(-1, C.GetResponse(4, 0, "P100", out S));
 				Assert.Equal("Not connected to device.", S);
@@ -132,6 +168,7 @@ namespace SolviRex.Tests
 			Assert.Equal(-1, C.GetResponse(9, 0, "P1", out S));
 			Assert.Equal("SolviRex Error", S);
 			Assert.Equal("Baldor NextMovePCI", C.Name(3));
+			Assert.Equal(new[] { "PC", "PMAC", "Galil", "Baldor", "SimPMAC" }, Enum.GetNames(typeof(ControllerEnum)));
 		}
 
 		[Fact]

@@ -27,7 +27,14 @@ namespace SolviRex.Tests
 		void Click(string Handler, string Item = null) { Ui.Call(Ed, Handler, Item == null ? null : Ui.Get<object>(Ed, Item), EventArgs.Empty); }
 		void Tool(string ButtonField) { Ui.Call(Ed, "toolBar1_ButtonClick", Ed, new ToolBarButtonClickEventArgs(Ui.Get<ToolBarButton>(Ed, ButtonField))); }
 		int[] SelectedTools { get { return Enumerable.Range(0, SE.ToolCount).Where(i => ServoEditor.Selected[i] == 1).ToArray(); } }
-		void Key(Keys K) { Ed.Activate(); Ed.SF.Focus(); Application.DoEvents(); Assert.True(Ed.SF.Focused); Ui.Call(Ed, "ServoEditor_KeyDown", Ed.SF, new KeyEventArgs(K)); }
+		/// <summary>A key on the page as the message loop hands it on: the form's ProcessCmdKey, then (KeyPreview) its KeyDown.</summary>
+		void Key(Keys K)
+		{
+			Ed.Activate(); Ed.SF.Focus(); Application.DoEvents();
+			Assert.True(Ed.SF.ContainsFocus);
+			Message M = Message.Create(Ed.SF.Handle, 0x100, (IntPtr)(K & Keys.KeyCode), IntPtr.Zero);
+			if (!(bool)Ui.Call(Ed, "ProcessCmdKey", M, K)) Ui.Call(Ed, "OnKeyDown", new KeyEventArgs(K));
+		}
 
 		static string Temp(string Name) { return Path.Combine(Path.GetTempPath(), "solvirex-" + Guid.NewGuid().ToString("N") + Name); }
 
@@ -55,14 +62,19 @@ namespace SolviRex.Tests
 				{ "menuBitmap", typeof(ToolBitmap) }, { "menuCode", typeof(ToolCode) }, { "menuLog", typeof(ToolLog) }, { "menuJALTELIOBlockData", typeof(ToolJJBlockData) },
 				{ "menuCharBox", typeof(ToolCharBox) }, { "menuTeachPoint", typeof(ToolTeachPoint) }, { "menuRobotEditor", typeof(ToolRobotEditor) }, { "menuExcel", typeof(ToolExcel) },
 			};
+			var Made = new Dictionary<string, ToolBase>();
 			foreach (var I in Items)
 			{
 				MenuItem M = Ui.Get<MenuItem>(Ed, I.Key);
 				M.PerformClick();
-				ToolBase T = SE.Tool[SelectedTools.Single()];
+				ToolBase T = Made[I.Key] = SE.Tool[SelectedTools.Single()];
 				Assert.IsType(I.Value, T);
 				Assert.Same(SE, T.ParentEngine);
 			}
+			Func<string, int> Wide = K => Made[K].X2 - Made[K].X1, High = K => Made[K].Y2 - Made[K].Y1;
+			Assert.True(High("menuButton") >= 30, High("menuButton").ToString());   // clearly taller than its text
+			Assert.True(High("menuMeterVert") > Wide("menuMeterVert") && High("menuSliderVert") > Wide("menuSliderVert"));
+			Assert.True(Wide("menuMeterHorz") > High("menuMeterHorz") && Wide("menuSliderHorz") > High("menuSliderHorz"));
 			Assert.Equal(Items.Count + 1, SE.ToolCount);
 			TreeView Tree = Ui.Get<TreeView>(Ed, "Tree");
 			Assert.Contains(Tree.Nodes.Find("10030", true), N => N.Text.Contains("ToolExcel"));
@@ -72,27 +84,36 @@ namespace SolviRex.Tests
 		[Fact]
 		public void SavedProjectReopensWithItsPagesToolsAndVariables()
 		{
-			Insert("menuButton_Click");
-			Insert("menuVarDisplay_Click");
-			SE.VarCount = 1;
-			SE.V[0].Name = "Speed"; SE.V[0].DeviceType = 1; SE.V[0].Type = 1; SE.V[0].Number = 7; SE.V[0].DeviceAddress = -1; SE.V[0].IndexVar = -1; SE.V[0].Query = ""; SE.V[0].StringValue = "";
+			foreach (TypeEnum T in Enum.GetValues(typeof(TypeEnum)))
+				if (T != TypeEnum.None) { SE.Tool[SE.ToolCount] = ServoSharedTests.Create(T, SE.ToolCount); SE.Tool[SE.ToolCount].X1 = 7 * SE.ToolCount; SE.ToolCount++; }
+			SE.Tool.OfType<ToolButton>().First().ButtonAction.Command = "#1J+";
+			SE.VarCount = 2;
+			SE.V[0].Name = "Speed"; SE.V[0].DeviceType = 1; SE.V[0].Type = 1; SE.V[0].Number = 7; SE.V[0].Value = 2.5; SE.V[0].AlwaysQuery = 1;
+			SE.V[1].Name = "Msg"; SE.V[1].ValueType = 1; SE.V[1].StringValue = "hello";
 			SE.MainCode = "V[0].Value = 1;";
 			string F = Temp(".ss");
 			Ui.Call(Ed, "FileSaveXML", F, 0);
 
 			ServoEngine R = new ServoEngine();
 			Assert.Equal(0, R.FileOpenXML(F));
-			Assert.Equal(3, R.ToolCount);
-			Assert.IsType<ToolButton>(R.Tool[1]);
-			Assert.IsType<ToolVarDisplay>(R.Tool[2]);
+			Assert.Equal(SE.ToolCount, R.ToolCount);
+			for (int i = 0; i < SE.ToolCount; i++)
+			{
+				Assert.Equal(SE.Tool[i].GetType(), R.Tool[i].GetType());
+				Assert.Equal(SE.Tool[i].X1, R.Tool[i].X1);
+			}
+			Assert.Equal("#1J+", R.Tool.OfType<ToolButton>().First().ButtonAction.Command);
 			Assert.Equal("Speed", R.V[0].Name);
 			Assert.Equal(7, R.V[0].Number);
+			Assert.Equal(2.5, R.V[0].Value);
+			Assert.Equal(1, R.V[0].AlwaysQuery);
+			Assert.Equal("hello", R.V[1].StringValue);
 			Assert.Equal("V[0].Value = 1;", R.MainCode);
 
-			Ui.Call(Ed, "FileSave", F + ".bin", 0);   // the old binary format still imports
-			Assert.Equal(0, R.FileOpen(F + ".bin"));
-			Assert.Equal(3, R.ToolCount);
-			Assert.Equal(7, R.V[0].Number);
+			File.WriteAllText(F, "<Other><Tool><Type>Shape</Type></Tool></Other>");
+			Assert.Equal(0, R.FileOpenXML(F));
+			Assert.Equal(SE.ToolCount, R.ToolCount);   // refused: the project in memory stays
+			Assert.Equal(-1, R.FileOpenXML(F + ".missing"));
 		}
 
 		const string OpenTitle = "SolviRex HMI - Select Project File to Open", SaveTitle = "SolviRex HMI - Select Project File to Save";
@@ -153,18 +174,20 @@ namespace SolviRex.Tests
 			Assert.Equal("P100", SE.V[0].Name);
 			Assert.Equal(1, SE.V[0].DeviceType);
 			Assert.Same(SE, S2.ParentEngine);
+			Assert.NotEmpty(Ui.Get<TreeView>(Ed, "Tree").Nodes.Find("10001", true));   // the tree shows the imported page
 			Ed.SF.Refresh();
 		}
 
 		[Fact]
 		public void SelectsMovesResizesAndRotatesByMouseAndKeys()
 		{
-			ToolBase A = Insert("menuShapeStatic_Click");   // drawn tools: the page itself keeps the focus
+			Insert("menuButton_Click").Resize(300, 10, 400, 50);           // a control on the page takes the focus
+			ToolBase A = Insert("menuShapeStatic_Click");
 			ToolBase B = Insert("menuShapeStatic_Click");
 			B.Resize(200, 200, 260, 240);
 			Ui.Call(Ed, "LeftButtonDown", A.X1 + 5, A.Y1 + 5);          // click selects A only
 			Ui.Call(Ed, "LeftButtonUp");
-			Assert.Equal(new[] { 1 }, SelectedTools);
+			Assert.Equal(new[] { 2 }, SelectedTools);
 			int X = A.X1, W = A.X2 - A.X1;
 			Ui.Call(Ed, "LeftButtonDown", A.X1 + 5, A.Y1 + 5);          // drag moves it
 			Ui.Call(Ed, "MouseMoved", A.X1 + 45, A.Y1 + 5);
@@ -187,7 +210,7 @@ namespace SolviRex.Tests
 			Ui.Call(Ed, "LeftButtonDown", 190, 190);                     // rubber band around B
 			Ui.Call(Ed, "MouseMoved", 300, 300);
 			Ui.Call(Ed, "LeftButtonUp");
-			Assert.Equal(new[] { 2 }, SelectedTools);
+			Assert.Equal(new[] { 3 }, SelectedTools);
 		}
 
 		static IEnumerable<System.Windows.Forms.Design.IWindowsFormsEditorService> Views(Control C)
@@ -211,22 +234,19 @@ namespace SolviRex.Tests
 			SE.V[0].Name = "Speed";
 			B.VarRef = new VarRefStruct[1];
 			PropertyGrid G = Ui.Get<PropertyGrid>(Ed, "propGrid");
-			G.Refresh();
-			GridItem Root = G.SelectedGridItem;
-			while (Root.Parent != null) Root = Root.Parent;
+			GridItem Root = Refreshed(G);
 
 			var View = Views(G).First();   // the grid's own editor service, as it runs an editor
 			GridItem Action = Find(Root, "ButtonActions");
 			ButtonActionStruct A = B.ButtonAction;
 			A.NewPage = 3;
-			Ui.WhenShown<UIButtonAction>(D => { Assert.Same(SE, D.ParentEngine); D.Action = A; Ui.Ok(D); });
+			ServoEngine Reached = null;
+			Ui.WhenShown<UIButtonAction>(D => { Reached = D.ParentEngine; D.Action = A; Ui.Ok(D); });
 			Ui.Call(Action, "EditValue", View);
+			Assert.Same(SE, Reached);
 			Assert.Equal(3, B.ButtonAction.NewPage);
 
 			GridItem Var = Find(Root, "Variable");
-			Ui.WhenShown<DlgVarExpression>(D => { Assert.Same(SE, D.SE); Ui.Ok(D); });
-			Ui.Call(Var, "EditValue", View);
-			Assert.Equal(0, B.VarRef[0].VarNumber);
 
 			Ui.WhenShown<UILongString>(D => { D.LongString = "Start\r\nCycle"; Ui.Ok(D); });
 			Ui.Call(Find(Root, "TextString"), "EditValue", View);
@@ -236,38 +256,68 @@ namespace SolviRex.Tests
 			Assert.Equal("Speed", Converter.ConvertTo((System.ComponentModel.ITypeDescriptorContext)Var, null, B.VarRef[0], typeof(string)));
 
 			ToolBase S = Insert("menuShapeStatic_Click");
-			G.Refresh();
-			Root = G.SelectedGridItem;
-			while (Root.Parent != null) Root = Root.Parent;
+			Root = Refreshed(G);
 			Ui.WhenShown(F => F.Text == "Shape", F => { F.Controls.OfType<ComboBox>().First().SelectedItem = ShapeEnum.Circle; Ui.Ok(F); });
 			Ui.Call(Find(Root, "Shapee"), "EditValue", View);
 			Assert.Equal((int)ShapeEnum.Circle, S.Shape);
+
+			ToolBase Meter = Insert("menuMeterVert_Click");
+			Meter.VarRef = new VarRefStruct[1];
+			Root = Refreshed(G);
+			string Picked = null;
+			Ed.BeginInvoke((Action)(() =>   // runs inside the grid's drop-down loop
+			{
+				Picked = Application.OpenForms.Cast<Form>().SelectMany(F => F.Controls.OfType<DlgVarSingle>()).Single().Controls.OfType<ComboBox>().First().Text;
+				View.CloseDropDown();
+			}));
+			Ui.Call(Find(Root, "Variable"), "EditValue", View);
+			Assert.Equal("Speed", Picked);   // the picker shows the meter's variable
+
+			ToolBase Graph = Insert("menuGraph_Click");
+			Graph.VarRef = new VarRefStruct[1];
+			Ui.Call(Ed, "PageSwitch", SE.Page);   // the graph keeps its data for the new expression
+			Root = Refreshed(G);
+			string[] Listed = null;
+			Reached = null;
+			Ui.WhenShown<DlgVarExpression>(D => { Reached = D.SE; Listed = D.Controls.OfType<ListBox>().Single().Items.Cast<object>().Select(o => o.ToString()).ToArray(); Ui.Ok(D); });
+			Ui.Call(Find(Root, "Expression"), "EditValue", View);
+			Assert.Same(SE, Reached);
+			Assert.Equal(new[] { "Speed" }, Listed);
+		}
+
+		static GridItem Refreshed(PropertyGrid G)
+		{
+			G.Refresh();
+			GridItem Root = G.SelectedGridItem;
+			while (Root.Parent != null) Root = Root.Parent;
+			return Root;
 		}
 
 		[Fact]
 		public void CutCopyPasteAndDeleteButNotAWindow()
 		{
+			Insert("menuButton_Click");                                   // a control on the page takes the focus
 			ToolBase A = Insert("menuShapeStatic_Click");
 			A.Text = "Go";
 			Key(Keys.C | Keys.Control);
-			Tool("buttonPaste");
-			Assert.Equal(3, SE.ToolCount);
+			Key(Keys.V | Keys.Control);
+			Assert.Equal(4, SE.ToolCount);
 			ToolBase Copy = SE.Tool[SelectedTools.Single()];
 			Assert.Equal("Go", Copy.Text);
 			Assert.Equal(A.X1 + 10, Copy.X1);
 			Key(Keys.Delete);
-			Assert.Equal(2, SE.ToolCount);
-			ServoEditor.Selected[1] = 1;
+			Assert.Equal(3, SE.ToolCount);
+			ServoEditor.Selected[2] = 1;
 			Key(Keys.X | Keys.Control);
-			Assert.Equal(1, SE.ToolCount);
-			Key(Keys.V | Keys.Control);
 			Assert.Equal(2, SE.ToolCount);
+			Tool("buttonPaste");
+			Assert.Equal(3, SE.ToolCount);
 
 			for (int i = 0; i < SE.ToolCount; i++) ServoEditor.Selected[i] = i == 0 ? 1 : 0;
 			string[] Seen = Ui.Answer(DialogResult.OK);
 			Tool("buttonDelete");
 			Assert.Equal("Unable to Delete Window", Seen[0]);
-			Assert.Equal(2, SE.ToolCount);
+			Assert.Equal(3, SE.ToolCount);
 		}
 
 		[Fact]
@@ -297,6 +347,8 @@ namespace SolviRex.Tests
 			Tool("buttonWindow");
 			Assert.Equal(2, SE.GetMaxPages());
 			Assert.Equal(2, SE.Page);
+			TreeNodeCollection Pages = Ui.Get<TreeView>(Ed, "Tree").Nodes[1].Nodes;
+			Assert.Equal(2, Pages.Count);   // the tree lists the new page
 			ToolBase T = Insert("menuButton_Click");
 			Tool("buttonPrev");
 			Assert.Equal(1, SE.Page);
@@ -308,17 +360,19 @@ namespace SolviRex.Tests
 			Ui.Call(Ed, "treeView1_AfterSelect", null, new TreeViewEventArgs(new TreeNode { Name = "10002" }));
 			Assert.Equal(new[] { 2 }, SelectedTools);
 
+			string[] Last = null;
 			Ui.WhenShown<DlgWindow>(D =>
 			{
 				Ui.Answer(DialogResult.Yes);
 				Ui.Call(D, "buttonDelete_Click", null, EventArgs.Empty);   // page 1 goes with its contents
-				string[] Last = Ui.Answer(DialogResult.OK);
+				Last = Ui.Answer(DialogResult.OK);
 				Ui.Call(D, "buttonDelete_Click", null, EventArgs.Empty);   // the last window stays
-				Assert.Equal("Unable to Delete Window", Last[0]);
 				D.Close();
 			});
 			Tool("buttonWindow");
+			Assert.Equal("Unable to Delete Window", Last[0]);
 			Assert.Equal(1, SE.GetMaxPages());
+			Assert.Single(Ui.Get<TreeView>(Ed, "Tree").Nodes[1].Nodes);
 		}
 
 		[Fact]
@@ -360,8 +414,10 @@ namespace SolviRex.Tests
 		{
 			Ui.WhenShown<DlgEditCode>(D => { D.textBox1.Text = "V[1].Value += 1;"; D.comboBox1.SelectedIndex = 1; Ui.Ok(D); });
 			Click("menuMainCode_Click");
-			Ui.WhenShown<DlgEditCode>(D => { Assert.False(D.comboBox1.Enabled); D.textBox1.Text = "return 5;"; Ui.Ok(D); });
+			bool Language = true;
+			Ui.WhenShown<DlgEditCode>(D => { Language = D.comboBox1.Enabled; D.textBox1.Text = "return 5;"; Ui.Ok(D); });
 			Click("menuStartCode_Click");
+			Assert.False(Language);
 			Ui.WhenShown<DlgEditCode>(D => { D.textBox1.Text = "return 6;"; D.Close(); });   // cancelled
 			Click("menuEndCode_Click");
 			Assert.Equal("V[1].Value += 1;", SE.MainCode);
@@ -382,10 +438,12 @@ namespace SolviRex.Tests
 				ServoEngine R = new ServoEngine();
 				Assert.Equal(0, R.FileOpenXML("TestProgram.ss"));
 				Assert.Equal(2, R.ToolCount);
+				int Me = Process.GetCurrentProcess().Id;
+				Func<int, int> Parent = Id => { string S = File.ReadAllText("/proc/" + Id + "/stat"); return int.Parse(S.Substring(S.LastIndexOf(')') + 2).Split(' ')[1]); };
 				Process P = null;
-				for (int i = 0; i < 100 && P == null; i++)
+				for (int i = 0; i < 100 && P == null; i++)   // the ServoHMI this editor started, a child of this process
 				{
-					P = Process.GetProcesses().FirstOrDefault(Q => { try { return File.ReadAllText("/proc/" + Q.Id + "/cmdline").Contains("ServoHMI.exe"); } catch { return false; } });
+					P = Process.GetProcesses().FirstOrDefault(Q => { try { return Parent(Q.Id) == Me && File.ReadAllText("/proc/" + Q.Id + "/cmdline").Contains("ServoHMI.exe"); } catch { return false; } });
 					System.Threading.Thread.Sleep(100);
 				}
 				Assert.NotNull(P);

@@ -12,7 +12,7 @@ namespace SolviRex.Tests
 	{
 		ServoHMI H;
 
-		static ServoEngine Project(params ToolBase[] Tools)
+		internal static ServoEngine Project(params ToolBase[] Tools)
 		{
 			ServoEngine SE = new ServoEngine();
 			SE.Tool[SE.ToolCount++] = new ToolWindow(0);
@@ -22,7 +22,7 @@ namespace SolviRex.Tests
 
 		static ToolWindow Page(string Title) { ToolWindow W = new ToolWindow(0); W.Text = Title; return W; }
 
-		ServoHMI Run(ServoEngine SE, string[] Args = null)
+		internal ServoHMI Run(ServoEngine SE, string[] Args = null)
 		{
 			string F = Ui.Save(SE);
 			typeof(ServoHMI).GetField("ThreadControl", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, 0);
@@ -33,7 +33,7 @@ namespace SolviRex.Tests
 			return H;
 		}
 
-		static void Wait(int ms)
+		internal static void Wait(int ms)
 		{
 			DateTime End = DateTime.Now.AddMilliseconds(ms);
 			while (DateTime.Now < End) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
@@ -49,8 +49,11 @@ namespace SolviRex.Tests
 			ToolVarDisplay Clock = new ToolVarDisplay(0);
 			Clock.VarRef = new VarRefStruct[1];
 			Clock.VarRef[0].VarNumber = 901;
-			ServoEngine SE = Project(Clock, Page("Second"));
+			ToolButton B = new ToolButton(0);
+			B.Resize(100, 100, 200, 150);
+			ServoEngine SE = Project(Clock, B, Page("Second"));
 			Run(SE);
+			Assert.Equal(new System.Drawing.Rectangle(100, 100, 100, 50), Tool<ToolButton>(2).MyButton.Bounds);   // over its painted shape on first show
 			Assert.Equal("SolviRex HMI Version 2.01", H.Text);
 			Assert.Equal(0, H.Online);
 			Assert.Equal(1, H.SE.Page);
@@ -106,8 +109,12 @@ namespace SolviRex.Tests
 		[Fact]
 		public void TerminalShowsTheCommandAndTheControllersAnswer()
 		{
-			Run(Project(new ToolTerminal(0)));
+			Run(Project(new ToolTerminal(0), Page("Second")));
+			Ui.Call(H, "PageSwitch", 2);
+			Ui.Call(H, "PageSwitch", 1);
+			Wait(100);
 			ToolTerminal T = Tool<ToolTerminal>(1);
+			Assert.Equal(T.MyTerminal.textBox1.Top, T.MyTerminal.textBox2.Bottom);   // the history fills the control above the command line
 			T.MyTerminal.textBox1.Text = "I10";
 			typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(T.MyTerminal.textBox1, new object[] { new KeyPressEventArgs('\r') });
 			Assert.Contains("Command: I10", T.MyTerminal.textBox2.Text);
@@ -144,9 +151,11 @@ namespace SolviRex.Tests
 			ToolBase[] Tools = new ToolBase[] { Open }.Concat(Enumerable.Range(2, 12).Select(i => (ToolBase)Page("Page " + i))).Concat(new ToolBase[] { Page("Popup"), Back }).ToArray();
 			Run(Project(Tools));
 			string Shown = null;
-			Ui.WhenShown<PopupWindow>(W => { Shown = W.Text; Assert.Equal(2, H.SE.PopPage == 14 ? 2 : 0); ((Button)W.SF.Controls[0]).PerformClick(); });
+			int PopPage = 0;
+			Ui.WhenShown<PopupWindow>(W => { Shown = W.Text; PopPage = H.SE.PopPage; ((Button)W.SF.Controls[0]).PerformClick(); });
 			Tool<ToolButton>(1).MyButton.PerformClick();
 			Assert.Equal("Popup", Shown);
+			Assert.Equal(14, PopPage);
 			Assert.Equal(-1, H.SE.PopPage);
 			Assert.Equal(1, H.SE.Page);
 		}
@@ -174,16 +183,18 @@ namespace SolviRex.Tests
 
 			TextBox Box = H.SF.Controls.OfType<TextBox>().Single();
 			Box.Focus();
+			Func<Form, bool> Hidden = P => P.Controls.Cast<Control>().Any(A => P.Controls.Cast<Control>().Any(B => A != B && A.Bounds.IntersectsWith(B.Bounds)));
 			M.MenuItems[2].PerformClick();
 			PadNumber Pad = Application.OpenForms.OfType<PadNumber>().Single();
-			Box.Text = "";
-			foreach (string K in new[] { "1", "2", ".", "5", "Back" }) Pad.Controls.Cast<Control>().First(C => C.Text == K).PerformClick_();
+			Assert.False(Hidden(Pad));
+			foreach (string K in new[] { "Clear", "1", "2", ".", "5", "Back" }) Pad.Controls.Cast<Control>().First(C => C.Text == K).PerformClick_();
 			Assert.Equal("12.", Box.Text);
 			Pad.Close();
 			M.MenuItems[3].PerformClick();
 			PadKeyboard Keys = Application.OpenForms.OfType<PadKeyboard>().Single();
-			Keys.Type("Q");
-			Assert.Equal("12.Q", Box.Text);
+			Assert.False(Hidden(Keys));
+			foreach (string K in new[] { "Q", "Space" }) Keys.Controls.Cast<Control>().First(C => C.Text == K).PerformClick_();
+			Assert.Equal("12.Q ", Box.Text);
 			Keys.Close();
 		}
 
@@ -225,7 +236,11 @@ namespace SolviRex.Tests
 			TextBox[] Boxes = Enumerable.Range(1, 3).Select(n => H.SF.Controls.OfType<TextBox>().Single(B => B.Name == n.ToString())).ToArray();
 			MethodInfo Leave = typeof(Control).GetMethod("OnLeave", BindingFlags.NonPublic | BindingFlags.Instance);
 			MethodInfo Down = typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance);
-			Boxes[0].Text = "42"; Leave.Invoke(Boxes[0], new object[] { EventArgs.Empty });
+			H.Activate();
+			Boxes[0].Focus();
+			Boxes[0].Text = "42";
+			Wait(500);                              // typed at a normal pace: the redraws leave it alone
+			Leave.Invoke(Boxes[0], new object[] { EventArgs.Empty });
 			Assert.Equal(42, H.SE.V[0].Value);
 			Boxes[0].Text = "420"; Leave.Invoke(Boxes[0], new object[] { EventArgs.Empty });
 			Assert.Equal(42, H.SE.V[0].Value);      // out of range: refused
@@ -237,8 +252,10 @@ namespace SolviRex.Tests
 			Down.Invoke(Boxes[1], new object[] { new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0) });
 			Assert.Equal(31, H.SE.V[1].Value);
 
-			Ui.WhenShown<ToolVarEditDlgString>(D => { Assert.Equal("Name", D.lbTitle.Text); D.textBox1.Text = "Weld A"; Ui.Ok(D); });
+			string Title = null;
+			Ui.WhenShown<ToolVarEditDlgString>(D => { Title = D.lbTitle.Text; D.textBox1.Text = "Weld A"; Ui.Ok(D); });
 			Down.Invoke(Boxes[2], new object[] { new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0) });
+			Assert.Equal("Name", Title);
 			Assert.Equal("Weld A", H.SE.V[2].StringValue);
 		}
 
@@ -281,13 +298,17 @@ namespace SolviRex.Tests
 		public void JJBlockDataAnalyzeStoresOffsetsAndAppendsItsLine()
 		{
 			Run(Project(new ToolJJBlockData(0)));
-			string File_ = "D:\\Blocking\\BlockingData.txt";
-			long Before = File.Exists(File_) ? File.ReadAllLines(File_).Length : 0;
-			Tool<ToolJJBlockData>(1).MyBlockData.buttonAnalyze.PerformClick();
-			double X, Y, R, Ht, Ta, Tm;
-			Tool<ToolJJBlockData>(1).AnalyzeOffsets(out X, out Y, out R, out Ht, out Ta, out Tm);
-			Assert.Equal(new[] { X, Y, R, Ht, Ta, Tm * 2 }, Enumerable.Range(11, 6).Select(i => H.SE.V[i].Value).ToArray());
-			Assert.Equal(Before + 1, File.ReadAllLines(File_).Length);
+			string File_ = "D:\\Blocking\\BlockingData.txt";   // the tool's own path: on Linux a file in the working folder
+			File.Delete(File_);
+			try
+			{
+				Tool<ToolJJBlockData>(1).MyBlockData.buttonAnalyze.PerformClick();
+				double X, Y, R, Ht, Ta, Tm;
+				Tool<ToolJJBlockData>(1).AnalyzeOffsets(out X, out Y, out R, out Ht, out Ta, out Tm);
+				Assert.Equal(new[] { X, Y, R, Ht, Ta, Tm * 2 }, Enumerable.Range(11, 6).Select(i => H.SE.V[i].Value).ToArray());
+				Assert.Single(File.ReadAllLines(File_));
+			}
+			finally { File.Delete(File_); }
 		}
 	}
 

@@ -10,7 +10,10 @@ namespace SolviRex.Tests
 	/// <summary>Code tool programs (RobotScript in VB.NET, compiled through the vbnc stand-in) run against the PMAC stand-in.</summary>
 	public class RobotTests
 	{
-		public RobotTests()
+		public RobotTests() { StubsOnPath(); }
+
+		/// <summary>The vbnc stand-in on the PATH, as the README asks, for Mono to compile VB.</summary>
+		internal static void StubsOnPath()
 		{
 			string Stubs = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "stubs"));
 			if (!Environment.GetEnvironmentVariable("PATH").Contains(Stubs))
@@ -146,14 +149,18 @@ namespace SolviRex.Tests
 			ServoForm SF = new ServoForm();
 			SF.ParentEngine = SE;
 			R.Activate(SF);
+			Assert.Equal(System.Drawing.Color.Black, R.MyEditor.BackColor);   // the default border colour frames the editor
+			Assert.All(R.MyEditor.Controls.OfType<ButtonBase>(), B => Assert.NotEqual(B.ForeColor.ToArgb(), B.BackColor.ToArgb()));   // labels readable
 			OwnerDrawTB Box = R.MyEditor.textBox1;
 			Box.Text = "A\nB\n";
 			Func<string> Lines = () => Box.Text.Replace("\r\n", "\n");
 
 			R.MyEditor.rbBelow.Checked = true;
 			Ui.WhenShown<DlgRobotCommands>(D => Ui.Get<Button>(D, "bnSetLinearSpeed").PerformClick());
-			Ui.WhenShown<DlgRsSetLinearSpeed>(D => { Assert.Equal("mm/s", D.lbUnits.Text); D.textBox1.Text = "75"; Ui.Ok(D); });
+			string Units = null;
+			Ui.WhenShown<DlgRsSetLinearSpeed>(D => { Units = D.lbUnits.Text; D.textBox1.Text = "75"; Ui.Ok(D); });
 			R.MyEditor.bnInsert.PerformClick();
+			Assert.Equal("mm/s", Units);
 			Assert.Equal("A\nSetLinearSpeed(75.00)\nB\n", Lines());
 
 			R.MyEditor.rbReplace.Checked = true;

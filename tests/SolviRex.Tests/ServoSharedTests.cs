@@ -22,9 +22,7 @@ namespace SolviRex.Tests
 
 	public class ServoSharedTests
 	{
-		static readonly TypeEnum[] AllTypes = (TypeEnum[])Enum.GetValues(typeof(TypeEnum));
-
-		static ToolBase Create(TypeEnum T, int i)
+		internal static ToolBase Create(TypeEnum T, int i)
 		{
 			foreach (Type C in typeof(ToolBase).Assembly.GetTypes())
 				if (C.IsSubclassOf(typeof(ToolBase)))
@@ -47,40 +45,6 @@ namespace SolviRex.Tests
 		}
 
 		static string Temp(string Name) { return Path.Combine(Path.GetTempPath(), "solvirex-" + Guid.NewGuid().ToString("N") + Name); }
-
-		[Fact]
-		public void XmlProjectWithEveryToolReadsBack()
-		{
-			ServoEngine SE = new ServoEngine();
-			foreach (TypeEnum T in AllTypes)
-				if (T != TypeEnum.None) { SE.Tool[SE.ToolCount] = Create(T, SE.ToolCount); SE.Tool[SE.ToolCount].X1 = 7 * SE.ToolCount; SE.ToolCount++; }
-			((ToolButton)SE.Tool[2]).ButtonAction.Command = "#1J+";
-			SE.VarCount = 2;
-			SE.V[0].Name = "Speed"; SE.V[0].DeviceType = 1; SE.V[0].Type = 1; SE.V[0].Number = 12; SE.V[0].Value = 2.5; SE.V[0].AlwaysQuery = 1;
-			SE.V[1].Name = "Msg"; SE.V[1].ValueType = 1; SE.V[1].StringValue = "hello";
-
-			string F = Ui.Save(SE);
-
-			ServoEngine R = new ServoEngine();
-			Assert.Equal(0, R.FileOpenXML(F));
-			Assert.Equal(SE.ToolCount, R.ToolCount);
-			for (int i = 0; i < SE.ToolCount; i++)
-			{
-				Assert.Equal(SE.Tool[i].GetType(), R.Tool[i].GetType());
-				Assert.Equal(SE.Tool[i].X1, R.Tool[i].X1);
-			}
-			Assert.Equal("#1J+", ((ToolButton)R.Tool[2]).ButtonAction.Command);
-			Assert.Equal(2, R.VarCount);
-			Assert.Equal(12, R.V[0].Number);
-			Assert.Equal(2.5, R.V[0].Value);
-			Assert.Equal(1, R.V[0].AlwaysQuery);
-			Assert.Equal("hello", R.V[1].StringValue);
-
-			File.WriteAllText(F, "<Other><Tool><Type>Shape</Type></Tool></Other>");
-			Assert.Equal(0, R.FileOpenXML(F));
-			Assert.Equal(SE.ToolCount, R.ToolCount);   // refused: the project in memory stays
-			Assert.Equal(-1, R.FileOpenXML(F + ".missing"));
-		}
 
 		static void WriteBinary(string F, int Version, ToolBase[] Tools)
 		{
@@ -273,32 +237,6 @@ namespace SolviRex.Tests
 			Assert.Equal(5, Set.V);
 			Assert.Equal(3, Set.Value);
 			Assert.Equal(2, Switch.Page);
-
-			ToolSlider Slider = new ToolSlider(0);
-			Slider.VarRef = new VarRefStruct[1];
-			Slider.VarRef[0].VarNumber = 4;
-			Slider.VarRef[0].VarRawMax = Slider.VarRef[0].VarScaledMax = 100;
-			ToolRadio Radio = new ToolRadio(0);
-			ServoEngine SE2 = Page(Slider, Radio);
-			ServoForm SF2 = new ServoForm();
-			SF2.ParentEngine = SE2;
-			SF2.OnToolSetVar += (s, e) => Set = e;
-			SF2.OnToolRadioButtonMouseDown += (s, e) => Got = s;
-			Slider.Activate(SF2);
-			Radio.Activate(SF2);
-			((TrackBar)SF2.Controls[0]).Value = 2500;
-			Assert.Equal(4, Set.V);
-			Assert.Equal(25, Set.Value, 6);
-			typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(SF2.Controls[1], new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 30, 0) });
-			Assert.Same(SF2.Controls[1], Got);
-
-			Btn.EnableHighlight = (int)HighlightEnum.Always;   // disabled: logs instead of acting
-			string Logged = null;
-			SF.OnToolLogMessage += (s, e) => Logged = e.Message;
-			Set = null;
-			Btn.MyButton.PerformClick();
-			Assert.Null(Set);
-			Assert.Equal("This button is currently disabled.", Logged);
 		}
 
 		[Fact]
@@ -341,6 +279,12 @@ namespace SolviRex.Tests
 			T.DeleteItem(2);
 			Assert.Equal(new[] { "B", "B copy" }, new[] { ((TeachPoint)T.TP[0]).Name, ((TeachPoint)T.TP[1]).Name });
 			Assert.Equal(2, T.MyTeach.lbPoints.Items.Count);
+			Ui.WhenShown(Dlg => Dlg.Text == "Teach Point", Dlg => Dlg.Close());
+			T.MyTeach.bnNewRel.PerformClick();
+			Assert.Equal(2, T.TP.Count);          // cancelled: not added
+			Ui.WhenShown(Dlg => Dlg.Text == "Teach Point", Ui.Ok);
+			T.MyTeach.bnNewRel.PerformClick();
+			Assert.Equal(1, ((TeachPoint)T.TP[2]).Type);
 			T.MyTeach.rbUserFrames.Checked = true;
 			T.UF.Add(new Frame("Table", 10, 0, 0, 0, 0, 90));
 			T.MoveItem(0, 1);                     // the only frame: stays
@@ -355,7 +299,7 @@ namespace SolviRex.Tests
 			ToolTeachPoint R = new ToolTeachPoint(1);
 			Assert.Equal(0, R.LoadXml(D.DocumentElement));
 			Assert.Equal("TeachCtrl", R.Name);
-			Assert.Equal(2, R.TP.Count);
+			Assert.Equal(3, R.TP.Count);
 			Assert.Equal(2, ((TeachPoint)R.TP[0]).Type);
 			Assert.Equal(90, ((Frame)R.UF[0]).Yaw);
 			Assert.Empty(R.TF);

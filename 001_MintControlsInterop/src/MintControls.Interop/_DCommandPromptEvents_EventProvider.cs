@@ -7,7 +7,7 @@ using System.Collections;
 
 namespace MintControls5236Lib
 {
-	internal sealed partial class _DCommandPromptEvents_EventProvider : IDisposable
+	public sealed partial class _DCommandPromptEvents_EventProvider : IDisposable
 	{
 		private void Init()
 		{

@@ -8,7 +8,7 @@ using System.Threading;
 
 namespace MintControls5236Lib
 {
-	internal sealed partial class _DMintTerminalEvents_EventProvider : IDisposable
+	public sealed partial class _DMintTerminalEvents_EventProvider : IDisposable
 	{
 		private void Init()
 		{

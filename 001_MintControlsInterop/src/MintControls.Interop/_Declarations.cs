@@ -65,14 +65,14 @@ namespace MintControls5236Lib
 		public int m_dwCookie;
 	}
 
-	internal sealed partial class _DMintControllerEvents_EventProvider
+	public sealed partial class _DMintControllerEvents_EventProvider
 	{
 		private UCOMIConnectionPointContainer m_ConnectionPointContainer;
 		private ArrayList m_aEventSinkHelpers;
 		private UCOMIConnectionPoint m_ConnectionPoint;
 	}
 
-	internal sealed partial class _DMintTerminalEvents_EventProvider
+	public sealed partial class _DMintTerminalEvents_EventProvider
 	{
 		private UCOMIConnectionPointContainer m_ConnectionPointContainer;
 		private ArrayList m_aEventSinkHelpers;
@@ -91,7 +91,7 @@ namespace MintControls5236Lib
 		}
 	}
 
-	internal sealed partial class _DCommandPromptEvents_EventProvider
+	public sealed partial class _DCommandPromptEvents_EventProvider
 	{
 		private UCOMIConnectionPointContainer m_ConnectionPointContainer;
 		private ArrayList m_aEventSinkHelpers;

@@ -3,7 +3,7 @@ namespace MintControls5236Lib {
     using System;
     
     
-    internal sealed partial class _DMintControllerEvents_EventProvider : System.IDisposable {
+    public sealed partial class _DMintControllerEvents_EventProvider : System.IDisposable {
         
         private void Init() {
             System.Runtime.InteropServices.UCOMIConnectionPoint tmp = null;

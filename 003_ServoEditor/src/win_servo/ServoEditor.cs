@@ -1719,7 +1719,7 @@ namespace SolviRex
 
 		protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
 		{
-			if (SF.Focused)
+			if (SF.ContainsFocus)
 			{
 				switch (keyData)
 				{
@@ -1739,7 +1739,7 @@ namespace SolviRex
 		{
 			int i, j;
 
-			if (!SF.Focused) return;
+			if (!SF.ContainsFocus) return;
 
 			switch (e.KeyCode)
 			{
@@ -1813,6 +1813,7 @@ namespace SolviRex
 				DlgWindow DW = new DlgWindow(this);
 				DW.ShowDialog();
 				PageSwitch(SE.Page);
+				this.UpdateTree();
 			}
 			if (e.Button == buttonNext)
 			{
@@ -1968,6 +1969,7 @@ namespace SolviRex
 			for (i=0;i<SE.ToolCount;i++) SE.Tool[i].LinkToParent(SE, SF);
 			SF.Show();
 			PageSwitch(1);
+			this.UpdateTree();
 		}
 
 		private void menuMainCode_Click(object sender, System.EventArgs e)

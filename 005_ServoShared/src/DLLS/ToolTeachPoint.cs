@@ -182,14 +182,15 @@ namespace SolviRex
 			if (Select >= 0 && Select < MyTeach.lbPoints.Items.Count) MyTeach.lbPoints.SelectedIndex = Select;
 		}
 
-		/// <summary>Adds a point of the given type (teach points) or a frame, named after its position, and edits it.</summary>
+		/// <summary>Edits a new point of the given type (teach points) or a frame, named after its position, and adds it on OK.</summary>
 		public void NewItem(int PointType)
 		{
 			ArrayList L = Shown;
-			if (L == TP) L.Add(new TeachPoint("Point" + (L.Count + 1), PointType, 0, 0, 0, 0, 0, 0));
-			else L.Add(new Frame("Frame" + (L.Count + 1), 0, 0, 0, 0, 0, 0));
+			object Item = L == TP ? (object)new TeachPoint("Point" + (L.Count + 1), PointType, 0, 0, 0, 0, 0, 0) : new Frame("Frame" + (L.Count + 1), 0, 0, 0, 0, 0, 0);
+			DlgTeachPoint D = new DlgTeachPoint(Item);
+			if (D.ShowDialog() == DialogResult.OK) { D.Apply(); L.Add(Item); }
+			D.Dispose();
 			FillList(L.Count - 1);
-			EditItem(L.Count - 1);
 		}
 
 		public void EditItem(int i)

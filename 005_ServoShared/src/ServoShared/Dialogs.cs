@@ -192,6 +192,7 @@ namespace SolviRex
 		{
 			Var.DropDownStyle = ComboBoxStyle.DropDownList;
 			Var.DropDown += (s, e) => FillVariables();
+			Load += (s, e) => FillVariables();   // SE is handed over after the constructor
 			Row("Variable", Var, true);
 			Combine.DropDownStyle = ComboBoxStyle.DropDownList;
 			Combine.Items.AddRange(new object[] { "Add", "Subtract", "Multiply", "Divide" });
@@ -346,7 +347,6 @@ namespace SolviRex
 			if (i < 0) { Editor = null; return; }
 			Editor = new DlgVarSingle(Refs[i], i > 0 ? Flags[0] : 0, Flags[1], Flags[2], Flags[3]);
 			Editor.SE = Engine;
-			Editor.VE = Refs[i];
 			EditPanel.Controls.Add(Editor);
 		}
 	}

@@ -68,8 +68,7 @@ namespace SolviRex
 		PMAC = 1,
 		Galil = 2,
 		Baldor = 3,
-		SimPMAC = 4,
-		FC4K = 1, FC2 = 2, PLC = 3  // ServoHMI's names for devices; nothing else gives their numbers
+		SimPMAC = 4
 	}
 
 	/// <summary>What a button does when pressed.</summary>

@@ -58,7 +58,7 @@ namespace SolviRex
 			Name = "";
 			Text = "";
 			Text2 = "";
-			X1 = 20; Y1 = 20; X2 = 120; Y2 = 70;
+			X1 = 0; Y1 = 0; X2 = 160; Y2 = 100;
 			Thickness1 = 1; Thickness2 = 1;
 			Pen1 = Color.Black; Pen2 = Color.Black;
 			Brush1 = Color.White; Brush2 = Color.White;

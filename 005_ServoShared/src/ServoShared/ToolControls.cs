@@ -17,6 +17,7 @@ namespace SolviRex
 			textBox2.ScrollBars = ScrollBars.Vertical;
 			textBox2.Dock = DockStyle.Fill;
 			textBox1.Dock = DockStyle.Bottom;
+			textBox2.HandleCreated += (s, e) => PerformLayout();   // Mono makes a new multiline box one line high
 			Padding = new Padding(2);
 			Controls.Add(textBox2);
 			Controls.Add(textBox1);

@@ -136,6 +136,7 @@ namespace SolviRex
 				{
 					MyEditor.BackColor = Pen1;
 				}
+				foreach (Control C in MyEditor.Controls) if (C is ButtonBase) C.BackColor = SystemColors.Control;   // Mono would give them the frame's colour
 
 				Parent.AddToMainPanel(MyEditor);
 			}

@@ -150,8 +150,7 @@ namespace SolviRex
 				Button B = new Button();
 				B.Text = Keys[i];
 				B.TabStop = false;
-				B.SetBounds(4 + (i % Columns) * 48, 4 + (i / Columns) * 40, Keys[i].Length > 1 ? 92 : 44, 36);
-				if (Keys[i].Length > 1 && i % Columns == Columns - 1) B.Width = 44;
+				B.SetBounds(4 + (i % Columns) * 48, 4 + (i / Columns) * 40, 44, 36);
 				B.Click += (s, e) => Type(((Button)s).Text);
 				Controls.Add(B);
 			}

@@ -265,6 +265,7 @@ namespace SolviRex
 
         public override void Draw(Graphics dc, VarStructure[] V)
         {
+            if (MyEdit != null && MyEdit.Focused) return;   // what is being typed is taken on Leave
             //if not on a screen, do not draw
             if (Active)
             {

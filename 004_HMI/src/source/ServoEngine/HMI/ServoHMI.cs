@@ -33,6 +33,7 @@ namespace SolviRex
 			SE.OnToolRunCode += new ToolRunCodeEvent(ToolRunCode);
 
 			SF.Development = 0;
+			AutoScale = false;   // the tools place their controls in pixels
 			SF.ParentEngine = SE;
 			SF.OnToolPageSwitch += new ToolPageSwitchEvent(ToolPageSwitch);
 			SF.OnToolControllerCommand += new ToolControllerCommandEvent(ToolControllerCommand);
@@ -969,24 +970,34 @@ namespace SolviRex
                 timer1.Enabled = false;
                 if (Online == 1)
 				{
-					SE.Controller.Open((int)ControllerEnum.FC4K, 0);
+					SE.Controller.Open((int)ControllerDevices.FC4K, 0);
 
                     Online = 2;
                     j = 0;
                     for (i = 0; i < SE.VarCount; ++i)
                     {
-                        if (SE.V[i].DeviceType == (int)ControllerEnum.FC2)
+                        if (SE.V[i].DeviceType == (int)ControllerDevices.FC2)
                         {
                             j = SE.V[i].DeviceAddress;
                             if (j < 0 || j > 7) j = 0;
-                            if (SE.Controller.Connected((int)ControllerEnum.FC2, j) == 0) SE.Controller.Open((int)ControllerEnum.FC2, j);
+                            if (SE.Controller.Connected((int)ControllerDevices.FC2, j) == 0) SE.Controller.Open((int)ControllerDevices.FC2, j);
                         }
-                        if (SE.V[i].DeviceType == (int)ControllerEnum.PLC)
+                        if (SE.V[i].DeviceType == (int)ControllerDevices.PLC)
                         {
                             j = SE.V[i].DeviceAddress;
                             if (j < 0 || j > 7) j = 0;
-                            if (SE.Controller.Connected((int)ControllerEnum.PLC, j) == 0) SE.Controller.Open((int)ControllerEnum.PLC, j);
+                            if (SE.Controller.Connected((int)ControllerDevices.PLC, j) == 0) SE.Controller.Open((int)ControllerDevices.PLC, j);
                         }
+                        if (SE.V[i].DeviceType == (int)ControllerEnum.SimPMAC)
+                        {
+                            j = SE.V[i].DeviceAddress;
+                            if (j < 0 || j > 7) j = 0;
+                            if (SE.Controller.Connected((int)ControllerEnum.SimPMAC, j) == 0) SE.Controller.Open((int)ControllerEnum.SimPMAC, j);
+                        }
+                    }
+                    for (i = 0; i < SE.ToolCount; ++i)   // a Code tool's RobotScript talks to address 0
+                    {
+                        if (SE.Tool[i] is ToolCode && ((ToolCode)SE.Tool[i]).DeviceType == (int)ControllerEnum.SimPMAC && SE.Controller.Connected((int)ControllerEnum.SimPMAC, 0) == 0) SE.Controller.Open((int)ControllerEnum.SimPMAC, 0);
                     }
                 }
 
@@ -1098,4 +1109,6 @@ namespace SolviRex
 			if (sender == VarMon) VarMon = null;
 		}	// end of method HMI::VarMon_Disposed(sender, e)
 	}	// end of class HMI
+
+	public enum ControllerDevices { FC4K = 1, FC2 = 2, PLC = 3 }  // ServoHMI's names for devices; nothing else gives their numbers
 }	// end of namespace SolviRex
