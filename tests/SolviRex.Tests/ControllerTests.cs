@@ -2,6 +2,8 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Net.Sockets;
+using System.Reflection;
+using System.Windows.Forms;
 using Xunit;
 
 namespace SolviRex.Tests
@@ -79,7 +81,7 @@ namespace SolviRex.Tests
 					Assert.Equal(77, D);
 					Term = (ToolTerminal)H.SE.Tool[3];
 					Term.MyTerminal.textBox1.Text = "P100";
-					typeof(System.Windows.Forms.Control).GetMethod("OnKeyPress", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(Term.MyTerminal.textBox1, new object[] { new System.Windows.Forms.KeyPressEventArgs('\r') });
+					typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Term.MyTerminal.textBox1, new object[] { new KeyPressEventArgs('\r') });
 					Assert.Contains("Response: 33", Term.MyTerminal.textBox2.Text);
 					RobotTests.StubsOnPath();
 					Code = (ToolCode)H.SE.Tool[4];

@@ -20,6 +20,13 @@ namespace SolviRex.Tests
 			return SE;
 		}
 
+		/// <summary>PC variables of the given names, as ServoEditor's variable dialog makes them.</summary>
+		static void Vars(ServoEngine SE, params string[] Names)
+		{
+			SE.VarCount = Names.Length;
+			for (int i = 0; i < Names.Length; i++) { SE.V[i].Name = Names[i]; SE.V[i].DeviceAddress = -1; SE.V[i].IndexVar = -1; }
+		}
+
 		static ToolWindow Page(string Title) { ToolWindow W = new ToolWindow(0); W.Text = Title; return W; }
 
 		internal ServoHMI Run(ServoEngine SE, string[] Args = null)
@@ -91,7 +98,7 @@ namespace SolviRex.Tests
 			Code.ButtonAction.CodeType = 1; Code.ButtonAction.Code = "V[Speed].Value = V[Speed].Value * 3; return 0;";
 			Off.EnableHighlight = (int)HighlightEnum.Always;
 			ServoEngine SE = Project(Set, Go, Cmd, Code, Off, Page("Second"));
-			SE.VarCount = 1; SE.V[0].Name = "Speed"; SE.V[0].DeviceAddress = -1; SE.V[0].IndexVar = -1;
+			Vars(SE, "Speed");
 			Run(SE);
 			Tool<ToolButton>(1).MyButton.PerformClick();
 			Assert.Equal(7, H.SE.V[0].Value);
@@ -166,7 +173,7 @@ namespace SolviRex.Tests
 			ToolVarEdit E = new ToolVarEdit(0);
 			E.Text = "";
 			ServoEngine SE = Project(E);
-			SE.VarCount = 1; SE.V[0].Name = "Speed"; SE.V[0].DeviceAddress = -1; SE.V[0].IndexVar = -1;
+			Vars(SE, "Speed");
 			Run(SE);
 			ContextMenu M = Ui.Get<ContextMenu>(H, "contextMenu1");
 			Assert.Equal(new[] { "Variables", "Connections", "Number Pad", "Keyboard" }, M.MenuItems.Cast<MenuItem>().Select(I => I.Text).ToArray());
@@ -230,8 +237,8 @@ namespace SolviRex.Tests
 			Dialog.Text = "Speed"; Dialog.VarRef[0].VarNumber = 1;
 			Str.Text = "Name"; Str.VarRef[0].VarNumber = 2;
 			ServoEngine SE = Project(Inline, Dialog, Str);
-			SE.VarCount = 3; SE.V[2].ValueType = 1;
-			for (int i = 0; i < 3; i++) { SE.V[i].DeviceAddress = -1; SE.V[i].IndexVar = -1; }
+			Vars(SE, "", "", "");
+			SE.V[2].ValueType = 1;
 			Run(SE);
 			TextBox[] Boxes = Enumerable.Range(1, 3).Select(n => H.SF.Controls.OfType<TextBox>().Single(B => B.Name == n.ToString())).ToArray();
 			MethodInfo Leave = typeof(Control).GetMethod("OnLeave", BindingFlags.NonPublic | BindingFlags.Instance);
@@ -268,8 +275,7 @@ namespace SolviRex.Tests
 			Radio.VarRef = new VarRefStruct[1];
 			Radio.VarRef[0].VarNumber = 1;
 			ServoEngine SE = Project(Slider, Radio);
-			SE.VarCount = 2;
-			for (int i = 0; i < 2; i++) { SE.V[i].DeviceAddress = -1; SE.V[i].IndexVar = -1; }
+			Vars(SE, "", "");
 			Run(SE);
 			H.SF.Controls.OfType<TrackBar>().Single().Value = 7500;
 			Assert.Equal(75, H.SE.V[0].Value, 6);
@@ -283,7 +289,7 @@ namespace SolviRex.Tests
 			Tool3D View = new Tool3D(0);
 			View.Text = "V[Frames].Value = V[Frames].Value + 1; return 0;";
 			ServoEngine SE = Project(View);
-			SE.VarCount = 1; SE.V[0].Name = "Frames"; SE.V[0].DeviceAddress = -1; SE.V[0].IndexVar = -1;
+			Vars(SE, "Frames");
 			Run(SE);
 			UC_3D U = Tool<Tool3D>(1).My3D;
 			Assert.NotNull(H.SE.ToolAssembly[1]);

@@ -306,8 +306,9 @@ namespace SolviRex
             BindingFlags MyFlags;
 
             MyFlags = BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
-            MethodInfo[] MI; MI = Array.Find(TA, T => T.Name == "MainCodeClass").GetMethods(MyFlags);
-            object MyObj1 = Activator.CreateInstance(Array.Find(TA, T => T.Name == "MainCodeClass"));
+            Type MainCode = Array.Find(TA, T => T.Name == "MainCodeClass");
+            MethodInfo[] MI; MI = MainCode.GetMethods(MyFlags);
+            object MyObj1 = Activator.CreateInstance(MainCode);
             MI[0].Invoke(MyObj1, new object[] {ParentEngine.V, ParentEngine.Tool, ParentEngine.Controller, ParentEngine.Log});
 
             MyThread = null;
