@@ -265,13 +265,17 @@ namespace SolviRex.Tests
 			Meter.VarRef = new VarRefStruct[1];
 			Root = Refreshed(G);
 			string Picked = null;
+			SE.VarCount = 2;
+			SE.V[1].Name = "Level";
 			Ed.BeginInvoke((Action)(() =>   // runs inside the grid's drop-down loop
 			{
-				Picked = Application.OpenForms.Cast<Form>().SelectMany(F => F.Controls.OfType<DlgVarSingle>()).Single().Controls.OfType<ComboBox>().First().Text;
+				ListBox L = Application.OpenForms.Cast<Form>().SelectMany(F => F.Controls.OfType<DlgVarSingle>()).Single().Controls.OfType<ListBox>().FirstOrDefault();
+				if (L != null) { Picked = L.Text; L.SelectedIndex = 1; }   // a pick in the list inside the drop-down (a combo's list is a window of its own)
 				View.CloseDropDown();
 			}));
 			Ui.Call(Find(Root, "Variable"), "EditValue", View);
 			Assert.Equal("Speed", Picked);   // the picker shows the meter's variable
+			Assert.Equal(1, Meter.VarRef[0].VarNumber);
 
 			ToolBase Graph = Insert("menuGraph_Click");
 			Graph.VarRef = new VarRefStruct[1];

@@ -181,7 +181,8 @@ namespace SolviRex
 	{
 		public ServoEngine SE;
 		private VarRefStruct Ref;
-		private ComboBox Var = new ComboBox(), Combine = new ComboBox();
+		private ListBox Var = new ListBox();   // a list in the control: Mono's grid drop-down closes on a press in a combo's own list window
+		private ComboBox Combine = new ComboBox();
 		private CheckBox Bits = new CheckBox(), Scale = new CheckBox();
 		private NumericUpDown Bit1 = new NumericUpDown(), BitLength = new NumericUpDown();
 		private TextBox RawMin = new TextBox(), RawMax = new TextBox(), ScaledMin = new TextBox(), ScaledMax = new TextBox();
@@ -190,10 +191,10 @@ namespace SolviRex
 
 		public DlgVarSingle(VarRefStruct V, int ShowCombine, int ShowBits, int ShowScale, int ShowPen)
 		{
-			Var.DropDownStyle = ComboBoxStyle.DropDownList;
-			Var.DropDown += (s, e) => FillVariables();
 			Load += (s, e) => FillVariables();   // SE is handed over after the constructor
 			Row("Variable", Var, true);
+			Var.Height = 60;   // four rows
+			Y += Var.Height - 22;
 			Combine.DropDownStyle = ComboBoxStyle.DropDownList;
 			Combine.Items.AddRange(new object[] { "Add", "Subtract", "Multiply", "Divide" });
 			Row("Combine", Combine, ShowCombine != 0);
@@ -314,7 +315,7 @@ namespace SolviRex
 			Buttons.Controls.Add(Add);
 			Buttons.Controls.Add(Remove);
 			AddRow(null, Buttons, 30);
-			AddRow(null, EditPanel, 290);
+			AddRow(null, EditPanel, 310);
 			AddButtons();
 			FormClosing += (s, e) => Keep();
 			Fill(0);
