@@ -117,11 +117,14 @@ namespace SolviRex
 		      cmd.CommandText = "Insert into Region (RegionID, RegionDescription) VALUES (100, 'Description')"; 
 		      cmd.ExecuteNonQuery();
 		      t.Commit();
+		      ok = true;
 			}
 			catch
 			{
 				ok = false;
 			}
+			t.Dispose();	// rolls back what was not committed
+			cmd.Dispose();
 
 			if( ok )
 			{

@@ -332,7 +332,7 @@ namespace SolviRex
 			}
 			set
 			{
-				Storage = value;
+				Storage = Math.Max( 1, value );	// at least the newest point
 			}
 		}
 
@@ -547,6 +547,8 @@ namespace SolviRex
 
 			if( VarRef != null )
 			{
+				if( (Data == null) || (Data.Length != VarRef.Length*Storage ) )	// DataPoints or the pens changed since Activate
+				    Data = new double[VarRef.Length*Storage];
 				for( j =0; j < VarRef.Length; j++ )
 				{
 					p1 = new Pen( VarRef[j].Pen, 2 );
@@ -606,8 +608,8 @@ namespace SolviRex
 			{
 			  br1.Dispose();
 			  f1.Dispose();
-			  lstring.Dispose();
 			}
+			lstring.Dispose();
 			return;
 		}
 

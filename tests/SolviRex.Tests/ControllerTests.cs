@@ -114,6 +114,7 @@ namespace SolviRex.Tests
 			Assert.Equal(0, P.ReadVariable(Var(1, 4, 10), out D, out S)); Assert.Equal(3713707, D);
 			Assert.Equal(0, P.ReadVariable(Var(1, 0, 0, "Q7"), out D, out S)); Assert.Equal(-2, D);
 			Assert.Equal(0, P.WriteVariable(Var(1, 1, 40), 7.25, 2));
+			Assert.Equal(-1, P.WriteVariable(Var(1, 5, 0x60800), 1, 0));         // no command writes DPR memory
 			SE.V[5].Value = 4;
 			VarStructure Indexed = Var(1, 1, 0); Indexed.IndexVar = 5; Indexed.IndexAmount = 10;
 			Assert.Equal(0, P.ReadVariable(Indexed, out D, out S)); Assert.Equal(7.25, D);
@@ -141,6 +142,10 @@ namespace SolviRex.Tests
 			Assert.Equal(-1, P.DownloadFile(0, F + ".missing"));
 			Assert.Equal(0, P.Close(0));
 			Assert.Equal(-1, P.ReadVariable(Var(1, 1, 12), out D, out S));
+			P.Connected[0] = -1;   // as a failed Open leaves it
+			Assert.Equal(-1, P.ReadVariable(Str, out D, out S));
+			Assert.Equal("", S);
+			Assert.Equal(-1, P.UploadMemoryBlock(out Block));
 		}
 
 		[Fact]
@@ -186,6 +191,8 @@ namespace SolviRex.Tests
 			Assert.Equal(0, C.SSi.WriteVariable(1, 0, 6.5, 1));
 			Assert.Equal(0, C.SSi.ReadVariable(1, 0, 16, "", out D));
 			Assert.Equal(6.5, D);
+			SE.V[0].IndexVar = -1; SE.V[0].Number = 5000;   // a number the drive does not have: refused
+			Assert.Equal(-1, C.SSi.WriteVariable(1, 0, 1, 0));
 			Assert.True(C.SSi.Close(1));
 
 			Assert.Equal(0, C.Cognex.WriteVariable(40, 1234));

@@ -86,9 +86,13 @@ namespace SolviRex.Tests
 		{
 			foreach (TypeEnum T in Enum.GetValues(typeof(TypeEnum)))
 				if (T != TypeEnum.None) { SE.Tool[SE.ToolCount] = ServoSharedTests.Create(T, SE.ToolCount); SE.Tool[SE.ToolCount].X1 = 7 * SE.ToolCount; SE.ToolCount++; }
-			SE.Tool.OfType<ToolButton>().First().ButtonAction.Command = "#1J+";
+			SE.Tool.OfType<ToolButton>().First().ButtonAction.Command = "&1#1J+";   // markup characters come back as typed
+			SE.Tool.OfType<ToolButton>().First().ButtonAction.NewFile = "Pump&Valve.ss";
+			SE.Tool.OfType<ToolLabelList>().First().LabelList = new[] { "Pump & Valve" };
+			SE.Tool.OfType<ToolRadio>().First().Labels = new[] { "<Auto>" };
+			SE.Tool.OfType<ToolPassword>().First().Passwords = new[] { new PasswordStruct { Username = "R&D", Password = "a<b" } };
 			SE.VarCount = 2;
-			SE.V[0].Name = "Speed"; SE.V[0].DeviceType = 1; SE.V[0].Type = 1; SE.V[0].Number = 7; SE.V[0].Value = 2.5; SE.V[0].AlwaysQuery = 1;
+			SE.V[0].Name = "Speed & Feed"; SE.V[0].DeviceType = 1; SE.V[0].Type = 1; SE.V[0].Number = 7; SE.V[0].Value = 2.5; SE.V[0].AlwaysQuery = 1;
 			SE.V[1].Name = "Msg"; SE.V[1].ValueType = 1; SE.V[1].StringValue = "hello";
 			SE.MainCode = "V[0].Value = 1;";
 			string F = Temp(".ss");
@@ -102,8 +106,12 @@ namespace SolviRex.Tests
 				Assert.Equal(SE.Tool[i].GetType(), R.Tool[i].GetType());
 				Assert.Equal(SE.Tool[i].X1, R.Tool[i].X1);
 			}
-			Assert.Equal("#1J+", R.Tool.OfType<ToolButton>().First().ButtonAction.Command);
-			Assert.Equal("Speed", R.V[0].Name);
+			Assert.Equal("&1#1J+", R.Tool.OfType<ToolButton>().First().ButtonAction.Command);
+			Assert.Equal("Pump&Valve.ss", R.Tool.OfType<ToolButton>().First().ButtonAction.NewFile);
+			Assert.Equal(new[] { "Pump & Valve" }, R.Tool.OfType<ToolLabelList>().First().LabelList);
+			Assert.Equal(new[] { "<Auto>" }, R.Tool.OfType<ToolRadio>().First().Labels);
+			Assert.Equal("R&D a<b", R.Tool.OfType<ToolPassword>().Select(P => P.Passwords[0].Username + " " + P.Passwords[0].Password).First());
+			Assert.Equal("Speed & Feed", R.V[0].Name);
 			Assert.Equal(7, R.V[0].Number);
 			Assert.Equal(2.5, R.V[0].Value);
 			Assert.Equal(1, R.V[0].AlwaysQuery);
@@ -111,8 +119,12 @@ namespace SolviRex.Tests
 			Assert.Equal("V[0].Value = 1;", R.MainCode);
 
 			File.WriteAllText(F, "<Other><Tool><Type>Shape</Type></Tool></Other>");
-			Assert.Equal(0, R.FileOpenXML(F));
+			Assert.Equal(-1, R.FileOpenXML(F));
 			Assert.Equal(SE.ToolCount, R.ToolCount);   // refused: the project in memory stays
+			File.WriteAllText(F, "<SolviRexProject><Tool><!-- main --><Type>Window</Type></Tool><Tool><Name>Lamp</Name><Type>Shape</Type></Tool></SolviRexProject>");
+			Assert.Equal(0, R.FileOpenXML(F));
+			Assert.IsType<ToolWindow>(R.Tool[0]);   // the type is found after a comment or another element
+			Assert.Equal("Lamp", R.Tool[1].Name);
 			Assert.Equal(-1, R.FileOpenXML(F + ".missing"));
 		}
 
@@ -165,6 +177,9 @@ namespace SolviRex.Tests
 			byte[] N = new byte[33]; System.Text.Encoding.ASCII.GetBytes("P100").CopyTo(N, 0); W.Write(N); W.Write(new byte[3]);
 			W.Close();
 
+			Ui.WhenShown(D => D.Text == OpenTitle, D => D.Controls.OfType<Button>().First(B => B.Text == "Cancel").PerformClick());
+			Click("menuImport_Click");
+			Assert.Equal(1, SE.ToolCount);   // cancelled: the project in memory stays
 			Ui.ChooseFile(OpenTitle, F);
 			Click("menuImport_Click");
 			Assert.Equal(2, SE.ToolCount);
@@ -176,6 +191,13 @@ namespace SolviRex.Tests
 			Assert.Same(SE, S2.ParentEngine);
 			Assert.NotEmpty(Ui.Get<TreeView>(Ed, "Tree").Nodes.Find("10001", true));   // the tree shows the imported page
 			Ed.SF.Refresh();
+
+			File.WriteAllBytes(F, File.ReadAllBytes(F).Take(1500).ToArray());   // cut inside the second tool
+			string[] Error = Ui.Answer(DialogResult.OK);
+			Ui.ChooseFile(OpenTitle, F);
+			Click("menuImport_Click");
+			Assert.Equal("Error reading file", Error[0]);
+			Assert.Equal(1, SE.ToolCount);   // the page read before the cut
 		}
 
 		[Fact]

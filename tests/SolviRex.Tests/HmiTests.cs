@@ -91,13 +91,14 @@ namespace SolviRex.Tests
 		[Fact]
 		public void ButtonsSetVariablesSwitchPagesSendCommandsAndRunCode()
 		{
-			ToolButton Set = new ToolButton(0), Go = new ToolButton(0), Cmd = new ToolButton(0), Code = new ToolButton(0), Off = new ToolButton(0);
+			ToolButton Set = new ToolButton(0), Go = new ToolButton(0), Cmd = new ToolButton(0), Code = new ToolButton(0), Off = new ToolButton(0), Open = new ToolButton(0);
 			Set.ButtonAction.VarToSet = 0; Set.ButtonAction.ValToSet = 7;
 			Go.ButtonAction.NewPage = 2;
 			Cmd.ButtonAction.DeviceType = 1; Cmd.ButtonAction.Command = "#1J+";
 			Code.ButtonAction.CodeType = 1; Code.ButtonAction.Code = "V[Speed].Value = V[Speed].Value * 3; return 0;";
 			Off.EnableHighlight = (int)HighlightEnum.Always;
-			ServoEngine SE = Project(Set, Go, Cmd, Code, Off, Page("Second"));
+			Open.ButtonAction.NewFile = "Missing.ss";
+			ServoEngine SE = Project(Set, Go, Cmd, Code, Off, Open, Page("Second"));
 			Vars(SE, "Speed");
 			Run(SE);
 			Tool<ToolButton>(1).MyButton.PerformClick();
@@ -109,6 +110,8 @@ namespace SolviRex.Tests
 			Assert.Contains("PMAC0 Command:  #1J+", H.SE.Log.Msg[23]);
 			Tool<ToolButton>(5).MyButton.PerformClick();
 			Assert.EndsWith("This button is currently disabled.", H.SE.Log.Msg[24]);
+			Tool<ToolButton>(6).MyButton.PerformClick();
+			Assert.Contains("Unable to start Missing.ss", H.SE.Log.Msg[24]);
 			Tool<ToolButton>(2).MyButton.PerformClick();
 			Assert.Equal(2, H.SE.Page);
 		}
@@ -221,7 +224,7 @@ namespace SolviRex.Tests
 			Assert.Equal(5, H.SE.V[1].Value);
 			H.Close();
 
-			SE.MainCode = "V[Count].Value = ; return 0;";
+			SE.MainCode = "V[Count].Value = V[Count; return 0;";   // a bracket left open: shown as a compile error
 			string[] Error = Ui.Answer(DialogResult.OK);
 			Run(SE);
 			Assert.Equal("Error compiling Main Program Code", Error[0]);

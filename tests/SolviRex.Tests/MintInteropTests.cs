@@ -31,6 +31,7 @@ namespace SolviRex.Tests
 			_DMintControllerEvents_EventProvider P = new _DMintControllerEvents_EventProvider(C);
 			short Got = 0;
 			_DMintControllerEvents_TimerEventEventHandler H = n => Got = n;
+			P.remove_TimerEvent(H);   // nothing added yet: nothing to remove
 			P.add_TimerEvent(H);
 			P.add_ErrorEvent(() => { });
 			Assert.Equal(new Guid("4458C615-FCCD-4FB8-B615-C0E4C4722ACB"), C.Asked);

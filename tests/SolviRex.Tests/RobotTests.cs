@@ -129,6 +129,12 @@ namespace SolviRex.Tests
 			Assert.Equal("Error compiling code.", Error[0]);
 			Assert.Equal(0, T.IsRunning());
 			Assert.Null(SE.ToolAssembly[1]);
+
+			T.Text2 = "Throw New System.Exception(\"Jammed\")";   // a program that fails while it runs stops and says why
+			T.bnRun_Click(null, EventArgs.Empty);
+			for (int i = 0; i < 200 && T.IsRunning() == 1; i++) Thread.Sleep(50);
+			Assert.Equal(0, T.IsRunning());
+			Assert.EndsWith("stopped: Jammed", SE.Log.Msg[24]);
 		}
 	}
 }
@@ -162,6 +168,10 @@ namespace SolviRex.Tests
 			R.MyEditor.bnInsert.PerformClick();
 			Assert.Equal("mm/s", Units);
 			Assert.Equal("A\nSetLinearSpeed(75.00)\nB\n", Lines());
+			Ui.WhenShown<DlgRobotCommands>(D => Ui.Get<Button>(D, "bnSetLinearSpeed").PerformClick());
+			Ui.WhenShown<DlgRsSetLinearSpeed>(D => { D.textBox1.Text = "fast"; Ui.Ok(D); });
+			R.MyEditor.bnInsert.PerformClick();
+			Assert.Equal("A\nSetLinearSpeed(75.00)\nB\n", Lines());   // not a number: nothing inserted
 
 			R.MyEditor.rbReplace.Checked = true;
 			Ui.WhenShown<DlgRobotCommands>(D => Ui.Get<Button>(D, "bnWaitForMoves").PerformClick());
@@ -184,6 +194,15 @@ namespace SolviRex.Tests
 			Ui.Answer(DialogResult.OK);
 			R.MyEditor.bnClear.PerformClick();
 			Assert.Equal("", Box.Text);
+
+			Box.Text = new string('x', 400);
+			Box.CursorStart = 400;                  // far right on a long line
+			Box.RedrawEditor();
+			Box.Text = "A";                         // a shorter text: the cursor starts again
+			Box.RedrawEditor();
+			Clipboard.SetText("X\r\nY");
+			Box.Paste();
+			Assert.Equal("X\r\nYA", Box.Text);      // Windows line breaks pasted as one
 		}
 	}
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
@@ -102,6 +103,35 @@ namespace SolviRex.Tests
 			Assert.Equal(-1, SE.FileOpen(F));
 			Assert.Equal("Incompatible file format ", Refused[0]);
 			Assert.Equal(1, SE.ToolCount);   // the project in memory stays
+
+			BW = new BinaryWriter(File.Create(F));
+			BW.Write("SolviRex HMI Version 1.00");
+			BW.Write(1000006); BW.Write(2);
+			Tools[0].Save(BW);
+			BW.Write(99);   // a tool type no version knows
+			BW.Close();
+			string[] Bad = Ui.Answer(DialogResult.OK);
+			Assert.Equal(-1, SE.FileOpen(F));
+			Assert.Equal("Error reading file", Bad[0]);
+			Assert.Equal(1, SE.GetMaxPages());   // only the tools read are counted
+		}
+
+		[Fact]
+		public void GraphRecordsItsVariableOnEachDrawAfterItsPointCountChanges()
+		{
+			ToolGraph G = new ToolGraph(0);
+			G.VarRef = new VarRefStruct[1];
+			ServoEngine SE = Page(G);
+			PaintForm SF = new PaintForm();
+			SF.ParentEngine = SE;
+			G.Activate(SF);
+			SE.V[0].Value = 5;
+			foreach (int N in new[] { 300, 0 })   // raised, then cleared in the property grid
+			{
+				G.DataPoints = N;
+				SF.Paint(300, 200);
+				Assert.Equal(5, G.Data[G.Data.Length - 1]);
+			}
 		}
 
 		[Fact]
@@ -285,6 +315,9 @@ namespace SolviRex.Tests
 			Ui.WhenShown(Dlg => Dlg.Text == "Teach Point", Ui.Ok);
 			T.MyTeach.bnNewRel.PerformClick();
 			Assert.Equal(1, ((TeachPoint)T.TP[2]).Type);
+			Ui.WhenShown(Dlg => Dlg.Text == "Teach Point", Dlg => { Dlg.Controls.OfType<TextBox>().ElementAt(1).Text = "1O"; Ui.Ok(Dlg); });
+			T.MyTeach.bnNewRel.PerformClick();
+			Assert.Equal(3, T.TP.Count);          // a mistyped coordinate: not added
 			T.MyTeach.rbUserFrames.Checked = true;
 			T.UF.Add(new Frame("Table", 10, 0, 0, 0, 0, 90));
 			T.MoveItem(0, 1);                     // the only frame: stays

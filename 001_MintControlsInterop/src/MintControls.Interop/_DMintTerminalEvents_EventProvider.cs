@@ -50,7 +50,7 @@ namespace MintControls5236Lib
 			Monitor.Enter(this);
 			try
 			{
-				int count = m_aEventSinkHelpers.Count;
+				int count = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
 				if (0 < count)
 				{
 					int index = 0;

@@ -35,7 +35,7 @@ namespace MintControls5236Lib {
             System.Threading.Monitor.Enter(this);
             try {
                 int i = 0;
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = (this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count;
                 for (; (i < count); i = (i + 1)) {
                     MintControls5236Lib._DMintControllerEvents_SinkHelper sinkHelper = ((MintControls5236Lib._DMintControllerEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
                     if (((sinkHelper.m_USBDeviceDisconnectDelegate != null) 
@@ -78,7 +78,7 @@ namespace MintControls5236Lib {
             System.Threading.Monitor.Enter(this);
             try {
                 int i = 0;
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = (this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count;
                 for (; (i < count); i = (i + 1)) {
                     MintControls5236Lib._DMintControllerEvents_SinkHelper sinkHelper = ((MintControls5236Lib._DMintControllerEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
                     if (((sinkHelper.m_MoveBufferFullDelegate != null) 
@@ -121,7 +121,7 @@ namespace MintControls5236Lib {
             System.Threading.Monitor.Enter(this);
             try {
                 int i = 0;
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = (this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count;
                 for (; (i < count); i = (i + 1)) {
                     MintControls5236Lib._DMintControllerEvents_SinkHelper sinkHelper = ((MintControls5236Lib._DMintControllerEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
                     if (((sinkHelper.m_KnifeEventDelegate != null) 
@@ -164,7 +164,7 @@ namespace MintControls5236Lib {
             System.Threading.Monitor.Enter(this);
             try {
                 int i = 0;
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = (this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count;
                 for (; (i < count); i = (i + 1)) {
                     MintControls5236Lib._DMintControllerEvents_SinkHelper sinkHelper = ((MintControls5236Lib._DMintControllerEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
                     if (((sinkHelper.m_ResetEventDelegate != null) 
@@ -207,7 +207,7 @@ namespace MintControls5236Lib {
             System.Threading.Monitor.Enter(this);
             try {
                 int i = 0;
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = (this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count;
                 for (; (i < count); i = (i + 1)) {
                     MintControls5236Lib._DMintControllerEvents_SinkHelper sinkHelper = ((MintControls5236Lib._DMintControllerEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
                     if (((sinkHelper.m_UnknownEventDelegate != null) 
@@ -250,7 +250,7 @@ namespace MintControls5236Lib {
             System.Threading.Monitor.Enter(this);
             try {
                 int i = 0;
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = (this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count;
                 for (; (i < count); i = (i + 1)) {
                     MintControls5236Lib._DMintControllerEvents_SinkHelper sinkHelper = ((MintControls5236Lib._DMintControllerEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
                     if (((sinkHelper.m_DPREventDelegate != null) 
@@ -293,7 +293,7 @@ namespace MintControls5236Lib {
             System.Threading.Monitor.Enter(this);
             try {
                 int i = 0;
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = (this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count;
                 for (; (i < count); i = (i + 1)) {
                     MintControls5236Lib._DMintControllerEvents_SinkHelper sinkHelper = ((MintControls5236Lib._DMintControllerEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
                     if (((sinkHelper.m_MoveBufferLowEventDelegate != null) 
@@ -336,7 +336,7 @@ namespace MintControls5236Lib {
             System.Threading.Monitor.Enter(this);
             try {
                 int i = 0;
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = (this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count;
                 for (; (i < count); i = (i + 1)) {
                     MintControls5236Lib._DMintControllerEvents_SinkHelper sinkHelper = ((MintControls5236Lib._DMintControllerEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
                     if (((sinkHelper.m_AxisIdleEventDelegate != null) 
@@ -379,7 +379,7 @@ namespace MintControls5236Lib {
             System.Threading.Monitor.Enter(this);
             try {
                 int i = 0;
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = (this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count;
                 for (; (i < count); i = (i + 1)) {
                     MintControls5236Lib._DMintControllerEvents_SinkHelper sinkHelper = ((MintControls5236Lib._DMintControllerEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
                     if (((sinkHelper.m_CommsEventDelegate != null) 
@@ -422,7 +422,7 @@ namespace MintControls5236Lib {
             System.Threading.Monitor.Enter(this);
             try {
                 int i = 0;
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = (this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count;
                 for (; (i < count); i = (i + 1)) {
                     MintControls5236Lib._DMintControllerEvents_SinkHelper sinkHelper = ((MintControls5236Lib._DMintControllerEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
                     if (((sinkHelper.m_InputEventDelegate != null) 
@@ -465,7 +465,7 @@ namespace MintControls5236Lib {
             System.Threading.Monitor.Enter(this);
             try {
                 int i = 0;
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = (this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count;
                 for (; (i < count); i = (i + 1)) {
                     MintControls5236Lib._DMintControllerEvents_SinkHelper sinkHelper = ((MintControls5236Lib._DMintControllerEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
                     if (((sinkHelper.m_StopSwitchEventDelegate != null) 
@@ -508,7 +508,7 @@ namespace MintControls5236Lib {
             System.Threading.Monitor.Enter(this);
             try {
                 int i = 0;
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = (this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count;
                 for (; (i < count); i = (i + 1)) {
                     MintControls5236Lib._DMintControllerEvents_SinkHelper sinkHelper = ((MintControls5236Lib._DMintControllerEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
                     if (((sinkHelper.m_BusEventDelegate != null) 
@@ -551,7 +551,7 @@ namespace MintControls5236Lib {
             System.Threading.Monitor.Enter(this);
             try {
                 int i = 0;
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = (this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count;
                 for (; (i < count); i = (i + 1)) {
                     MintControls5236Lib._DMintControllerEvents_SinkHelper sinkHelper = ((MintControls5236Lib._DMintControllerEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
                     if (((sinkHelper.m_ErrorEventDelegate != null) 
@@ -594,7 +594,7 @@ namespace MintControls5236Lib {
             System.Threading.Monitor.Enter(this);
             try {
                 int i = 0;
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = (this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count;
                 for (; (i < count); i = (i + 1)) {
                     MintControls5236Lib._DMintControllerEvents_SinkHelper sinkHelper = ((MintControls5236Lib._DMintControllerEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
                     if (((sinkHelper.m_FastInEventDelegate != null) 
@@ -637,7 +637,7 @@ namespace MintControls5236Lib {
             System.Threading.Monitor.Enter(this);
             try {
                 int i = 0;
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = (this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count;
                 for (; (i < count); i = (i + 1)) {
                     MintControls5236Lib._DMintControllerEvents_SinkHelper sinkHelper = ((MintControls5236Lib._DMintControllerEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
                     if (((sinkHelper.m_TimerEventDelegate != null) 
@@ -680,7 +680,7 @@ namespace MintControls5236Lib {
             System.Threading.Monitor.Enter(this);
             try {
                 int i = 0;
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = (this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count;
                 for (; (i < count); i = (i + 1)) {
                     MintControls5236Lib._DMintControllerEvents_SinkHelper sinkHelper = ((MintControls5236Lib._DMintControllerEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
                     if (((sinkHelper.m_SerialReceiveEventDelegate != null) 

@@ -1110,8 +1110,15 @@ namespace SolviRex
 			if(openFileDialog1.ShowDialog() == DialogResult.OK)
 			{
 				fname = openFileDialog1.FileName;
+				int oldToolCount = SE.ToolCount;	// the project in memory goes only once a file is chosen
+				SE.ToolCount     = 0;
+				SE.VarCount      = 0;
+				for (i=0;i<oldToolCount;i++) SE.Tool[i].DeActivate();
+				for (i=0;i<oldToolCount;i++) SE.Tool[i] = null;
 				BinaryReader BR = new BinaryReader(File.OpenRead(fname));
 				FileIO FIO = new FileIO();
+				try
+				{
 
 				FIO.ReadFixedLengthString(BR,256);
 				am = BR.ReadInt32()+1;
@@ -1299,6 +1306,11 @@ namespace SolviRex
 				}
 				SE.MainCodeType = 0;
 				SE.MainCode = "";
+				}
+				catch
+				{
+					MessageBox.Show(fname,"Error reading file", MessageBoxButtons.OK);
+				}
 
 				BR.Close();
 			}
@@ -1505,6 +1517,7 @@ namespace SolviRex
 			label1.Width  = SE.Tool[pi].X1;
 			label1.Height = 35;
 			SF.BackColor = SE.Tool[pi].Brush1;
+			if (SF.BackgroundImage != null) SF.BackgroundImage.Dispose();	// the last page's picture
 			if (SE.Tool[pi].Text2.Length>2)
 			{
 				try
@@ -1914,7 +1927,7 @@ namespace SolviRex
 			openFileDialog1.FilterIndex = 1;
 			openFileDialog1.RestoreDirectory = true;
 			openFileDialog1.FileName = this.Filename;
-			if(openFileDialog1.ShowDialog() != DialogResult.OK) return;
+			if(openFileDialog1.ShowDialog() != DialogResult.OK) { openFileDialog1.Dispose(); return; }
 
 			fname = openFileDialog1.FileName;
 			openFileDialog1.Dispose();
@@ -1956,15 +1969,9 @@ namespace SolviRex
 		private void menuImport_Click(object sender, System.EventArgs e)
 		{
 			int    i;
-			int    oldToolCount;
 
-			oldToolCount     = SE.ToolCount;
-			SE.ToolCount     = 0;
-			SE.VarCount      = 0;
-			for (i=0;i<oldToolCount;i++) SE.Tool[i].DeActivate();
-			for (i=0;i<oldToolCount;i++) SE.Tool[i] = null;
 			for (i=0;i<1000;i++) Selected[i] = 0;
-			SF.Hide();		// no page to paint while the file is chosen
+			SF.Hide();		// no page to paint while the file is read
 			this.FileOldOpen();
 			for (i=0;i<SE.ToolCount;i++) SE.Tool[i].LinkToParent(SE, SF);
 			SF.Show();
@@ -2366,6 +2373,7 @@ namespace SolviRex
 						for(j=i; j<pj-1; j++) ToolFlip(j,j+1);
 				}
 				PageSwitch(SE.Page);
+				SF.ResumeLayout(false);
 			}
 		}
 
@@ -2387,6 +2395,7 @@ namespace SolviRex
 						for (j=i; j>pi+1; j--) ToolFlip(j,j-1);
 				}
 				PageSwitch(SE.Page);
+				SF.ResumeLayout(false);
 			}
 		}
 
@@ -2450,6 +2459,7 @@ namespace SolviRex
 							label1.Width  = C.X1;
 							label1.Height = 35;
 							SF.BackColor = C.Brush1;
+							if (SF.BackgroundImage != null) SF.BackgroundImage.Dispose();
 							if (C.Text2.Length>2)
 							{
 								try

@@ -90,8 +90,8 @@ namespace SolviRex
 			int BorderSize = 50, BottomSize = 25;
 			double X1, Y1;
 
-			Rectangle CR = e.ClipRectangle;
-			wd = CR.Width - BorderSize; ht = e.ClipRectangle.Height - BottomSize;
+			Rectangle CR = ((Control)sender).ClientRectangle;	// the whole picture, however little of it is repainted
+			wd = CR.Width - BorderSize; ht = CR.Height - BottomSize;
 			if ((wd < 1) || (ht < 1)) return;
 			if (Data == null) return;
 			if (Data.Length != Slices * Points * 2) return;

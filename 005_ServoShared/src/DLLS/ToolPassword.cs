@@ -93,8 +93,8 @@ namespace SolviRex
 							{
 								switch(T2.Name)
 								{
-									case "UserName": Passwords[PassCount].Username = T2.InnerXml; break;
-									case "PassCode": Passwords[PassCount].Password = T2.InnerXml; break;
+									case "UserName": Passwords[PassCount].Username = T2.InnerText; break;
+									case "PassCode": Passwords[PassCount].Password = T2.InnerText; break;
 									case "Level": Passwords[PassCount].Level = Convert.ToInt32(T2.InnerXml); break;
 								}
 							}
@@ -300,7 +300,8 @@ namespace SolviRex
 			{
 				DlgPassword Dlg = new DlgPassword((PasswordStruct[])value);
 				if (_Service.ShowDialog(Dlg) == DialogResult.OK)
-					return Dlg.Passwords; 
+					value = Dlg.Passwords;
+				Dlg.Dispose();
 			}
 			return base.EditValue(context, provider, value);   
 		}

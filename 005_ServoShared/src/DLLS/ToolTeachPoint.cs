@@ -188,7 +188,7 @@ namespace SolviRex
 			ArrayList L = Shown;
 			object Item = L == TP ? (object)new TeachPoint("Point" + (L.Count + 1), PointType, 0, 0, 0, 0, 0, 0) : new Frame("Frame" + (L.Count + 1), 0, 0, 0, 0, 0, 0);
 			DlgTeachPoint D = new DlgTeachPoint(Item);
-			if (D.ShowDialog() == DialogResult.OK) { D.Apply(); L.Add(Item); }
+			if (D.ShowDialog() == DialogResult.OK && D.Apply()) L.Add(Item);
 			D.Dispose();
 			FillList(L.Count - 1);
 		}
@@ -255,13 +255,15 @@ namespace SolviRex
 				AddButtons();
 			}
 
-			public void Apply()
+			/// <summary>Sets the item from the boxes; false, leaving it as it was, when a coordinate is no number.</summary>
+			public bool Apply()
 			{
 				double[] A = new double[6];
-				for (int i = 0; i < 6; i++) double.TryParse(Box[i + 1].Text, out A[i]);
+				for (int i = 0; i < 6; i++) if (!double.TryParse(Box[i + 1].Text, out A[i])) return false;
 				TeachPoint P = Item as TeachPoint;
 				if (P != null) P.Set(Box[0].Text, P.Type, A[0], A[1], A[2], A[3], A[4], A[5]);
 				else ((Frame)Item).Set(Box[0].Text, A[0], A[1], A[2], A[3], A[4], A[5]);
+				return true;
 			}
 		}
 	}

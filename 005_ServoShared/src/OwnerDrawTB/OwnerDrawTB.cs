@@ -94,6 +94,8 @@ namespace SolviRex
 					if(T[x]!='\r') sb.Append(T[x]);
 				}
 				T=sb.ToString();
+				CursorStart=0;			// the cursor and selection start again on the new text
+				SelectionLength=0;
 				if(pnMain!=null) pnMain.Invalidate();
 			}
 		}
@@ -140,7 +142,7 @@ namespace SolviRex
 			HorzPage=sbHorz.Value;
 			if((CursorX-MaxX+1)>HorzPage) HorzPage=(CursorX-MaxX+1);
 			if(HorzPage>CursorX) HorzPage=CursorX;
-			sbHorz.Value=HorzPage;
+			sbHorz.Value=Math.Min(HorzPage,sbHorz.Maximum);
 
 			pnMain.Invalidate();
 			pnMain.Update();
@@ -449,7 +451,7 @@ namespace SolviRex
 		{
 			// Paste from clipboard
 			if(SelectionLength!=0) DeleteText(CursorStart,SelectionLength);
-			string Temp=Clipboard.GetText();
+			string Temp=Clipboard.GetText().Replace("\r","");	// the buffer keeps '\n' alone, as Text does
 			if(Temp.Length>0)
 			{
 				CursorStart=InsertText(Temp,CursorStart);

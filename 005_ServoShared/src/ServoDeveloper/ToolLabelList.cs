@@ -191,7 +191,7 @@ namespace SolviRex
                     switch (L.Name)
                     {
                         case "Label":
-                            Labels[j] = L.InnerXml;
+                            Labels[j] = L.InnerText;
                             j++;
                             break;
                     }

@@ -99,8 +99,13 @@ namespace SolviRex
 					Response = "This is a PMAC simulator.";
 					return 0;
 				}
+				if (NameValue.Length > 1 && !double.TryParse(NameValue[1], out Value))
+				{
+					Response = "Invalid value.";
+					return -1;
+				}
 				if (NameValue.Length > 1)
-					obj.WriteVariable(Type, Number, Convert.ToDouble(NameValue[1]));
+					obj.WriteVariable(Type, Number, Value);
 				else
 				{
 					obj.ReadVariable(Type, Number, ref Value);

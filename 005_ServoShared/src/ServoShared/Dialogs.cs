@@ -255,8 +255,11 @@ namespace SolviRex
 			{
 				VarRefStruct R = Ref;
 				FillVariables();
-				R.VarNumber = Var.SelectedItem == null ? -1 : ((VarItem)Var.SelectedItem).Number;
-				R.Name = Var.SelectedItem == null ? "" : Var.SelectedItem.ToString();
+				if (SE != null)   // without the engine's variables to pick from, the reference keeps its own
+				{
+					R.VarNumber = Var.SelectedItem == null ? -1 : ((VarItem)Var.SelectedItem).Number;
+					R.Name = Var.SelectedItem == null ? "" : Var.SelectedItem.ToString();
+				}
 				R.VarCombine = Math.Max(0, Combine.SelectedIndex);
 				R.VarBitExtract = Bits.Checked ? 1 : 0;
 				R.VarBit1 = (int)Bit1.Value;

@@ -116,7 +116,7 @@ namespace SolviRex
 			XmlNode xnode;
 			nodeList=doc.GetElementsByTagName("SolviRexProject");
 			if(nodeList.Count==0)
-				return 0;	//missing tag
+				return -1;	//missing tag
 	
 			//stop all the current tools and erase memory
 			T=ToolCount;
@@ -132,7 +132,7 @@ namespace SolviRex
 			nodeList=doc.GetElementsByTagName("MainCodeType");
 			if(nodeList.Count!=0)
 			{
-				MainCodeType=Convert.ToInt32(nodeList[0].InnerXml);
+				int.TryParse(nodeList[0].InnerXml, out MainCodeType);	// 0 when it is no number
 			}
 			nodeList=doc.GetElementsByTagName("MainCode");
 			if(nodeList.Count!=0)
@@ -166,8 +166,8 @@ namespace SolviRex
 			ToolCount=nodeList.Count;
 			for(i=0;i<ToolCount;++i)
 			{
-				xnode=nodeList[i].FirstChild;
-				
+				xnode=nodeList[i]["Type"];	// wherever it stands; none: a shape, as for an unknown type
+				if(xnode==null) xnode=doc.CreateElement("Type");
 				if(xnode.Name=="Type")
 				{
 					string Temp;
@@ -284,7 +284,7 @@ namespace SolviRex
 					switch(xnode.Name)
 					{
 						case "Name":
-							V[i].Name=xnode.InnerXml;
+							V[i].Name=xnode.InnerText;
 							break;
 						case "DeviceType":
 							V[i].DeviceType=Convert.ToInt32(xnode.InnerXml);
@@ -308,13 +308,13 @@ namespace SolviRex
 							V[i].Value=Convert.ToDouble(xnode.InnerXml);
 							break;
 						case "StringValue":
-							V[i].StringValue=xnode.InnerXml;
+							V[i].StringValue=xnode.InnerText;
 							break;
 						case "ValueType":
 							V[i].ValueType=Convert.ToInt32(xnode.InnerXml);
 							break;
 						case "Query":
-							V[i].Query=xnode.InnerXml;
+							V[i].Query=xnode.InnerText;
 							break;
 						case "AlwaysQuery":
 							V[i].AlwaysQuery=Convert.ToInt32(xnode.InnerXml);
@@ -356,7 +356,10 @@ namespace SolviRex
 				OpenServoDialog.FilterIndex = 1;
 				OpenServoDialog.RestoreDirectory = true;
 				if(OpenServoDialog.ShowDialog()!=DialogResult.OK)
+				{
+					OpenServoDialog.Dispose();
 					return -1;
+				}
 				fname=OpenServoDialog.FileName;
 				OpenServoDialog.Dispose();
 			}
@@ -557,6 +560,7 @@ namespace SolviRex
 			catch
 			{
 				l.Close();
+				for(i=0;i<ToolCount;++i) if(Tool[i]==null) ToolCount=i;	// count only the tools read
 				MessageBox.Show(fname,"Error reading file", MessageBoxButtons.OK);
 				return -1;
 			}

@@ -206,6 +206,7 @@ namespace SolviRex
 			B=new SolidBrush(TextColor1);
 			DrawText(dc, Text, B, W, H);
 			B.Dispose();
+			P.Dispose();
 		}
 	}
 }

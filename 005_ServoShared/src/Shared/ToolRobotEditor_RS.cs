@@ -207,7 +207,7 @@ namespace SolviRex
 			{
 				DlgRsInsertText DlgIT = new DlgRsInsertText();
 				DlgIT.Command = "SendOutputMsg(" + '"' + '"' + ")";
-				DlgIT.CursorPos = 18;
+				DlgIT.CursorPos = 15;	// between the quotes
 				if(DlgIT.ShowDialog() == DialogResult.OK)
 				{
 					ChosenCommand = DlgIT.Command;
@@ -414,9 +414,9 @@ namespace SolviRex
 				//Okay, Set the Speed
 				ChangeForm.textBox1.SelectAll();
 				ChangeForm.textBox1.Focus();
-				if(ChangeForm.ShowDialog() == DialogResult.OK)
+				double Value;
+				if(ChangeForm.ShowDialog() == DialogResult.OK && double.TryParse(ChangeForm.textBox1.Text, out Value))	// not a number: nothing is inserted
 				{
-					double Value = Convert.ToDouble(ChangeForm.textBox1.Text);
 					if(Dlg.Command == "Delay")
 					{
 						ChosenCommand = Dlg.Command + "(" + Value.ToString("F0") + ")";

@@ -41,10 +41,9 @@ namespace SolviRex
             bool Success;
             byte[] address = new byte[4];
 
-            address[3] = 1;
-
             if (DeviceAddress < 0 || DeviceAddress > 31)
                 DeviceAddress = DefaultAddress;
+            address[3] = (byte)DeviceAddress;	// the drive asked for
 
             if (Connected[DeviceAddress] == 1)
             {
@@ -57,6 +56,7 @@ namespace SolviRex
                 DeviceHandle = SSi_BindInterface(PortHandle, address);
                 if (DeviceHandle.ToInt32() == 0)
                 {
+                    SSi_CloseInterface(PortHandle);		// no drive bound: the port goes again
                     Success = false;
                 }
                 else
@@ -177,8 +177,11 @@ namespace SolviRex
                 returnvalue = SSi_SetVar(DeviceHandle, VarOffset, Value);
             }
             catch
-            { }
+            {
+                returnvalue = -1;
+            }
 
+            if (returnvalue != 0) return (-1);
             return (0);
         }
 

@@ -160,11 +160,13 @@ namespace SolviRex
 
 				//try to kill it nicely
 				p.CloseMainWindow();
+				p.WaitForExit(1000);	// time to close before it is checked
 				p.Refresh();
 
 				//if it didn't die then force if
 				if (!(p.HasExited))
 					p.Kill();
+				p.Dispose();
 			}
 
 			XL = null;

@@ -9,15 +9,15 @@ namespace SolviRex
 			string Result;
 			switch(Precision)
 			{
-				case -9: {Result=string.Format("${0:X9}",(int)Value);break;}
-				case -8: {Result=string.Format("${0:X8}",(int)Value);break;}
-				case -7: {Result=string.Format("${0:X7}",(int)Value);break;}
-				case -6: {Result=string.Format("${0:X6}",(int)Value);break;}
-				case -5: {Result=string.Format("${0:X5}",(int)Value);break;}
-				case -4: {Result=string.Format("${0:X4}",(int)Value);break;}
-				case -3: {Result=string.Format("${0:X3}",(int)Value);break;}
-				case -2: {Result=string.Format("${0:X2}",(int)Value);break;}
-				case -1: {Result=string.Format("${0:X1}",(int)Value);break;}
+				case -9: {Result=string.Format("${0:X9}",(uint)(long)Value);break;}
+				case -8: {Result=string.Format("${0:X8}",(uint)(long)Value);break;}
+				case -7: {Result=string.Format("${0:X7}",(uint)(long)Value);break;}
+				case -6: {Result=string.Format("${0:X6}",(uint)(long)Value);break;}
+				case -5: {Result=string.Format("${0:X5}",(uint)(long)Value);break;}
+				case -4: {Result=string.Format("${0:X4}",(uint)(long)Value);break;}
+				case -3: {Result=string.Format("${0:X3}",(uint)(long)Value);break;}
+				case -2: {Result=string.Format("${0:X2}",(uint)(long)Value);break;}
+				case -1: {Result=string.Format("${0:X1}",(uint)(long)Value);break;}
 				case 0: {Result=string.Format("{0:F0}",Value);break;}
 				case 1: {Result=string.Format("{0:F1}",Value);break;}
 				case 2: {Result=string.Format("{0:F2}",Value);break;}

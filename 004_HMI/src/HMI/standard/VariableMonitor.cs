@@ -285,6 +285,8 @@ namespace SolviRex
 			e.Graphics.DrawRectangle(Pens.Black, r);
 			sf.Alignment = StringAlignment.Near;
 			e.Graphics.DrawString("Number", f, Brushes.White, r, sf);
+			f.Dispose();
+			sf.Dispose();
 		}
 
 		private void scrollVariables_Scroll(object sender, System.Windows.Forms.ScrollEventArgs e)

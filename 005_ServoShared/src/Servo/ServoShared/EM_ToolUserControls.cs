@@ -12,6 +12,7 @@ namespace SolviRex
 		[NonSerialized] TrackBar MySliderBar;
 		[NonSerialized] public ToolSetVarEvent OnToolSetVar;
 		[NonSerialized] public int NeedToInit;
+		[NonSerialized] bool Drawing;		// Draw moves the bar to the variable: nothing to write back
 
 
 		[Category("Appearance"), Description("Shape")]
@@ -84,7 +85,9 @@ namespace SolviRex
 				pos = (int)(ev * 10000);
 				if (pos < MySliderBar.Minimum) pos = MySliderBar.Minimum;
 				if (pos > MySliderBar.Maximum) pos = MySliderBar.Maximum;
+				Drawing = true;
 				MySliderBar.Value = pos;
+				Drawing = false;
 				NeedToInit--;
 				if (NeedToInit < 0) NeedToInit = 0;
 			}
@@ -93,7 +96,7 @@ namespace SolviRex
 
 		public void ScrollBarMoved(object sender, EventArgs e)
 		{
-			if (VarRef != null)
+			if (VarRef != null && VarRef.Length > 0 && !Drawing)
 			{
 				int num = VarRef[0].VarNumber;
 				if (num >= 0 && num < 1000)
@@ -226,6 +229,8 @@ namespace SolviRex
 			dc.RotateTransform((float)Angle);
 			Brush MyBrush = new SolidBrush(Pen1);
 			DrawText(dc, Text, MyBrush, width, height);
+			MyBrush.Dispose();
+			MyPen.Dispose();
 		}
 
 	}

@@ -166,8 +166,9 @@ namespace SolviRex
                     }
                     catch { }
 
-                    if (MyThread == null) MyCode.lbThreadState.Text = "Stopped (Line " + CurrentLine.ToString() + ")";
-                    else if ((MyThread.ThreadState & ThreadState.Suspended) > 0) MyCode.lbThreadState.Text = "Paused (Line " + CurrentLine.ToString() + ")";
+                    Thread T = MyThread;	// the script's thread may end meanwhile
+                    if (T == null) MyCode.lbThreadState.Text = "Stopped (Line " + CurrentLine.ToString() + ")";
+                    else if ((T.ThreadState & ThreadState.Suspended) > 0) MyCode.lbThreadState.Text = "Paused (Line " + CurrentLine.ToString() + ")";
                     else MyCode.lbThreadState.Text = "Running (Line " + CurrentLine.ToString() + ")";
                 }
                 else MyCode.listBox1.SelectedIndex = -1;
@@ -290,11 +291,12 @@ namespace SolviRex
 
         public void bnAbort_Click(object sender, EventArgs e)
         {
-            if (MyThread != null)
+            Thread T = MyThread;	// the script's thread may end meanwhile
+            if (T != null)
             {
-                if ((MyThread.ThreadState & ThreadState.Suspended) > 0) MyThread.Resume();
-                MyThread.Abort();
-                MyThread.Join(1000);
+                if ((T.ThreadState & ThreadState.Suspended) > 0) T.Resume();
+                T.Abort();
+                T.Join(1000);
                 MyThread = null;
                 CurrentLine = -1;
             }
@@ -309,7 +311,14 @@ namespace SolviRex
             Type MainCode = Array.Find(TA, T => T.Name == "MainCodeClass");
             MethodInfo[] MI; MI = MainCode.GetMethods(MyFlags);
             object MyObj1 = Activator.CreateInstance(MainCode);
-            MI[0].Invoke(MyObj1, new object[] {ParentEngine.V, ParentEngine.Tool, ParentEngine.Controller, ParentEngine.Log});
+            try
+            {
+                MI[0].Invoke(MyObj1, new object[] {ParentEngine.V, ParentEngine.Tool, ParentEngine.Controller, ParentEngine.Log});
+            }
+            catch (TargetInvocationException Ex)
+            {
+                ParentEngine.Log.Update("Code tool " + Name + " stopped: " + Ex.InnerException.Message);
+            }
 
             MyThread = null;
         }

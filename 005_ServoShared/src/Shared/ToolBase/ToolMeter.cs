@@ -406,8 +406,8 @@ namespace SolviRex
             {
                 TextBrush.Dispose();
                 MyFont.Dispose();
-                StrFormat.Dispose();
             }
+            StrFormat.Dispose();
         }
     }
 }

@@ -216,7 +216,7 @@ namespace SolviRex
 
             StringValue="";
             DoubleValue=0;
-            if(Connected[DeviceAddress]==0) return -1;
+            if(Connected[DeviceAddress]!=1) return -1;	// -1: the open failed
 
             Num=V.Number;
             if(V.IndexVar>=0 && V.IndexVar<1000) 
@@ -261,7 +261,7 @@ namespace SolviRex
                 Cmd="";
                 break;
             }
-            GetResponse(DeviceAddress, Cmd, out Resp);
+            if(GetResponse(DeviceAddress, Cmd, out Resp)!=0) return -1;
 
             if(V.ValueType==1)
             {
@@ -322,7 +322,7 @@ namespace SolviRex
 
             DeviceAddress=V.DeviceAddress;
             if(DeviceAddress<0 || DeviceAddress>7) DeviceAddress=DefaultAddress;
-            if(Connected[DeviceAddress]==0) return -1;
+            if(Connected[DeviceAddress]!=1) return -1;	// -1: the open failed
 
             Num=V.Number;
             if(V.IndexVar>=0 && V.IndexVar<1000) 
@@ -350,8 +350,8 @@ namespace SolviRex
                 Cmd="";
                 break;
             }
-            GetResponse(DeviceAddress, Cmd , out Resp);
-            return 0;
+            if(Cmd=="") return -1;	// no command writes this type
+            return GetResponse(DeviceAddress, Cmd , out Resp);
         }
 
         public int DownloadFile(int DeviceAddress, string FileName)
@@ -360,7 +360,7 @@ namespace SolviRex
             bool Success=false;
 
             if(DeviceAddress<0 || DeviceAddress>7) DeviceAddress=DefaultAddress;
-            if(Connected[DeviceAddress]==0) return -1;
+            if(Connected[DeviceAddress]!=1) return -1;	// -1: the open failed
 
             if(DriverType==0)
             {
@@ -387,10 +387,10 @@ namespace SolviRex
             {
                 Addr=0x60800+i;
                 cmd="RHX:$"+Addr.ToString("X");
-                GetResponse(0, cmd, out r1);
+                if(GetResponse(0, cmd, out r1)!=0 || r1.Length<6) return -1;
                 r1=r1.Substring(2, 4);
                 cmd="RHY:$"+Addr.ToString("X");
-                GetResponse(0, cmd, out r0);
+                if(GetResponse(0, cmd, out r0)!=0 || r0.Length<6) return -1;
                 r0=r0.Substring(2, 4);
                 resp=r1+r0;
                 double Value= Int32.Parse(resp, System.Globalization.NumberStyles.HexNumber);

@@ -52,6 +52,7 @@ namespace SolviRex
         public ToolBitmap(int Num)
         {
             Type=(int)TypeEnum.Bitmap;
+            Number=Num;
         }
 
         public override void Activate(ServoForm Parent)
@@ -77,6 +78,7 @@ namespace SolviRex
 
          public override void PerformAction()
         {
+           if(ImageData!=null) ImageData.Dispose();	// the picture it replaces
            try 
             {
                 ImageData=new Bitmap(Text);
@@ -104,6 +106,8 @@ namespace SolviRex
              SolidBrush B=new SolidBrush(Pen1);
              if(ImageData==null) dc.DrawRectangle(Pens.Black, -X*.5f, -Y*.5f, X, Y);
              else dc.DrawImage(ImageData, -X*.5f, -Y*.5f, X, Y);
+             P.Dispose();
+             B.Dispose();
          }
     }
     #endregion

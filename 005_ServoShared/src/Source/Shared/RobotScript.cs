@@ -1083,6 +1083,7 @@ namespace SolviRex
             catch
             {
                 MessageBox.Show("Fatal error ocurred during the WeldFile command.", "RobotScript Error", MessageBoxButtons.OK);
+                return -1;
             }
 
 	        return 0;
@@ -1428,6 +1429,7 @@ namespace SolviRex
 				    if (Convert.ToInt32(Response) == 0)
 					    return curLine;
 				    Thread.Sleep(100);
+				    done++;
 			    }
 			    SendOutputMsg("Robot busy timeout!");
 			    return -1;

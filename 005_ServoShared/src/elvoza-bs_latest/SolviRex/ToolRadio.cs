@@ -330,7 +330,7 @@ namespace SolviRex
                   {
                      case "ButtonLabel":
                      {
-                         Labels[numOfTargets] = NN.InnerXml;
+                         Labels[numOfTargets] = NN.InnerText;
                          numOfTargets++;
                          break;
                      }
@@ -410,7 +410,7 @@ namespace SolviRex
             Pen litpen, pen;
             Brush brush, textbrush;
             RectangleF rec = new System.Drawing.RectangleF(0,0,0,0);
-            StringFormat Format = new StringFormat();
+            StringFormat Format;
 
             litpen = new Pen(this.TextColor1, Thickness1);
             pen = new Pen(this.Pen2, Thickness2);
@@ -484,6 +484,7 @@ namespace SolviRex
             pen.Dispose();
             brush.Dispose();
             textbrush.Dispose();
+            Format.Dispose();
         }
 
         public override void Resize(int x1, int y1, int x2, int y2)

@@ -35,9 +35,9 @@ namespace SolviRex
 				if(components != null)
 				{
 					components.Dispose();
-					if(device != null)
-						device.Dispose();
 				}
+				if(device != null)
+					device.Dispose();
 			}
 			base.Dispose(disposing);
 		}
@@ -178,7 +178,7 @@ namespace SolviRex
 		
 		  try
 		  {
-			device.Clear(ClearFlags.Target | ClearFlags.ZBuffer, Color.LightSteelBlue, 1000, 0);
+			device.Clear(ClearFlags.Target | ClearFlags.ZBuffer, Color.LightSteelBlue, 1.0f, 0);	// the far plane: depth runs 0..1
 			device.BeginScene();
 			
 			device.RenderState.Ambient = Color.FromArgb(0);

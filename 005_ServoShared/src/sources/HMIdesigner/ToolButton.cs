@@ -341,10 +341,10 @@ namespace SolviRex
                             ButtonAction.DeviceAddress = Convert.ToInt32(q.InnerXml);
                             break;
                         case "ActionCommand":
-                            ButtonAction.Command = q.InnerXml;
+                            ButtonAction.Command = q.InnerText;
                             break;
                         case "ActionNewFile":
-                            ButtonAction.NewFile = q.InnerXml;
+                            ButtonAction.NewFile = q.InnerText;
                             break;
                         case "ActionCodeType":
                             ButtonAction.CodeType = Convert.ToInt32(q.InnerXml);
@@ -467,7 +467,15 @@ namespace SolviRex
                 var P = new System.Diagnostics.Process();
                 P.StartInfo.FileName = ButtonAction.NewFile;
                 P.StartInfo.Arguments = "";
-                P.Start();
+                try
+                {
+                    P.Start();
+                }
+                catch (Exception Ex)
+                {
+                    if (OnToolLogMessage != null)
+                        OnToolLogMessage(this, new ToolLogMessageArgs("Unable to start " + ButtonAction.NewFile + ": " + Ex.Message));
+                }
                 P.Dispose();
             }
 
@@ -558,6 +566,11 @@ namespace SolviRex
                     DrawText(e.Graphics, Text2, b2, w, h);
                 b2.Dispose();
             }
+            else
+            {
+                LB.Dispose();
+                b2.Dispose();
+            }
         }
 
         public override void Resize(int x1, int y1, int x2, int y2)
@@ -582,12 +595,12 @@ namespace SolviRex
                 {
                     ShapeMaker.Primitive(GS, Shape, w, h, XAdjust, YAdjust);
                     GS.Transform(M);
+                    if (MyButton.Region != null) MyButton.Region.Dispose();
                     MyButton.Region = new Region(GS);
                 }
-
-                GS.Dispose();
-                M.Dispose();
             }
+            GS.Dispose();
+            M.Dispose();
         }
 
         public override void Activate(ServoForm Parent)
@@ -641,6 +654,8 @@ namespace SolviRex
 
                 Parent.AddToMainPanel(MyButton);
             }
+            GS.Dispose();
+            M.Dispose();
         }
 
         public override void DeActivate()
@@ -682,7 +697,8 @@ namespace SolviRex
                 var SE = (ServoEngine) F.GetValue(OF);
                 BB.ParentEngine = SE;
                 BB.Action = (ButtonActionStruct) value;
-                if (_Service.ShowDialog(BB) == DialogResult.OK) return BB.Action;
+                if (_Service.ShowDialog(BB) == DialogResult.OK) value = BB.Action;
+                BB.Dispose();
             }
 
             return base.EditValue(context, provider, value);

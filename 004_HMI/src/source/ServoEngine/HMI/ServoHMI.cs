@@ -265,6 +265,7 @@ namespace SolviRex
                     if (R > 1000) R = 1000;
                     UpdateRate = R;
 
+					if (SF.BackgroundImage != null) { SF.BackgroundImage.Dispose(); SF.BackgroundImage = null; }	// the last page's picture
 					if (SE.Tool[i].Text2.Length > 2)
 					{
 						try
@@ -824,7 +825,7 @@ namespace SolviRex
             {
                 string S;
 
-                if (String.Compare("Tool[", 0, BaseCode, j, 5, false) == 0)
+                if (String.Compare("Tool[", 0, BaseCode, j, 5, false) == 0 && BaseCode.IndexOf(']', j) >= 0)
                 {
                     k = j + 5;
                     m = k;
@@ -844,7 +845,7 @@ namespace SolviRex
                     X.Append("Tool[");
                     X.Append(S);
                 }
-                else if (String.Compare("V[", 0, BaseCode, j, 2, false) == 0)
+                else if (String.Compare("V[", 0, BaseCode, j, 2, false) == 0 && BaseCode.IndexOf(']', j) >= 0)
                 {
                     k = j + 2;
                     m = k;
