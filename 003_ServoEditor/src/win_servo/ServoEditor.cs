@@ -1310,6 +1310,7 @@ namespace SolviRex
 				catch
 				{
 					MessageBox.Show(fname,"Error reading file", MessageBoxButtons.OK);
+					if (SE.ToolCount == 0) { SE.Tool[0] = new ToolWindow(0); SE.ToolCount = 1; }	// no page read: a new project's page
 				}
 
 				BR.Close();
