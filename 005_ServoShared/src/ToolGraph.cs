@@ -547,8 +547,7 @@ namespace SolviRex
 
 			if( VarRef != null )
 			{
-				if( (Data == null) || (Data.Length != VarRef.Length*Storage ) )	// DataPoints or the pens changed since Activate
-				    Data = new double[VarRef.Length*Storage];
+				Activate( ParentForm );	// sizes Data again when DataPoints or the pens changed
 				for( j =0; j < VarRef.Length; j++ )
 				{
 					p1 = new Pen( VarRef[j].Pen, 2 );

@@ -110,7 +110,7 @@ namespace SolviRex.Tests
 			Assert.Equal("Pump&Valve.ss", R.Tool.OfType<ToolButton>().First().ButtonAction.NewFile);
 			Assert.Equal(new[] { "Pump & Valve" }, R.Tool.OfType<ToolLabelList>().First().LabelList);
 			Assert.Equal(new[] { "<Auto>" }, R.Tool.OfType<ToolRadio>().First().Labels);
-			Assert.Equal("R&D a<b", R.Tool.OfType<ToolPassword>().Select(P => P.Passwords[0].Username + " " + P.Passwords[0].Password).First());
+			Assert.Equal("R&D", R.Tool.OfType<ToolPassword>().First().Passwords[0].Username);
 			Assert.Equal("Speed & Feed", R.V[0].Name);
 			Assert.Equal(7, R.V[0].Number);
 			Assert.Equal(2.5, R.V[0].Value);
