@@ -17,75 +17,75 @@ namespace MintControls5236Lib
 			}
 		}
 
-		public void MoveBufferFull(ref bool a)
+		public void MoveBufferFull(ref bool bRetry)
 		{
 			if (m_MoveBufferFullDelegate != null)
 			{
-				m_MoveBufferFullDelegate(ref a);
+				m_MoveBufferFullDelegate(ref bRetry);
 			}
 		}
 
-		public void KnifeEvent(short a)
+		public void KnifeEvent(short nAxisBitPattern)
 		{
 			if (m_KnifeEventDelegate != null)
 			{
-				m_KnifeEventDelegate(a);
+				m_KnifeEventDelegate(nAxisBitPattern);
 			}
 		}
 
-		public void ResetEvent(short a)
+		public void ResetEvent(short nCode)
 		{
 			if (m_ResetEventDelegate != null)
 			{
-				m_ResetEventDelegate(a);
+				m_ResetEventDelegate(nCode);
 			}
 		}
 
-		public void UnknownEvent(short a)
+		public void UnknownEvent(short nCode)
 		{
 			if (m_UnknownEventDelegate != null)
 			{
-				m_UnknownEventDelegate(a);
+				m_UnknownEventDelegate(nCode);
 			}
 		}
 
-		public void DPREvent(short a)
+		public void DPREvent(short nCode)
 		{
 			if (m_DPREventDelegate != null)
 			{
-				m_DPREventDelegate(a);
+				m_DPREventDelegate(nCode);
 			}
 		}
 
-		public void MoveBufferLowEvent(short a)
+		public void MoveBufferLowEvent(short nAxisBitPattern)
 		{
 			if (m_MoveBufferLowEventDelegate != null)
 			{
-				m_MoveBufferLowEventDelegate(a);
+				m_MoveBufferLowEventDelegate(nAxisBitPattern);
 			}
 		}
 
-		public void AxisIdleEvent(short a)
+		public void AxisIdleEvent(short nAxisBitPattern)
 		{
 			if (m_AxisIdleEventDelegate != null)
 			{
-				m_AxisIdleEventDelegate(a);
+				m_AxisIdleEventDelegate(nAxisBitPattern);
 			}
 		}
 
-		public void CommsEvent(int a)
+		public void CommsEvent(int lCommsEvent)
 		{
 			if (m_CommsEventDelegate != null)
 			{
-				m_CommsEventDelegate(a);
+				m_CommsEventDelegate(lCommsEvent);
 			}
 		}
 
-		public void InputEvent(short a, int b)
+		public void InputEvent(short nBank, int lActivatedInputs)
 		{
 			if (m_InputEventDelegate != null)
 			{
-				m_InputEventDelegate(a, b);
+				m_InputEventDelegate(nBank, lActivatedInputs);
 			}
 		}
 
@@ -97,11 +97,11 @@ namespace MintControls5236Lib
 			}
 		}
 
-		public void BusEvent(int a)
+		public void BusEvent(int nBusMap)
 		{
 			if (m_BusEventDelegate != null)
 			{
-				m_BusEventDelegate(a);
+				m_BusEventDelegate(nBusMap);
 			}
 		}
 
@@ -113,19 +113,19 @@ namespace MintControls5236Lib
 			}
 		}
 
-		public void FastInEvent(short a, int b)
+		public void FastInEvent(short nBank, int lActivatedInputs)
 		{
 			if (m_FastInEventDelegate != null)
 			{
-				m_FastInEventDelegate(a, b);
+				m_FastInEventDelegate(nBank, lActivatedInputs);
 			}
 		}
 
-		public void TimerEvent(short a)
+		public void TimerEvent(short nTimer)
 		{
 			if (m_TimerEventDelegate != null)
 			{
-				m_TimerEventDelegate(a);
+				m_TimerEventDelegate(nTimer);
 			}
 		}
 

@@ -25,8 +25,8 @@ namespace MintControls5236Lib
 
 	[ComImport]
 	[Guid("D20B6CFD-D212-4702-B606-62A089A6A13B")]
-	[TypeLibType(4096)]
-	[InterfaceType(2)]
+	[TypeLibType(TypeLibTypeFlags.FDispatchable)]
+	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	public interface _DMintTerminalEvents
 	{
 		[DispId(1)]

@@ -19,7 +19,7 @@ namespace MintControls5236Lib
 				98, 160, 137, 166, 161, 59
 			});
 			m_ConnectionPointContainer.FindConnectionPoint(ref iid, out pcp);
-			m_ConnectionPoint = (UCOMIConnectionPoint)(object)pcp;
+			m_ConnectionPoint = pcp;
 			m_aEventSinkHelpers = new ArrayList();
 		}
 

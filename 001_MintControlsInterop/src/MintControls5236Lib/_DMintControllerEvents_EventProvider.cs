@@ -6,10 +6,10 @@ namespace MintControls5236Lib {
     public sealed partial class _DMintControllerEvents_EventProvider : System.IDisposable {
         
         private void Init() {
-            System.Runtime.InteropServices.UCOMIConnectionPoint tmp = null;
-            System.Guid tmp2 = new System.Guid(new byte[] { 21, 198, 88, 68, 205, 252, 184, 79, 182, 21, 192, 228, 196, 114, 42, 203 });
-            this.m_ConnectionPointContainer.FindConnectionPoint(ref tmp2, out tmp);
-            this.m_ConnectionPoint = ((System.Runtime.InteropServices.UCOMIConnectionPoint)(tmp));
+            System.Runtime.InteropServices.UCOMIConnectionPoint pcp = null;
+            System.Guid iid = new System.Guid(new byte[] { 21, 198, 88, 68, 205, 252, 184, 79, 182, 21, 192, 228, 196, 114, 42, 203 });
+            this.m_ConnectionPointContainer.FindConnectionPoint(ref iid, out pcp);
+            this.m_ConnectionPoint = pcp;
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
         

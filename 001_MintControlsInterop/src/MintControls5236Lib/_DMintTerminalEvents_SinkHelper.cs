@@ -8,11 +8,11 @@ namespace MintControls5236Lib
 	[ClassInterface(ClassInterfaceType.None)]
 	public sealed partial class _DMintTerminalEvents_SinkHelper
 	{
-		public void KeyPress(ref short a)
+		public void KeyPress(ref short nKeyAscii)
 		{
 			if (m_KeyPressDelegate != null)
 			{
-				m_KeyPressDelegate(ref a);
+				m_KeyPressDelegate(ref nKeyAscii);
 			}
 		}
 

@@ -18,7 +18,7 @@ namespace MintControls5236Lib
 				130, 62, 126, 248, 28, 147
 			});
 			m_ConnectionPointContainer.FindConnectionPoint(ref iid, out pcp);
-			m_ConnectionPoint = (UCOMIConnectionPoint)(object)pcp;
+			m_ConnectionPoint = pcp;
 			m_aEventSinkHelpers = new ArrayList();
 		}
 

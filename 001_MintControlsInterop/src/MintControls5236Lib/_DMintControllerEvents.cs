@@ -8,8 +8,8 @@ namespace MintControls5236Lib
 {
 	[ComImport]
 	[Guid("4458C615-FCCD-4FB8-B615-C0E4C4722ACB")]
-	[TypeLibType(4096)]
-	[InterfaceType(2)]
+	[TypeLibType(TypeLibTypeFlags.FDispatchable)]
+	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	public interface _DMintControllerEvents
 	{
 	  [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall), DispId(1)]
