@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 namespace PCOMMSERVERLib
 {
     [Guid("8A00B576-9C14-425B-8878-493C91D8DE5C")]
-    [TypeLibType(4160)]
+    [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     [ComImport]
     public interface IPmacDevice
     {
@@ -27,17 +27,17 @@ namespace PCOMMSERVERLib
 
         [DispId(7)]
         [MethodImpl(MethodImplOptions.InternalCall)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         void DataCollect([In] int dwDevice, [MarshalAs(UnmanagedType.Struct)] [In] [Out] ref object pvArray, out bool pbSuccess);
 
         [DispId(8)]
         [MethodImpl(MethodImplOptions.InternalCall)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         void DPRBackGroundVar([In] int dwDevice, [In] bool bOn);
 
         [DispId(9)]
         [MethodImpl(MethodImplOptions.InternalCall)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         void DPRAddressRange([In] int dwDevice, [In] bool bUpper, [In] bool bPC, out int pVal);
 
         [DispId(10)]
@@ -46,7 +46,7 @@ namespace PCOMMSERVERLib
 
         [DispId(11)]
         [MethodImpl(MethodImplOptions.InternalCall)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         void DPRVarBufRemove([In] int dwDevice, [In] int index, out bool pbSuccess);
 
         [DispId(12)]
@@ -95,7 +95,7 @@ namespace PCOMMSERVERLib
 
         [DispId(23)]
         [MethodImpl(MethodImplOptions.InternalCall)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         void GetResponse([In] int dwDevice, [MarshalAs(UnmanagedType.BStr)] [In] string question, [MarshalAs(UnmanagedType.BStr)] out string pAnswer);
 
         [DispId(26)]
@@ -112,22 +112,22 @@ namespace PCOMMSERVERLib
 
         [DispId(30)]
         [MethodImpl(MethodImplOptions.InternalCall)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         void GetControlResponse([In] int dwDevice, [In] short question, [MarshalAs(UnmanagedType.BStr)] out string pAnswer);
 
         [DispId(31)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         int get_LastCommError([In] int dwDevice);
 
         [DispId(32)]
         [MethodImpl(MethodImplOptions.InternalCall)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         void GetLastCommErrorStr([In] int dwDevice, [MarshalAs(UnmanagedType.BStr)] out string pVal);
 
         [DispId(33)]
         [MethodImpl(MethodImplOptions.InternalCall)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         void GetMacroIVariableLong([In] int dwDevice, [In] int node, [In] int num, [In] int def, out int pVal);
 
         [DispId(37)]
@@ -140,22 +140,22 @@ namespace PCOMMSERVERLib
 
         [DispId(38)]
         [MethodImpl(MethodImplOptions.InternalCall)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         void GetIVariableLong([In] int dwDevice, [In] int num, [In] int def, out int pVal);
 
         [DispId(39)]
         [MethodImpl(MethodImplOptions.InternalCall)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         void GetIVariableDouble([In] int dwDevice, [In] int num, [In] double def, out double pVal);
 
         [DispId(40)]
         [MethodImpl(MethodImplOptions.InternalCall)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         void SetIVariableLong([In] int dwDevice, [In] int num, [In] int newVal);
 
         [DispId(41)]
         [MethodImpl(MethodImplOptions.InternalCall)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         void SetIVariableDouble([In] int dwDevice, [In] int num, [In] double newVal);
 
         [DispId(42)]
@@ -168,22 +168,22 @@ namespace PCOMMSERVERLib
 
         [DispId(44)]
         [MethodImpl(MethodImplOptions.InternalCall)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         void GetVariableLong([In] int dwDevice, [In] short ch, [In] int num, [In] int def, out int pVal, out bool pbSuccess);
 
         [DispId(45)]
         [MethodImpl(MethodImplOptions.InternalCall)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         void GetVariableDouble([In] int dwDevice, [In] short ch, [In] int num, [In] double def, out double pVal, out bool pbSuccess);
 
         [DispId(46)]
         [MethodImpl(MethodImplOptions.InternalCall)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         void SetVariableLong([In] int dwDevice, [In] short ch, [In] int num, [In] int newVal, out bool pbSuccess);
 
         [DispId(47)]
         [MethodImpl(MethodImplOptions.InternalCall)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         void SetVariableDouble([In] int dwDevice, [In] short ch, [In] int num, [In] double newVal, out bool pbSuccess);
 
         [DispId(48)]
@@ -195,23 +195,23 @@ namespace PCOMMSERVERLib
         bool get_MotionBufferOpen([In] int dwDevice);
 
         [DispId(50)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         bool get_RotaryBufferOpen([In] int dwDevice);
 
         [DispId(51)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         bool get_IsTurbo([In] int dwDevice);
 
         [DispId(52)]
         [MethodImpl(MethodImplOptions.InternalCall)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         void RestoreLinkList([MarshalAs(UnmanagedType.BStr)] [In] string firmwareVersion, out bool pbSuccess);
 
         [DispId(53)]
         [MethodImpl(MethodImplOptions.InternalCall)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         void BackupLinkList([In] int dwDevice, out bool pbSuccess);
 
         [DispId(54)]
@@ -220,17 +220,17 @@ namespace PCOMMSERVERLib
 
         [DispId(57)]
         [MethodImpl(MethodImplOptions.InternalCall)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         void GetLocAndEnum([In] int dwDevice, out int pLoc, out int pEnum, out bool pbSuccess);
 
         [DispId(58)]
         [MethodImpl(MethodImplOptions.InternalCall)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         void GetProgramInfo([In] int dwDevice, [In] bool bPlc, [In] int num, out int pSAdr, out int pFAdr);
 
         [DispId(59)]
         [MethodImpl(MethodImplOptions.InternalCall)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         void DownloadFile([In] int dwDevice, [MarshalAs(UnmanagedType.BStr)] [In] string filePath);
 
         [DispId(60)]
@@ -238,7 +238,7 @@ namespace PCOMMSERVERLib
         void AbortDownload([In] int dwDevice);
 
         [DispId(61)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         void DownloadFirmwareFile([In] int dwDevice, [MarshalAs(UnmanagedType.BStr)] [In] string filePath, out bool pbSuccess);
 
@@ -251,13 +251,13 @@ namespace PCOMMSERVERLib
         bool get_Downloading([In] int dwDevice);
 
         [DispId(65)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         void CompilePLCC([In] int dwDevice, [MarshalAs(UnmanagedType.BStr)] [In] string inFilePath, [MarshalAs(UnmanagedType.BStr)] [In] string outFilePath, out bool pbSuccess);
 
         [DispId(66)]
         [MethodImpl(MethodImplOptions.InternalCall)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         void SendCommand([In] int dwDevice, [MarshalAs(UnmanagedType.BStr)] [In] string cmd, out int pstatus);
 
         [DispId(68)]
@@ -265,22 +265,22 @@ namespace PCOMMSERVERLib
         void GetPlcStatus([In] int dwDevice, out int pNumPlc, out int pNumPlcc, out int pI5);
 
         [DispId(69)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         void GetFirstPlcc([In] int dwDevice, out bool pbLoaded, out bool pbEnabled, out int pStartAdr, out int pLastAdr, out int pSize, out bool pbMore);
 
         [DispId(70)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         void GetNextPlcc([In] int dwDevice, out bool pbLoaded, out bool pbEnabled, out int pStartAdr, out int pLastAdr, out int pSize, out bool pbMore);
 
         [DispId(71)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         void GetFirstPlc([In] int dwDevice, out bool pbEnabled, out int pStartAdr, out int pLastAdr, out int pSize, out bool pbMore);
 
         [DispId(72)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         void GetNextPlc([In] int dwDevice, out bool pbEnabled, out int pStartAdr, out int pLastAdr, out int pSize, out bool pbMore);
 
@@ -301,51 +301,51 @@ namespace PCOMMSERVERLib
         void GetMotorStatus([In] int dwDevice, [In] int lMotor, out int pStatusX, out int pStatusY, out bool pbSuccess);
 
         [DispId(77)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         bool get_SysServoError([In] int dwDevice);
 
         [DispId(78)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         bool get_SysReEntryError([In] int dwDevice);
 
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(79)]
         bool get_SysMemChecksumError([In] int dwDevice);
 
         [MethodImpl(MethodImplOptions.InternalCall)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [DispId(80)]
         bool get_SysPromChecksumError([In] int dwDevice);
 
         [MethodImpl(MethodImplOptions.InternalCall)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [DispId(81)]
         bool get_SysInposition([In] int dwDevice, [In] int dwCoord);
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(82)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         bool get_SysWarnFError([In] int dwDevice, [In] int dwCoord);
 
         [MethodImpl(MethodImplOptions.InternalCall)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [DispId(83)]
         bool get_SysFatalFError([In] int dwDevice, [In] int dwCoord);
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(84)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         bool get_SysRuntimeError([In] int dwDevice, [In] int dwCoord);
 
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(85)]
         bool get_SysCircleRadError([In] int dwDevice, [In] int dwCoord);
 
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [DispId(86)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         bool get_SysAmpFaultError([In] int dwDevice, [In] int dwCoord);
@@ -355,7 +355,7 @@ namespace PCOMMSERVERLib
         void GetCommandedPos([In] int dwDevice, [In] int mtr, [In] double scale, out double pVal);
 
         [DispId(88)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         void GetPosition([In] int dwDevice, [In] int mtr, [In] double scale, out double pVal);
 
@@ -364,32 +364,32 @@ namespace PCOMMSERVERLib
         void GetNetActualPosition([In] int dwDevice, [In] int mtr, [In] double scale, out double pVal);
 
         [DispId(90)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         void GetFollowError([In] int dwDevice, [In] int mtr, [In] double scale, out double pVal);
 
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [DispId(91)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         void GetVelocity([In] int dwDevice, [In] int mtr, [In] double scale, out double pVal);
 
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [DispId(92)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         void GetMasterPos([In] int dwDevice, [In] int mtr, [In] double scale, out double pVal);
 
         [DispId(93)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         void GetCompensationPos([In] int dwDevice, [In] int mtr, [In] double scale, out double pVal);
 
         [DispId(94)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         void GetTargetPos([In] int dwDevice, [In] int mtr, [In] double scale, out double pVal);
 
         [DispId(95)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         void GetBiasPos([In] int dwDevice, [In] int mtr, [In] double scale, out double pVal);
 
@@ -398,7 +398,7 @@ namespace PCOMMSERVERLib
         void GetProgExecPoint([In] int dwDevice, [In] int dwCoord, out int pVal);
 
         [DispId(97)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         void GetRotBufFull([In] int dwDevice, [In] int dwCoord, out bool pVal);
 
@@ -406,143 +406,143 @@ namespace PCOMMSERVERLib
         [MethodImpl(MethodImplOptions.InternalCall)]
         bool get_ProgramRunning([In] int dwDevice, [In] int dwCoord);
 
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [DispId(99)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         bool get_ProgramStepping([In] int dwDevice, [In] int dwCoord);
 
         [DispId(100)]
         [MethodImpl(MethodImplOptions.InternalCall)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         bool get_ProgramContMotion([In] int dwDevice, [In] int dwCoord);
 
         [DispId(101)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         bool get_ProgramContRequest([In] int dwDevice, [In] int dwCoord);
 
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [DispId(102)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         int get_ProgramRemaining([In] int dwDevice, [In] int dwCoord);
 
         [DispId(103)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         bool get_MotionBufOpen([In] int dwDevice);
 
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [DispId(105)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         bool get_ProgramFeedMode([In] int dwDevice, [In] int dwCoord);
 
         [MethodImpl(MethodImplOptions.InternalCall)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [DispId(106)]
         bool get_MotorAmpEnabled([In] int dwDevice, [In] int mtr);
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(107)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         bool get_MotorWarnFError([In] int dwDevice, [In] int mtr);
 
         [DispId(108)]
         [MethodImpl(MethodImplOptions.InternalCall)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         bool get_MotorFatalFError([In] int dwDevice, [In] int mtr);
 
         [DispId(109)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         bool get_MotorAmpFault([In] int dwDevice, [In] int mtr);
 
         [MethodImpl(MethodImplOptions.InternalCall)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [DispId(110)]
         bool get_MotorOnPositionLimit([In] int dwDevice, [In] int mtr);
 
         [DispId(111)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         bool get_MotorHomeComplete([In] int dwDevice, [In] int mtr);
 
         [DispId(112)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         bool get_MotorInPosition([In] int dwDevice, [In] int mtr);
 
         [DispId(113)]
         [MethodImpl(MethodImplOptions.InternalCall)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         int get_TimRemInMove([In] int dwDevice, [In] int dwCoord);
 
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [DispId(114)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         int get_TimeRemInTATS([In] int dwDevice, [In] int dwCoord);
 
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [DispId(115)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         bool get_MotorDataBlockError([In] int dwDevice, [In] int mtr);
 
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(116)]
         bool get_MotorPhased([In] int dwDevice, [In] int mtr);
 
         [DispId(117)]
         [MethodImpl(MethodImplOptions.InternalCall)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         bool get_MotorEnabled([In] int dwDevice, [In] int mtr);
 
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [DispId(118)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         bool get_MotorHandwheelEnabled([In] int dwDevice, [In] int mtr);
 
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(119)]
         bool get_MotorOpenLoop([In] int dwDevice, [In] int mtr);
 
         [DispId(120)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         bool get_MotorOnNegLimit([In] int dwDevice, [In] int mtr);
 
         [DispId(121)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         bool get_MotorOnPosLimit([In] int dwDevice, [In] int mtr);
 
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [DispId(122)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         void SetJogReturn([In] int dwDevice, [In] int mtr);
 
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(123)]
         void GetWhyMotorNotMoving([In] int dwDevice, [In] int motor, out int pVal);
 
         [MethodImpl(MethodImplOptions.InternalCall)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [DispId(124)]
         void GetWhyMotorNotMovingStr([In] int err, [MarshalAs(UnmanagedType.BStr)] [Out] [In] ref string pVal);
 
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(125)]
         void GetWhyCSNotMoving([In] int dwDevice, [In] int cs, out int pVal);
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(126)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         void GetWhyCSNotMovingStr([In] int err, [MarshalAs(UnmanagedType.BStr)] [Out] [In] ref string pVal);
 
         [DispId(127)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         bool get_BufferOpen([In] int dwDevice);
 
@@ -635,18 +635,18 @@ namespace PCOMMSERVERLib
         void StopGather([In] int dwDevice);
 
         [DispId(146)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         void InitPlotGather([In] int dwDevice, [In] int size, [In] int period, out bool pbSuccess);
 
         [DispId(147)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         void ReadGatherFile([In] int dwDevice, [MarshalAs(UnmanagedType.BStr)] [In] string bsFilePath, out bool pbSuccess);
 
         [DispId(148)]
         [MethodImpl(MethodImplOptions.InternalCall)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         void WriteGatherFile([In] int dwDevice, [MarshalAs(UnmanagedType.BStr)] [In] string bsFilePath, out bool pbSuccess);
 
         [DispId(149)]
@@ -673,167 +673,167 @@ namespace PCOMMSERVERLib
         [DispId(154)]
         void UploadMacroConfig([In] int dwDevice, [MarshalAs(UnmanagedType.BStr)] [In] string bsFilePath, out bool pbSuccess);
 
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(155)]
         void DownloadCurrentFeedbackTest([In] int dwDevice, [In] short mtr, [In] double pwmDutyCycle, [In] short pwmFreq, [In] bool bMacro, [In] bool bUltra, out bool pbSuccess);
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(156)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         void ReadResultsFromCurrentFeedbackTest([In] int dwDevice, [In] short mtr, out int pVal);
 
         [DispId(157)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         void DownloadVoltageSixStepTest([In] int dwDevice, [In] short mtr, [In] double pwmDutyCycle, [In] bool bMacro, [In] bool bUltra, out bool pbSuccess);
 
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(158)]
         void ReadResultsFromSixStepTest([In] int dwDevice, [In] bool bSipFirstStep, [MarshalAs(UnmanagedType.Struct)] [Out] [In] ref object pvStepArray, out int pResult);
 
         [DispId(159)]
         [MethodImpl(MethodImplOptions.InternalCall)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         void DownloadCurrentSixStepTest([In] int dwDevice, [In] short motor, [In] double pwmDutyCycle, [In] bool bMacro, [In] bool bUltra, out bool pbSuccess);
 
         [DispId(160)]
         [MethodImpl(MethodImplOptions.InternalCall)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         void DownloadOpenLoopTest([In] int dwDevice, [In] short motor, [In] short magnitude, [In] short time, [In] short reps, [In] bool bGatherCurrents, [In] bool bMacro, out bool pbSuccess);
 
         [DispId(161)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         void DownloadOpenLoopTest1([In] int dwDevice, [In] short motor, [In] short magnitude, [In] short time, [In] short reps, [In] bool bGatherCurrents, [In] bool bMacro, out bool pbSuccess);
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(162)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         void DownloadVelLimitPLC([In] int dwDevice, [In] short motor, [In] int maxspd, out bool pbSuccess);
 
         [DispId(163)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         void DownloadPosLimitPLC([In] int dwDevice, [In] short motor, out bool pbSuccess);
 
         [MethodImpl(MethodImplOptions.InternalCall)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [DispId(164)]
         void DownloadUVWSixStepTest([In] int dwDevice, [In] short motor, [In] double pwmDutyCycle, out bool pbSuccess);
 
         [DispId(165)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         void ReadResultsFromUVWSixStepTest([In] int dwDevice, [MarshalAs(UnmanagedType.Struct)] [Out] [In] ref object pvArray, out int pResult);
 
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [DispId(166)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         void SetIVarForFeedback([In] int dwDevice, [In] short ivar, [In] int address, [In] DEVFEEDBACKTYPE fbType, out bool pbSuccess);
 
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(167)]
         void DownloadAndRunRoughPhasePLC([In] int dwDevice, [In] short motor, out bool pbSuccess);
 
         [DispId(168)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         void CreateIncrementalFinePhasePLC([In] int dwDevice, [MarshalAs(UnmanagedType.BStr)] [In] string filePath, [In] short PLCNumber, [In] short motor, out bool pbSuccess);
 
         [MethodImpl(MethodImplOptions.InternalCall)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [DispId(169)]
         void DoACurrentLoopStep([In] int dwDevice, [In] short motor, [In] short dwellTime, [In] int magnitude, [In] bool bAutoTune, [MarshalAs(UnmanagedType.BStr)] out string pbsCTSCurrent, [In] double pwmDutyCycle, [In] short divisor, [In] bool bUltra);
 
         [DispId(170)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         void DoACurrentLoopStepBrush([In] int dwDevice, [In] short motor, [In] short dwellTime, [In] int magnitude, [In] bool bAutoTune, [MarshalAs(UnmanagedType.BStr)] out string pbsCTSCurrent, [In] double pwmDutyCycle, [In] short divisor, [In] bool bUltra);
 
         [DispId(171)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         void DoAPositionLoopStep([In] int dwDevice, [In] short motor, [In] short stepSize, [In] short stepTime, [In] bool bBiDirectional, out bool pbSuccess);
 
         [DispId(172)]
         [MethodImpl(MethodImplOptions.InternalCall)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         void DoAParabolicMove([In] int dwDevice, [In] short motor, [In] int stepSize, [In] short stepTime, [In] bool bBiDirectional, out bool pbSuccess);
 
         [MethodImpl(MethodImplOptions.InternalCall)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [DispId(173)]
         void DoAGantryPositionLoopStep([In] int dwDevice, [In] short motor, [In] short motor2, [In] short stepSize, [In] short stepTime, [In] bool bBiDirectional, out bool pbSuccess);
 
         [MethodImpl(MethodImplOptions.InternalCall)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [DispId(174)]
         void DoAGantryParabolicMove([In] int dwDevice, [In] short motor, [In] short motor2, [In] int stepSize, [In] short stepTime, [In] bool bBiDirectional, out bool pbSuccess);
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(175)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         void DoAGantryParabolic([In] int dwDevice, [In] short motor, [In] short motor2, out bool pbSuccess);
 
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [DispId(176)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         void ConvertWordToStringFloat([MarshalAs(UnmanagedType.BStr)] [In] string word, [MarshalAs(UnmanagedType.BStr)] out string pVal);
 
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(177)]
         void ConvertWordToShort([MarshalAs(UnmanagedType.BStr)] [In] string word, [In] short offset, out short pVal);
 
         [MethodImpl(MethodImplOptions.InternalCall)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [DispId(178)]
         void ConvertWordToLong([MarshalAs(UnmanagedType.BStr)] [In] string word, out int pVal);
 
         [DispId(179)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         void RestoreModifiedIVars([In] int dwDevice, [In] short motor);
 
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(180)]
         void CalculateStepStatistics([MarshalAs(UnmanagedType.Struct)] [Out] [In] ref object pvData, [In] int stepSize, [In] int I10, [In] int I19, [MarshalAs(UnmanagedType.BStr)] out string pbsRiseTime, [MarshalAs(UnmanagedType.BStr)] out string pbsPeakTime, [MarshalAs(UnmanagedType.BStr)] out string pbsNatFreq, [MarshalAs(UnmanagedType.BStr)] out string pbsOvershoot, [MarshalAs(UnmanagedType.BStr)] out string pbsDamping, [MarshalAs(UnmanagedType.BStr)] out string pbsSettleTime);
 
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(181)]
         void LowPassFilterTheData([MarshalAs(UnmanagedType.Struct)] [Out] [In] ref object pvData, [MarshalAs(UnmanagedType.BStr)] [In] string bsCurrent);
 
         [DispId(182)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         void DifferentiateTheData([MarshalAs(UnmanagedType.Struct)] [Out] [In] ref object pvData, [In] int I10, [In] int I19, out int pMinVal, out int pMaxVal);
 
         [DispId(183)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         void DownloadAutoTuningPLC([In] int dwDevice, [In] short motor, [In] bool bCurrentLoop, [In] bool bBypassJog, out bool pbSuccess);
 
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [DispId(184)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         void DownloadGantryAutoTuningPLCP1([In] int dwDevice, [In] short motor, [In] short motor2, [In] bool bCurrentLoop, [In] bool bBypassJog, out bool pbSuccess);
 
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [DispId(185)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         void DownloadGantryAutoTuningPLC([In] int dwDevice, [In] short motor, [In] short motor2, [In] bool bCurrentLoop, [In] bool bBypassJog, [In] double MaxTravel, [In] int time, out bool pbSuccess);
 
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(186)]
         void MagEstimation([In] int dwDevice, [MarshalAs(UnmanagedType.BStr)] [In] string filePath, out bool pbSuccess);
 
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [DispId(187)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         void SlopeEstimation([In] int dwDevice, [MarshalAs(UnmanagedType.BStr)] [In] string filePath, out bool pbSuccess);
@@ -844,12 +844,12 @@ namespace PCOMMSERVERLib
 
         [DispId(189)]
         [MethodImpl(MethodImplOptions.InternalCall)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         void DownloadOpenLoopTestForPMAC1([In] int dwDevice, [In] short motor, [In] short magnitude, [In] short time, [In] short reps, [In] bool bGatherCurrents, [In] bool bMacro, out bool pbSuccess);
 
         [DispId(190)]
         [MethodImpl(MethodImplOptions.InternalCall)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         void GetMacroNodes([In] int dwDevice, out int pNumMacroStations, out int pNumActiveNodes);
 
         [MethodImpl(MethodImplOptions.InternalCall)]
@@ -857,71 +857,71 @@ namespace PCOMMSERVERLib
         void GetMacroNodeInfo([In] int dwDevice, [In] int modeNum, out bool pbEnabled, out bool pbIsIONode, out int pID);
 
         [DispId(192)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         void SetMacroIVariableString([In] int dwDevice, [In] int node, [In] int num, [MarshalAs(UnmanagedType.BStr)] [In] string bsMIVarValue, out bool pbSuccess);
 
         [MethodImpl(MethodImplOptions.InternalCall)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [DispId(193)]
         void GetMacroIVariableString([In] int dwDevice, [In] int node, [In] int num, [MarshalAs(UnmanagedType.BStr)] [In] string bsDefault, [MarshalAs(UnmanagedType.BStr)] out string pbsVal);
 
         [DispId(194)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         void GetCommandLogging([In] int dwDevice, out bool pbON);
 
         [DispId(195)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         void SetCommandLogging([In] int dwDevice, [In] bool bOn, [MarshalAs(UnmanagedType.BStr)] [In] string bsFilePath, out bool pbSuccess);
 
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(196)]
         void GetEnumeration([In] int dwDevice, out int pVal);
 
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(197)]
         void GetControlValues([In] int dwDevice, [In] short ctrlCh, [MarshalAs(UnmanagedType.Struct)] [In] [Out] ref object pVariant, out bool pbSuccess);
 
         [DispId(198)]
         [MethodImpl(MethodImplOptions.InternalCall)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         void MultiDownload([In] int dwDevice, [MarshalAs(UnmanagedType.BStr)] [In] string outFile, [MarshalAs(UnmanagedType.BStr)] [In] string iniFile, [MarshalAs(UnmanagedType.BStr)] [In] string userID, [In] bool bMacro, [In] bool bMap, [In] bool bLog, [In] bool bDnld, out bool pbSuccess);
 
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(199)]
         void AddDownloadFile([In] int dwDevice, [MarshalAs(UnmanagedType.BStr)] [In] string iniFile, [MarshalAs(UnmanagedType.BStr)] [In] string userID, [MarshalAs(UnmanagedType.BStr)] [In] string dlFile, out bool pbSuccess);
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(200)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         void RemoveDownloadFile([In] int dwDevice, [MarshalAs(UnmanagedType.BStr)] [In] string iniFile, [MarshalAs(UnmanagedType.BStr)] [In] string userID, [MarshalAs(UnmanagedType.BStr)] [In] string dlFile, out bool pbSuccess);
 
         [DispId(201)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         void RenumberFiles([In] int dwDevice, [In] int fileNumber, [MarshalAs(UnmanagedType.BStr)] [In] string iniFile);
 
         [DispId(202)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         void GetVariableStr([In] int dwDevice, [In] short ch, [In] int num, [MarshalAs(UnmanagedType.BStr)] out string pVal, out bool pbSuccess);
 
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [DispId(203)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         void DPRVarBufReadAll([In] int dwDevice, [In] int h, [MarshalAs(UnmanagedType.Struct)] [In] [Out] ref object pVal, out bool pbSuccess);
 
         [DispId(204)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         void UltraLightAnalyze([In] int dwDevice, [MarshalAs(UnmanagedType.Struct)] [In] [Out] ref object pVal, out int pActiveNodes);
 
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(205)]
         void GetPlcStatusStructure([In] int dwDevice, [MarshalAs(UnmanagedType.Struct)] [In] [Out] ref object pVal, out int pPrograms);
@@ -931,17 +931,17 @@ namespace PCOMMSERVERLib
         void GetBitValue([MarshalAs(UnmanagedType.BStr)] [In] string hexStr, [In] short bit, out bool pVal);
 
         [DispId(207)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         void GetNumDeviceKeys(out int pVal);
 
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(208)]
         void DPRGetLongDouble([In] int dwDevice, [In] int address, out double pVal, out bool pbSuccess);
 
         [DispId(209)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         void DPRGetFixedDouble([In] int dwDevice, [In] int address, out double pVal, out bool pbSuccess);
 
@@ -965,7 +965,7 @@ namespace PCOMMSERVERLib
         [MethodImpl(MethodImplOptions.InternalCall)]
         void DPRSetDWordBit([In] int dwDevice, [In] int offset, [In] int bit, out bool pbSuccess);
 
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(215)]
         void GetFirmwareType([In] int dwDevice, out DEVPMACFIRMWARETYPE pVal);
@@ -975,7 +975,7 @@ namespace PCOMMSERVERLib
         void GetResponseEx([In] int dwDevice, [MarshalAs(UnmanagedType.BStr)] [In] string question, [In] bool bAddLF, [MarshalAs(UnmanagedType.BStr)] out string pAnswer, out int pstatus);
 
         [DispId(217)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         void DPRVarBufWriteEx([In] int dwDevice, [MarshalAs(UnmanagedType.Struct)] [In] object vData, out int pWritten);
 
@@ -1007,42 +1007,42 @@ namespace PCOMMSERVERLib
         [MethodImpl(MethodImplOptions.InternalCall)]
         void DPRAsciiStrToRotEx([In] int dwDevice, [MarshalAs(UnmanagedType.BStr)] [In] string inpstr, [In] int bufnum, [In] bool bSendRemaining, out int pstatus);
 
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(226)]
         void DPRAsciiStrToRot([In] int dwDevice, [MarshalAs(UnmanagedType.BStr)] [In] string inpstr, [In] int bufnum, out int pstatus);
 
         [DispId(227)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         void GetProgramMode([In] int dwDevice, [In] int dwCoord, out DEVPROGRAMMODE pVal);
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(228)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         void GetProgramMotionMode([In] int dwDevice, [In] int dwCoord, out DEVMOTIONMODE pVal);
 
         [MethodImpl(MethodImplOptions.InternalCall)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [DispId(230)]
         void MapDeviceNumToEnum([In] int location, [In] int enumeration, out int pDeviceNumber);
 
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [DispId(231)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         void MapLocAndEnumFromDeviceNum([In] int dwDevice, out int pLocation, out int pEnumeration);
 
         [DispId(232)]
         [MethodImpl(MethodImplOptions.InternalCall)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         void GetFeedRateAndMode([In] int dwDevice, [In] int dwCoord, out double pRate, out bool pMode);
 
         [DispId(233)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         void GetMotorMotionMode([In] int dwDevice, [In] int dwMotor, out DEVMOTION pVal);
 
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(234)]
         void CommandLog([In] int dwDevice, [MarshalAs(UnmanagedType.BStr)] [In] string bStr, out bool pbSuccess);
@@ -1121,81 +1121,81 @@ namespace PCOMMSERVERLib
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(250)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         void DPRGetMotorRpt([In] int dwDevice, [In] int motor, [In] [Out] ref DEVFGMOTOR pStruct, out int pServo, out bool pbSuccess);
 
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(251)]
         void DPRGetMotorRptTurbo([In] int dwDevice, [In] int motor, [In] [Out] ref DEVFGMOTORTURBO pStruct, out int pServo, out bool pbSuccess);
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(252)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         void DPRGetCoordRpt([In] int dwDevice, [In] int coord, [In] [Out] ref DEVBGCOORD pStruct, out int pServo, out bool pbSuccess);
 
         [MethodImpl(MethodImplOptions.InternalCall)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [DispId(253)]
         void DPRGetCoordRptTurbo([In] int dwDevice, [In] int coord, [In] [Out] ref DEVBGCOORDTURBO pStruct, out int pServo, out bool pbSuccess);
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(254)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         bool get_DPRMotorRptEnabled([In] int dwDevice);
 
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(254)]
         void set_DPRMotorRptEnabled([In] int dwDevice, [In] bool pVal);
 
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(255)]
         int get_DPRMotorRptMask([In] int dwDevice);
 
         [DispId(255)]
         [MethodImpl(MethodImplOptions.InternalCall)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         void set_DPRMotorRptMask([In] int dwDevice, [In] int pVal);
 
         [DispId(256)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         int get_DPRMotorRptMSec([In] int dwDevice);
 
         [DispId(256)]
         [MethodImpl(MethodImplOptions.InternalCall)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         void set_DPRMotorRptMSec([In] int dwDevice, [In] int pVal);
 
         [DispId(257)]
         [MethodImpl(MethodImplOptions.InternalCall)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         bool get_DPRCoordRptEnabled([In] int dwDevice);
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(257)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         void set_DPRCoordRptEnabled([In] int dwDevice, [In] bool pVal);
 
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [DispId(258)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         int get_DPRCoordRptMSec([In] int dwDevice);
 
         [MethodImpl(MethodImplOptions.InternalCall)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [DispId(258)]
         void set_DPRCoordRptMSec([In] int dwDevice, [In] int pVal);
 
         [MethodImpl(MethodImplOptions.InternalCall)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [DispId(259)]
         int get_DPRCoordRptMax([In] int dwDevice);
 
         [DispId(259)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         void set_DPRCoordRptMax([In] int dwDevice, [In] int pVal);
 
@@ -1220,13 +1220,13 @@ namespace PCOMMSERVERLib
         void RawGetControlResponseEx([In] int dwDevice, [In] short question, [MarshalAs(UnmanagedType.BStr)] out string pAnswer, out int pstatus);
 
         [DispId(265)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         void ModBusCommand([In] int dwDevice, [In] byte command, [MarshalAs(UnmanagedType.Struct)] out object counters, out bool pbSuccess);
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(266)]
-        [TypeLibFunc(64)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         void ModbusAvailable([In] int dwDevice, [In] byte command, out bool pbSuccess);
 
         [DispId(267)]
