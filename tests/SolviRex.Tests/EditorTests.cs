@@ -381,9 +381,9 @@ namespace SolviRex.Tests
 			Tool("buttonNext");
 			Assert.Equal(2, SE.Page);
 
-			Ui.Call(Ed, "treeView1_AfterSelect", null, new TreeViewEventArgs(new TreeNode { Name = "10000" }));
+			Ui.Call(Ed, "Tree_AfterSelect", null, new TreeViewEventArgs(new TreeNode { Name = "10000" }));
 			Assert.Equal(1, SE.Page);
-			Ui.Call(Ed, "treeView1_AfterSelect", null, new TreeViewEventArgs(new TreeNode { Name = "10002" }));
+			Ui.Call(Ed, "Tree_AfterSelect", null, new TreeViewEventArgs(new TreeNode { Name = "10002" }));
 			Assert.Equal(new[] { 2 }, SelectedTools);
 
 			string[] Last = null;

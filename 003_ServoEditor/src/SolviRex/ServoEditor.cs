@@ -947,7 +947,7 @@ namespace SolviRex
             treeNode2});
             this.Tree.Size = new System.Drawing.Size(118, 358);
             this.Tree.TabIndex = 0;
-            this.Tree.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.treeView1_AfterSelect);
+            this.Tree.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.Tree_AfterSelect);
             // 
             // panel1
             // 
@@ -1650,8 +1650,8 @@ namespace SolviRex
 					if (Selected[i]==1) j++;
 				if (j>0) Dragging=15; else Dragging=-1;
 			}
-			DragX = ((int)(X/Grid))*Grid;
-			DragY = ((int)(Y/Grid))*Grid;
+			DragX = (X/Grid)*Grid;
+			DragY = (Y/Grid)*Grid;
 			Drag2X=DragX;
 			Drag2Y=DragY;
 			SF.Invalidate();
@@ -1698,8 +1698,8 @@ namespace SolviRex
 		private void MouseMoved(int X, int Y)
 		{
 			int i,x1,x2,y1,y2;
-			X = ((int)(X/Grid))*Grid;
-			Y = ((int)(Y/Grid))*Grid;
+			X = (X/Grid)*Grid;
+			Y = (Y/Grid)*Grid;
 
 			if (Dragging > 0)
 			{
@@ -1933,13 +1933,13 @@ namespace SolviRex
 			fname = openFileDialog1.FileName;
 			openFileDialog1.Dispose();
 
-			if ((sender==(object)menuOpenBinary) && (SE.FileOpen(fname) == 0))
+			if ((sender==menuOpenBinary) && (SE.FileOpen(fname) == 0))
 			{
 				Filename = fname;
 				for(i=0;i<SE.ToolCount;i++) SE.Tool[i].LinkToParent(SE, SF);
 				this.Text = "SolviRex HMI Development - ["+Filename+"]";
 			}
-			if ((sender==(object)menuFileOpen) && (SE.FileOpenXML(fname) == 0))
+			if ((sender==menuFileOpen) && (SE.FileOpenXML(fname) == 0))
 			{
 				Filename = fname;
 				for(i=0;i<SE.ToolCount;i++) SE.Tool[i].LinkToParent(SE, SF);
@@ -1952,7 +1952,7 @@ namespace SolviRex
 		private void menuFileSave_Click(object sender, System.EventArgs e)
 		{
 
-			if ((sender==(object)menuFileSaveAs) || (Filename.Length < 2))
+			if ((sender==menuFileSaveAs) || (Filename.Length < 2))
 			{
 				SaveFileDialog saveFileDialog1 = new SaveFileDialog();
 
@@ -2490,7 +2490,7 @@ namespace SolviRex
 		{
 			ToolBase T = new ToolShape(0);
 
-			if (sender == (object)menuShapeMove) 
+			if (sender == menuShapeMove) 
 			{
 				ToolShape TS = (ToolShape)T;
 				TS.Shape = (int)ShapeEnum.Circle;
@@ -2828,7 +2828,7 @@ namespace SolviRex
 			PL.Dispose();
 		}
 
-		private void treeView1_AfterSelect(object sender, TreeViewEventArgs e)
+		private void Tree_AfterSelect(object sender, TreeViewEventArgs e)
 		{
 			int i,j;
 			try

@@ -56,14 +56,14 @@ namespace SolviRex
 
 			int i,ii;
 			int Page;
-			Graphics x;
+			Graphics g;
 			double Angle;
-			x = e.Graphics;
+			g = e.Graphics;
 			base.OnPaint (e);
 
 			// Draw the current page window
 			Page=ParentEngine.GetPageIndex(ParentEngine.Page);
-			ParentEngine.Tool[Page].Draw(x,0);
+			ParentEngine.Tool[Page].Draw(g,0);
 
 			ii=0;
 			for(i=0; i<ParentEngine.ToolCount;i++)
@@ -74,17 +74,17 @@ namespace SolviRex
 				}
 				else if (ii==ParentEngine.Page || ParentEngine.Tool[i].Persistent==1)
 				{	
-					x.ResetTransform();		
+					g.ResetTransform();		
 					if (ParentEngine.Tool[i].Type==(int)TypeEnum.VariableDisplay ||
 						ParentEngine.Tool[i].Type==(int)TypeEnum.VariableEdit)
 					{
-						ParentEngine.Tool[i].Draw(x,  ParentEngine.V );
+						ParentEngine.Tool[i].Draw(g,  ParentEngine.V );
 					}
 					else if (ParentEngine.Tool[i].Type!=(int)TypeEnum.Shape)
 					{
 						Angle=ZenrodorMath.CalculateToolValue(ParentEngine,i);
 
-						ParentEngine.Tool[i].Draw(x, Angle);
+						ParentEngine.Tool[i].Draw(g, Angle);
 					}
 					else
 					{
@@ -93,11 +93,11 @@ namespace SolviRex
 						Value=ZenrodorMath.CalculateToolValue(ParentEngine,i);
 						x1=ParentEngine.Tool[i].X1; x2=ParentEngine.Tool[i].X2; y1=ParentEngine.Tool[i].Y1; y2=ParentEngine.Tool[i].Y2;
 						Angle= ParentEngine.Tool[i].Angle;
-						ParentEngine.Tool[i].DrawMotion(x, Value, x1, y1, x2, y2, Angle);
+						ParentEngine.Tool[i].DrawMotion(g, Value, x1, y1, x2, y2, Angle);
 					}
 				}
 			}			
-			x.ResetTransform();		
+			g.ResetTransform();		
 
 			// Selected tools handles
 			ii=0;
@@ -114,19 +114,19 @@ namespace SolviRex
 					{
 						if (ParentEngine.Tool[i].Type==(int)TypeEnum.Window)
 						{
-							x.DrawRectangle(myPen, 2, 2, ParentEngine.Tool[i].X1-9, ParentEngine.Tool[i].Y1-9);
+							g.DrawRectangle(myPen, 2, 2, ParentEngine.Tool[i].X1-9, ParentEngine.Tool[i].Y1-9);
 						}
 						else
 						{
-							x.DrawRectangle(myPen, ParentEngine.Tool[i].X1-5, ParentEngine.Tool[i].Y1-5, ParentEngine.Tool[i].X2-ParentEngine.Tool[i].X1+10, ParentEngine.Tool[i].Y2-ParentEngine.Tool[i].Y1+10);
-							x.FillRectangle(Brushes.White, ParentEngine.Tool[i].X1-10, ParentEngine.Tool[i].Y1-10, 10, 10);
-							x.FillRectangle(Brushes.White, ParentEngine.Tool[i].X2, ParentEngine.Tool[i].Y1-10, 10, 10);
-							x.FillRectangle(Brushes.White, ParentEngine.Tool[i].X1-10, ParentEngine.Tool[i].Y2, 10, 10);
-							x.FillRectangle(Brushes.White, ParentEngine.Tool[i].X2, ParentEngine.Tool[i].Y2, 10, 10);
-							x.DrawRectangle(Pens.Red, ParentEngine.Tool[i].X1-10, ParentEngine.Tool[i].Y1-10, 10, 10);
-							x.DrawRectangle(Pens.Red, ParentEngine.Tool[i].X2, ParentEngine.Tool[i].Y1-10, 10, 10);
-							x.DrawRectangle(Pens.Red, ParentEngine.Tool[i].X1-10, ParentEngine.Tool[i].Y2, 10, 10);
-							x.DrawRectangle(Pens.Red, ParentEngine.Tool[i].X2, ParentEngine.Tool[i].Y2, 10, 10);
+							g.DrawRectangle(myPen, ParentEngine.Tool[i].X1-5, ParentEngine.Tool[i].Y1-5, ParentEngine.Tool[i].X2-ParentEngine.Tool[i].X1+10, ParentEngine.Tool[i].Y2-ParentEngine.Tool[i].Y1+10);
+							g.FillRectangle(Brushes.White, ParentEngine.Tool[i].X1-10, ParentEngine.Tool[i].Y1-10, 10, 10);
+							g.FillRectangle(Brushes.White, ParentEngine.Tool[i].X2, ParentEngine.Tool[i].Y1-10, 10, 10);
+							g.FillRectangle(Brushes.White, ParentEngine.Tool[i].X1-10, ParentEngine.Tool[i].Y2, 10, 10);
+							g.FillRectangle(Brushes.White, ParentEngine.Tool[i].X2, ParentEngine.Tool[i].Y2, 10, 10);
+							g.DrawRectangle(Pens.Red, ParentEngine.Tool[i].X1-10, ParentEngine.Tool[i].Y1-10, 10, 10);
+							g.DrawRectangle(Pens.Red, ParentEngine.Tool[i].X2, ParentEngine.Tool[i].Y1-10, 10, 10);
+							g.DrawRectangle(Pens.Red, ParentEngine.Tool[i].X1-10, ParentEngine.Tool[i].Y2, 10, 10);
+							g.DrawRectangle(Pens.Red, ParentEngine.Tool[i].X2, ParentEngine.Tool[i].Y2, 10, 10);
 						}
 					}
 				}
@@ -144,14 +144,14 @@ namespace SolviRex
 				{
 					if( ParentEngine.Tool[i].Type==(int)TypeEnum.Shape )
 					{
-						ToolShape xx=(ToolShape)ParentEngine.Tool[i];
-						if (xx.BaseObject>0 && xx.BaseObject<ParentEngine.ToolCount)
+						ToolShape TS=(ToolShape)ParentEngine.Tool[i];
+						if (TS.BaseObject>0 && TS.BaseObject<ParentEngine.ToolCount)
 						{
-							x.DrawLine(Pens.Black, (xx.X1+xx.X2)/2f, (xx.Y1+xx.Y2)/2f, ( ParentEngine.Tool[xx.BaseObject].X1+ParentEngine.Tool[xx.BaseObject].X2 )/2f, 
-								( ParentEngine.Tool[xx.BaseObject].Y1+ParentEngine.Tool[xx.BaseObject].Y2 )/2f   );
-							x.DrawEllipse(Pens.Black, (xx.X1+xx.X2)/2f -3, (xx.Y1+xx.Y2)/2f -3, 6, 6 );
-							x.DrawRectangle(Pens.Black, ( ParentEngine.Tool[xx.BaseObject].X1+ParentEngine.Tool[xx.BaseObject].X2 )/2f - 5, 
-								( ParentEngine.Tool[xx.BaseObject].Y1+ParentEngine.Tool[xx.BaseObject].Y2 )/2f  -5, 10, 10 );	
+							g.DrawLine(Pens.Black, (TS.X1+TS.X2)/2f, (TS.Y1+TS.Y2)/2f, ( ParentEngine.Tool[TS.BaseObject].X1+ParentEngine.Tool[TS.BaseObject].X2 )/2f, 
+								( ParentEngine.Tool[TS.BaseObject].Y1+ParentEngine.Tool[TS.BaseObject].Y2 )/2f   );
+							g.DrawEllipse(Pens.Black, (TS.X1+TS.X2)/2f -3, (TS.Y1+TS.Y2)/2f -3, 6, 6 );
+							g.DrawRectangle(Pens.Black, ( ParentEngine.Tool[TS.BaseObject].X1+ParentEngine.Tool[TS.BaseObject].X2 )/2f - 5, 
+								( ParentEngine.Tool[TS.BaseObject].Y1+ParentEngine.Tool[TS.BaseObject].Y2 )/2f  -5, 10, 10 );	
 						}
 					}
 				}
@@ -160,7 +160,7 @@ namespace SolviRex
 			// Drag rectangle
 			if( ServoEditor.Dragging==-1 )
 			{
-				x.DrawRectangle(myPen, Math.Min(ServoEditor.DragX, ServoEditor.Drag2X),
+				g.DrawRectangle(myPen, Math.Min(ServoEditor.DragX, ServoEditor.Drag2X),
 					Math.Min(ServoEditor.DragY, ServoEditor.Drag2Y), 
 					Math.Abs(ServoEditor.DragX-ServoEditor.Drag2X),
 					Math.Abs(ServoEditor.DragY-ServoEditor.Drag2Y) );			
