@@ -210,7 +210,7 @@ namespace SolviRex
             this.Name = "ServoHMI";
             this.Text = "SolviRex HMI Version 2.01";
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
-            this.Closing += new System.ComponentModel.CancelEventHandler(this.Form1_Closing);
+            this.Closing += new System.ComponentModel.CancelEventHandler(this.ServoHMI_Closing);
             this.panel1.ResumeLayout(false);
             this.ResumeLayout(false);
 
@@ -224,10 +224,10 @@ namespace SolviRex
 			Application.Run(new ServoHMI(CmdLineArgs));
 		}	// end of method HMI::Main(string[] CmdLineArgs)
 
-		private void Form1_Closing(object sender, CancelEventArgs e) 
+		private void ServoHMI_Closing(object sender, CancelEventArgs e) 
 		{
 			ThreadControl = 1;
-		}	// end of method HMI::Form1_Closing(object sender, CancelEventArgs e)
+		}	// end of method HMI::ServoHMI_Closing(object sender, CancelEventArgs e)
 
 		private void PageSwitch(int NewPage)
 		{
@@ -430,7 +430,6 @@ namespace SolviRex
 
 		public int ControllerCommand(int DevType, int DevAdd, int LogMsg, int VarSub, string Cmd, out string Res)
 		{
-			StringBuilder SendMessage = new StringBuilder(), ReceiveMessage = new StringBuilder();
 			int Ret;
 
 			Ret = SE.Controller.GetResponse(DevType, DevAdd, Cmd, out Res);
@@ -923,11 +922,6 @@ namespace SolviRex
 
 		private void label1_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
-			int d;
-
-            d = label1.Width;
-			if (d > this.Width - 10) d = this.Width - 10;
-
 			if (e.Button == System.Windows.Forms.MouseButtons.Right)
 			{
 				contextMenu1.Show(this, new System.Drawing.Point(e.X, e.Y));
