@@ -54,51 +54,51 @@ namespace SolviRex
             {   
                 switch (this.Justification)
                 {
-                    case (int)0: return ContentAlignment.TopLeft;
-                    case (int)1: return ContentAlignment.TopCenter;
-                    case (int)2: return ContentAlignment.TopRight;
+                    case 0: return ContentAlignment.TopLeft;
+                    case 1: return ContentAlignment.TopCenter;
+                    case 2: return ContentAlignment.TopRight;
 
-                    case (int)3: return ContentAlignment.MiddleLeft;
-                    case (int)4: return ContentAlignment.MiddleCenter;
-                    case (int)5: return ContentAlignment.MiddleRight;
+                    case 3: return ContentAlignment.MiddleLeft;
+                    case 4: return ContentAlignment.MiddleCenter;
+                    case 5: return ContentAlignment.MiddleRight;
 
-                    case (int)6: return ContentAlignment.BottomLeft;
-                    case (int)7: return ContentAlignment.BottomCenter;
-                    case (int)8: return ContentAlignment.BottomRight;
+                    case 6: return ContentAlignment.BottomLeft;
+                    case 7: return ContentAlignment.BottomCenter;
+                    case 8: return ContentAlignment.BottomRight;
 
                     default: return ContentAlignment.TopRight;
                 }
             }
             set
             {
-                Justification = (int)0;
+                Justification = 0;
                 switch (value)
                 {
-                    case (ContentAlignment)ContentAlignment.TopLeft: Justification = (int)0;
+                    case ContentAlignment.TopLeft: Justification = 0;
                         break;
 
-                    case (ContentAlignment)ContentAlignment.TopCenter: Justification = (int)1;
+                    case ContentAlignment.TopCenter: Justification = 1;
                         break;
                     
-                    case (ContentAlignment)ContentAlignment.TopRight: Justification = (int)2;
+                    case ContentAlignment.TopRight: Justification = 2;
                         break;
 
-                    case (ContentAlignment)ContentAlignment.MiddleLeft: Justification = (int)3;
+                    case ContentAlignment.MiddleLeft: Justification = 3;
                         break;
 
-                    case (ContentAlignment)ContentAlignment.MiddleCenter: Justification = (int)4;
+                    case ContentAlignment.MiddleCenter: Justification = 4;
                         break;
 
-                    case (ContentAlignment)ContentAlignment.MiddleRight: Justification = (int)5;
+                    case ContentAlignment.MiddleRight: Justification = 5;
                         break;
 
-                    case (ContentAlignment)ContentAlignment.BottomLeft: Justification = (int)6;
+                    case ContentAlignment.BottomLeft: Justification = 6;
                         break;
 
-                    case (ContentAlignment)ContentAlignment.BottomCenter: Justification = (int)7;
+                    case ContentAlignment.BottomCenter: Justification = 7;
                         break;
 
-                    case (ContentAlignment)ContentAlignment.BottomRight: Justification = (int)8;
+                    case ContentAlignment.BottomRight: Justification = 8;
                        break;
 
                     default: break;
@@ -114,13 +114,13 @@ namespace SolviRex
             {
                 switch (this.Precision)
                 {
-                    case (int)0: return ValFormatEnum.Decimal0; 
-                    case (int)1: return ValFormatEnum.Decimal1; 
-                    case (int)2: return ValFormatEnum.Decimal2; 
-                    case (int)3: return ValFormatEnum.Decimal3; 
-                    case (int)4: return ValFormatEnum.Decimal4; 
-                    case (int)5: return ValFormatEnum.Decimal5; 
-                    case (int)6: return ValFormatEnum.Decimal6; 
+                    case 0: return ValFormatEnum.Decimal0; 
+                    case 1: return ValFormatEnum.Decimal1; 
+                    case 2: return ValFormatEnum.Decimal2; 
+                    case 3: return ValFormatEnum.Decimal3; 
+                    case 4: return ValFormatEnum.Decimal4; 
+                    case 5: return ValFormatEnum.Decimal5; 
+                    case 6: return ValFormatEnum.Decimal6; 
 
                     case -1: return ValFormatEnum.Hex1;
                     case -2: return ValFormatEnum.Hex2;
@@ -257,8 +257,8 @@ namespace SolviRex
         {
             Type = (int)TypeEnum.VariableEdit;
             Number = Num;
-            Justification = (int)5;
-            Precision = (int)2;
+            Justification = 5;
+            Precision = 2;
             Y2 = Y1 + 25;
             Brush1 = Color.White;
         }
@@ -325,19 +325,19 @@ namespace SolviRex
                 switch (Justification)
                 {
                     default:
-                    case (int)0:
-                    case (int)3:
-                    case (int)6:
+                    case 0:
+                    case 3:
+                    case 6:
                         MyEdit.TextAlign = HorizontalAlignment.Left;
                         break;
-                    case (int)1:
-                    case (int)4:
-                    case (int)7:
+                    case 1:
+                    case 4:
+                    case 7:
                         MyEdit.TextAlign = HorizontalAlignment.Center;
                         break;
-                    case (int)2:
-                    case (int)5:
-                    case (int)8:
+                    case 2:
+                    case 5:
+                    case 8:
                         MyEdit.TextAlign = HorizontalAlignment.Right;
                         break;
                 }

@@ -477,17 +477,17 @@ namespace SolviRex
 		public void MoveCursorToLineStart(bool ShiftKey)
 		{
 			// Move cursor to start of current line
-			bool GoompusHasReached=false;
+			bool AtLineStart=false;
 			int OldCursor=CursorStart+SelectionLength;
 			if(T.Length>0&&CursorStart==T.Length)
 			{
-				if(T[T.Length-1]=='\n') GoompusHasReached=true;
+				if(T[T.Length-1]=='\n') AtLineStart=true;
 				else CursorStart--;
 			}
-			while(!GoompusHasReached)
+			while(!AtLineStart)
 			{
-				if(CursorStart<=0) GoompusHasReached=true;
-				else if(T[CursorStart-1]=='\n') GoompusHasReached=true;
+				if(CursorStart<=0) AtLineStart=true;
+				else if(T[CursorStart-1]=='\n') AtLineStart=true;
 				else CursorStart--;
 			}
 			if(ShiftKey) SelectionLength=OldCursor-CursorStart;
@@ -499,12 +499,12 @@ namespace SolviRex
 		public void MoveCursorToLineEnd(bool ShiftKey)
 		{
 			// Move cursor to end of current paragraph
-			bool GoompusHasReached=false;
+			bool AtLineEnd=false;
 			int OldCursor=CursorStart+SelectionLength;
-			while(!GoompusHasReached)
+			while(!AtLineEnd)
 			{
-				if(CursorStart>=T.Length) GoompusHasReached=true;
-				else if(T[CursorStart]=='\n') GoompusHasReached=true;
+				if(CursorStart>=T.Length) AtLineEnd=true;
+				else if(T[CursorStart]=='\n') AtLineEnd=true;
 				else CursorStart++;
 			}
 			if(ShiftKey) SelectionLength=OldCursor-CursorStart;

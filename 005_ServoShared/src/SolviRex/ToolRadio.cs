@@ -53,17 +53,17 @@ namespace SolviRex
             {   
                 switch (this.Justification)
                 {
-                    case (int)0: return ContentAlignment.TopLeft;
-                    case (int)1: return ContentAlignment.TopCenter;
-                    case (int)2: return ContentAlignment.TopRight;
+                    case 0: return ContentAlignment.TopLeft;
+                    case 1: return ContentAlignment.TopCenter;
+                    case 2: return ContentAlignment.TopRight;
 
-                    case (int)3: return ContentAlignment.MiddleLeft;
-                    case (int)4: return ContentAlignment.MiddleCenter;
-                    case (int)5: return ContentAlignment.MiddleRight;
+                    case 3: return ContentAlignment.MiddleLeft;
+                    case 4: return ContentAlignment.MiddleCenter;
+                    case 5: return ContentAlignment.MiddleRight;
 
-                    case (int)6: return ContentAlignment.BottomLeft;
-                    case (int)7: return ContentAlignment.BottomCenter;
-                    case (int)8: return ContentAlignment.BottomRight;
+                    case 6: return ContentAlignment.BottomLeft;
+                    case 7: return ContentAlignment.BottomCenter;
+                    case 8: return ContentAlignment.BottomRight;
 
                     default: return ContentAlignment.TopRight;
                 }
@@ -73,31 +73,31 @@ namespace SolviRex
                 Justification = 0;
                 switch (value)
                 {
-                    case (ContentAlignment)ContentAlignment.TopLeft: Justification = 0;
+                    case ContentAlignment.TopLeft: Justification = 0;
                         break;
 
-                    case (ContentAlignment)ContentAlignment.TopCenter: Justification = 1;
+                    case ContentAlignment.TopCenter: Justification = 1;
                         break;
                     
-                    case (ContentAlignment)ContentAlignment.TopRight: Justification = 2;
+                    case ContentAlignment.TopRight: Justification = 2;
                         break;
 
-                    case (ContentAlignment)ContentAlignment.MiddleLeft: Justification = 3;
+                    case ContentAlignment.MiddleLeft: Justification = 3;
                         break;
 
-                    case (ContentAlignment)ContentAlignment.MiddleCenter: Justification = 4;
+                    case ContentAlignment.MiddleCenter: Justification = 4;
                         break;
 
-                    case (ContentAlignment)ContentAlignment.MiddleRight: Justification = 5;
+                    case ContentAlignment.MiddleRight: Justification = 5;
                         break;
 
-                    case (ContentAlignment)ContentAlignment.BottomLeft: Justification = 6;
+                    case ContentAlignment.BottomLeft: Justification = 6;
                         break;
 
-                    case (ContentAlignment)ContentAlignment.BottomCenter: Justification = 7;
+                    case ContentAlignment.BottomCenter: Justification = 7;
                         break;
 
-                    case (ContentAlignment)ContentAlignment.BottomRight: Justification = 8;
+                    case ContentAlignment.BottomRight: Justification = 8;
                         break;
 
                     default: break;
